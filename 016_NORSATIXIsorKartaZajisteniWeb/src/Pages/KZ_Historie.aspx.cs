@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace NORSATIX.Isor.KartaZajisteni.Web.Pages
+{
+    public partial class KZ_Historie : System.Web.UI.Page
+    {
+        /// <summary>
+        /// The page only hosts its history control, so it does no work of its own.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+
+        }
+    }
+}

@@ -1,0 +1,5 @@
+using System.Linq.Expressions;
+using System.Web.UI.WebControls;
+
+namespace NORSATIX.Isor.Web.UI {
+}

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.Common;
-using cz.ctgroup.db;
+using cz.belletix.db;
 
 namespace NORSATIX.Isor.Checklist.BL {
 	public class clChecklist {

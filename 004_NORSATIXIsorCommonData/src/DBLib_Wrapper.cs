@@ -4,8 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using NORSATIX.Isor.Common.Utils;
-using cz.ctgroup.db;
-using cz.ctgroup.db.Mapping;
+using cz.belletix.db;
+using cz.belletix.db.Mapping;
 
 namespace NORSATIX.Isor.Common.Data
 {
@@ -13,7 +13,7 @@ namespace NORSATIX.Isor.Common.Data
     {
         private DBLib dbLib;
 
-        public cz.ctgroup.db.DBLib DBLib
+        public cz.belletix.db.DBLib DBLib
         {
             get { return this.dbLib; }
         }

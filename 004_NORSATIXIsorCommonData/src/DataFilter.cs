@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using cz.ctgroup.db;
+using cz.belletix.db;
 
 namespace NORSATIX.Isor.Common.Data
 {

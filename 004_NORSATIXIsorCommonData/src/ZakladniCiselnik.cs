@@ -1,4 +1,4 @@
-using cz.ctgroup.db.Mapping;
+using cz.belletix.db.Mapping;
 using NORSATIX.Isor.Common.Data.Mapping;
 using NORSATIX.Isor.Common.Utils;
 using System;

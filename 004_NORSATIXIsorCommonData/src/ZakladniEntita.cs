@@ -1,4 +1,4 @@
-using cz.ctgroup.db.Mapping;
+using cz.belletix.db.Mapping;
 using NORSATIX.Isor.Common.Data.Mapping;
 using NORSATIX.Isor.Common.Utils;
 using System;
@@ -294,7 +294,7 @@ namespace NORSATIX.Isor.Common.Data
 
         #region prace s entitami
 
-        public static List<T> GetObjectList<T>(cz.ctgroup.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, String where, String order, String codeLanguage) where T : ZakladniEntita
+        public static List<T> GetObjectList<T>(cz.belletix.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, String where, String order, String codeLanguage) where T : ZakladniEntita
         {
             // Dispatch is by the simple type name only, so a type with the same name in another
             // namespace takes the same branch. A new entity type must be added to one of the two
@@ -365,7 +365,7 @@ namespace NORSATIX.Isor.Common.Data
             throw new NotSupportedException(String.Format("Typ {0} není podporován.", typeof(T).Name));
         }
 
-        public static List<T> GetObjectList<T>(cz.ctgroup.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, String where, String order, String codeLanguage, Boolean validOnly) where T : ZakladniEntita
+        public static List<T> GetObjectList<T>(cz.belletix.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, String where, String order, String codeLanguage, Boolean validOnly) where T : ZakladniEntita
         {
             switch (typeof(T).Name)
             {
@@ -426,7 +426,7 @@ namespace NORSATIX.Isor.Common.Data
             throw new NotSupportedException(String.Format("Typ {0} není podporován.", typeof(T).Name));
         }
 
-        public static List<T> GetObjectList<T>(cz.ctgroup.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, Func<T> activator, String @where, String order) where T : ZakladniEntita
+        public static List<T> GetObjectList<T>(cz.belletix.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, Func<T> activator, String @where, String order) where T : ZakladniEntita
         {
             return GetObjectList<T>(db_dravidor, dbLibWrapper, activator, @where, order, true);
         }
@@ -435,7 +435,7 @@ namespace NORSATIX.Isor.Common.Data
         /// An empty result gives an empty list. A null DataTable throws, and the SQL text is
         /// included in the message for diagnosis.
         /// </summary>
-        public static List<T> GetObjectList<T>(cz.ctgroup.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, Func<T> activator, String @where, String order, Boolean validOnly) where T : ZakladniEntita
+        public static List<T> GetObjectList<T>(cz.belletix.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, Func<T> activator, String @where, String order, Boolean validOnly) where T : ZakladniEntita
         {
             Type type = typeof(T);
             List<T> result = new List<T>();
@@ -452,7 +452,7 @@ namespace NORSATIX.Isor.Common.Data
 
             String sqlText;
 
-            cz.ctgroup.db.ParameterCollection pc = dbLibWrapper.GetParameterCollection();
+            cz.belletix.db.ParameterCollection pc = dbLibWrapper.GetParameterCollection();
 
             if (validOnly)
             {
@@ -513,23 +513,23 @@ namespace NORSATIX.Isor.Common.Data
             return result;
         }
 
-        public List<T> GetObjectList<T>(Func<T> activator, cz.ctgroup.db.DBLib db_dravidor, String where, String order) where T : ZakladniEntita
+        public List<T> GetObjectList<T>(Func<T> activator, cz.belletix.db.DBLib db_dravidor, String where, String order) where T : ZakladniEntita
         {
             return this.GetObjectList<T>(activator, db_dravidor, where, order, true);
         }
 
-        public List<T> GetObjectList<T>(Func<T> activator, cz.ctgroup.db.DBLib db_dravidor, String where, String order, Boolean validOnly) where T : ZakladniEntita
+        public List<T> GetObjectList<T>(Func<T> activator, cz.belletix.db.DBLib db_dravidor, String where, String order, Boolean validOnly) where T : ZakladniEntita
         {
             return GetObjectList<T>(db_dravidor, this.DbLibWrapper, activator, where, order, validOnly);
         }
 
 
-        public List<T> GetObjectList<T>(cz.ctgroup.db.DBLib db_dravidor, String where, String order, String codeLanguage) where T : ZakladniEntita
+        public List<T> GetObjectList<T>(cz.belletix.db.DBLib db_dravidor, String where, String order, String codeLanguage) where T : ZakladniEntita
         {
             return GetObjectList<T>(db_dravidor, this.DbLibWrapper, where, order, codeLanguage, true);
         }
 
-        public List<T> GetObjectList<T>(cz.ctgroup.db.DBLib db_dravidor, String where, String order, String codeLanguage, Boolean validOnly) where T : ZakladniEntita
+        public List<T> GetObjectList<T>(cz.belletix.db.DBLib db_dravidor, String where, String order, String codeLanguage, Boolean validOnly) where T : ZakladniEntita
         {
             return GetObjectList<T>(db_dravidor, this.DbLibWrapper, where, order, codeLanguage, validOnly);
         }
@@ -547,7 +547,7 @@ namespace NORSATIX.Isor.Common.Data
         /// <param name="validOnly"></param>
         /// <returns></returns>
         [Obsolete("Asi se nepoužije", true)]
-        public static List<T> GetObjectList<T, B>(cz.ctgroup.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, Func<T> activator, String where, String order, Boolean validOnly) where T : ZakladniEntita
+        public static List<T> GetObjectList<T, B>(cz.belletix.db.DBLib db_dravidor, DBLib_Wrapper dbLibWrapper, Func<T> activator, String where, String order, Boolean validOnly) where T : ZakladniEntita
         {
             Type type = typeof(T);
 
@@ -572,7 +572,7 @@ namespace NORSATIX.Isor.Common.Data
             }
 
             System.Data.DataSet ds = new System.Data.DataSet();
-            cz.ctgroup.db.ParameterCollection pc;
+            cz.belletix.db.ParameterCollection pc;
 
             foreach (Type thType in typeHierarchy)
             {
@@ -665,7 +665,7 @@ namespace NORSATIX.Isor.Common.Data
 
             String sqlText;
 
-            cz.ctgroup.db.ParameterCollection pc = dbLibWrapper.GetParameterCollection();
+            cz.belletix.db.ParameterCollection pc = dbLibWrapper.GetParameterCollection();
 
             if (validOnly)
             {

@@ -4,7 +4,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
     using System.Data.SqlClient;
     using System.Linq;
 
-    using cz.ctgroup.db;
+    using cz.belletix.db;
 
     using NORSATIX.Isor.Common.Data;
     using NORSATIX.Isor.Common.Utils;

@@ -1,7 +1,7 @@
 using System;
 
 
-using cz.ctgroup.db;
+using cz.belletix.db;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Utils;
 using log4net;

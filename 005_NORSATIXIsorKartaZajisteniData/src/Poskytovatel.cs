@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 
-using cz.ctgroup.db;
+using cz.belletix.db;
 
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Utils;

@@ -3,7 +3,7 @@ using System;
 using System.Data;
 using System.Reflection;
 using System.Web;
-using cz.ctgroup.db;
+using cz.belletix.db;
 
 namespace NORSATIX.Isor.Common.Lists
 {

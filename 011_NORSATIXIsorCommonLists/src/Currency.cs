@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
-using cz.ctgroup.db;
+using cz.belletix.db;
 using NORSATIX.Isor.Common.Lists;
 
 namespace NORSATIX.Isor.Common.Lists

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Reflection;
 using log4net;
-using cz.ctgroup.db;
+using cz.belletix.db;
 
 namespace NORSATIX.Isor.Common.Lists
 {

@@ -1,4 +1,4 @@
-using cz.ctgroup.db;
+using cz.belletix.db;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Services;
 using NORSATIX.Isor.KartaZajisteni.Data;

@@ -1,4 +1,4 @@
-using cz.ctgroup.db;
+using cz.belletix.db;
 using System;
 using System.Data;
 

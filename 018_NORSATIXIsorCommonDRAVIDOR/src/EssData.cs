@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Reflection;
-using cz.ctgroup.db;
+using cz.belletix.db;
 using NORSATIX.Isor.Common.Lists;
 
 using cz.ctgroup.workflow.workflowbase;

@@ -1,5 +1,5 @@
 using System;
-using cz.ctgroup.db;
+using cz.belletix.db;
 
 
 using System.Security.Cryptography;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using cz.ctgroup.db;
+using cz.belletix.db;
 using System.Web.Caching;
 using System.Web;
 

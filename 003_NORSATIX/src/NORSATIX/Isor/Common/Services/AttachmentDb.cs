@@ -1,6 +1,6 @@
 using System;
 using System.Web;
-using cz.ctgroup.db;
+using cz.belletix.db;
 
 namespace NORSATIX.Isor.Common.Services
 {

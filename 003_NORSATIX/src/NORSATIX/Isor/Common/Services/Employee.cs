@@ -1,4 +1,4 @@
-using cz.ctgroup.db;
+using cz.belletix.db;
 
 
 namespace NORSATIX.Isor.Common.Services

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using cz.ctgroup.db;
+using cz.belletix.db;
 using Utils.Interfaces;
 using NORSATIX.Isor.Common.Services.SubjectGroupService;
 

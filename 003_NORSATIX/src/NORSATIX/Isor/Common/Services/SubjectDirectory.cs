@@ -13,7 +13,7 @@ using System.Data;
 using log4net;
 using NORSATIX.Isor.Common.Services.Code;
 using NORSATIX.Isor.Common.Services.Extensions;
-using cz.ctgroup.db;
+using cz.belletix.db;
 using Utils;
 using Utils.Interfaces;
 

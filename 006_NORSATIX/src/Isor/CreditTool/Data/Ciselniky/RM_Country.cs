@@ -1,4 +1,4 @@
-using cz.ctgroup.db;
+using cz.belletix.db;
 using NORSATIX.Isor.Common.DatabaseConnections;
 using System;
 using System.Collections.Generic;

@@ -51,10 +51,9 @@ namespace NORSATIX.Isor.Common.Pdf
             {
                 bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
 
-                // The barcode font is loaded from the fonts folder next to the Windows system
-                // directory; if it is missing, the IOException is swallowed and the page-1 footer
+                // The barcode font is loaded from the path Util.GetFontPath gives (a setting); if it is missing, the IOException is swallowed and the page-1 footer
                 // retries the load.
-                bfbarcode = BaseFont.CreateFont(Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\..\\fonts\\barcode.ttf", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
+                bfbarcode = BaseFont.CreateFont(Util.GetFontPath("barcode.ttf"), BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
 
                 base_arial = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1250, BaseFont.NOT_EMBEDDED);
                 cb = writer.DirectContent;
@@ -144,7 +143,7 @@ namespace NORSATIX.Isor.Common.Pdf
                 {
                     if (this.bfbarcode == null)
                     {
-                        this.bfbarcode = BaseFont.CreateFont(Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\..\\fonts\\barcode.ttf", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
+                        this.bfbarcode = BaseFont.CreateFont(Util.GetFontPath("barcode.ttf"), BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
                     }
                     // The asterisks wrap the number as start and stop characters of the barcode.
                     len = this.bfbarcode.GetWidthPoint("*" + this.docNr + "*", 14);

@@ -189,9 +189,8 @@ namespace NORSATIX.Isor.Common.Pdf
 				phrase = new iTextSharp.text.Phrase();
 				#region Zakruzlkovane
 				string tmp = text;
-				// The path is derived from the system folder, e.g. C:\Windows\System32\..\fonts,
-				// so wingding.ttf must exist there on the server.
-				iTextSharp.text.pdf.BaseFont bfSymbols = iTextSharp.text.pdf.BaseFont.CreateFont(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System) + @"\..\fonts\wingding.ttf", 
+				// The path comes from Util.GetFontPath (a setting), so the font must exist there on the server.
+				iTextSharp.text.pdf.BaseFont bfSymbols = iTextSharp.text.pdf.BaseFont.CreateFont(Util.GetFontPath("wingding.ttf"), 
 					"Identity-H", false);
 				float f = 11;
 				if(!Convert.IsDBNull(FontSize))
@@ -257,7 +256,7 @@ namespace NORSATIX.Isor.Common.Pdf
 				// Jinak nacisluju dle nakladenych atributu (to abychom meli stejny odstavec v ruzne casti "listu")
 				if(cislovani == CislovaniOdstavce.Ctverec)
                 {
-                    iTextSharp.text.pdf.BaseFont bfSymbols = iTextSharp.text.pdf.BaseFont.CreateFont(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System) + @"\..\fonts\wingding.ttf",
+                    iTextSharp.text.pdf.BaseFont bfSymbols = iTextSharp.text.pdf.BaseFont.CreateFont(Util.GetFontPath("wingding.ttf"),
                         "Identity-H", false);
                     // The filled square is drawn at half the font size, or at 5 when no size is
                     // given.
@@ -269,7 +268,7 @@ namespace NORSATIX.Isor.Common.Pdf
                 }
                 else if (cislovani == CislovaniOdstavce.PrazdnyCtverec)
                 {
-                    iTextSharp.text.pdf.BaseFont bfSymbols = iTextSharp.text.pdf.BaseFont.CreateFont(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System) + @"\..\fonts\wingding.ttf",
+                    iTextSharp.text.pdf.BaseFont bfSymbols = iTextSharp.text.pdf.BaseFont.CreateFont(Util.GetFontPath("wingding.ttf"),
                         "Identity-H", false);
                     float f = 11;
                     if (!Convert.IsDBNull(FontSize))

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Web;
-using NORSATIX.Isor.Common.WordUtility;
+using NORSATIX.Privivel.Common.WordUtility;
 using NORSATIX.Isor.Common.ExcelUtility;
 
 namespace NORSATIX.Isor.Common.Pdf

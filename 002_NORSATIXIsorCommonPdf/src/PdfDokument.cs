@@ -8,6 +8,8 @@ using iTextSharp.text.pdf;
 using System.Web.UI;
 using System.Web;
 using System.Web.UI.WebControls;
+using Image = iTextSharp.text.Image;
+using ListItem = iTextSharp.text.ListItem;
 using cz.belletix.isor.Utils;
 using NORSATIX.Isor.Common;
 
@@ -828,12 +830,11 @@ namespace NORSATIX.Isor.Common.Pdf
                     if (novyText.IndexOf("□") > -1)
                     {
                         string tempNovyText = novyText;
-                        // The font is loaded from the Windows fonts folder next to the system
-                        // directory each time a piece contains a box character, so the file must
+                        // The font is loaded from the path Util.GetFontPath gives (a setting) each time a piece contains a box character, so the file must
                         // exist on the server or this call fails.
                         BaseFont wingdings =
                             BaseFont.CreateFont(
-                                Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\..\\fonts\\wingding.ttf",
+                                Util.GetFontPath("wingding.ttf"),
                                 BaseFont.IDENTITY_H, false);
 
                         Font wingdingFont = new Font(wingdings, velFont);

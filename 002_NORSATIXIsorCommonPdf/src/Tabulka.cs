@@ -338,26 +338,26 @@ namespace NORSATIX.Isor.Common.Pdf
                                 c.VerticalAlignment = PDFDokument.TypVertikalnihoZarovnani(atr.Value);
                                 break;
                             case "border-top":
-                                c.BorderColorTop = BaseColor.BLACK;
+                                c.BorderColorTop = BaseColor.Black;
                                 c.BorderWidthTop = Convert.ToSingle(atr.Value, numberFormat);
                                 break;
                             case "border-bottom":
-                                c.BorderColorBottom = BaseColor.BLACK;
+                                c.BorderColorBottom = BaseColor.Black;
                                 c.BorderWidthBottom = Convert.ToSingle(atr.Value, numberFormat);
 
                                 break;
                             case "border-left":
-                                c.BorderColorLeft = BaseColor.BLACK;
+                                c.BorderColorLeft = BaseColor.Black;
                                 c.BorderWidthLeft = Convert.ToSingle(atr.Value, numberFormat);
 
                                 break;
                             case "border-right":
-                                c.BorderColorRight = BaseColor.BLACK;
+                                c.BorderColorRight = BaseColor.Black;
                                 c.BorderWidthRight = Convert.ToSingle(atr.Value, numberFormat);
 
                                 break;
                             case "border":
-                                c.BorderColor = BaseColor.BLACK;
+                                c.BorderColor = BaseColor.Black;
                                 // The combined "border" value is parsed with the culture of the
                                 // thread, unlike the side borders, so "0.5" depends on the system
                                 // locale.

@@ -1,12 +1,21 @@
 using System;
 using System.Web;
-using NORSATIX.Isor.Common.WordUtility;
+using NORSATIX.Privivel.Common.WordUtility;
 using NORSATIX.Isor.Common.ExcelUtility;
 
 namespace NORSATIX.Isor.Common.Pdf
 {
 	public class Util
 	{
+		/// <summary>
+		/// Path of a font file the PDF uses: the appSetting "PdfFont:" + file name where one is set,
+		/// else the file in the Windows fonts folder.
+		/// </summary>
+		public static string GetFontPath(string fileName)
+		{
+			return System.Configuration.ConfigurationManager.AppSettings["PdfFont:" + fileName]
+				?? System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "..", "fonts", fileName);
+		}
 
 		public static string GetImagePath(string filename)
 		{

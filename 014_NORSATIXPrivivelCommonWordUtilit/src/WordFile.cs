@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Word = Microsoft.Office.Interop.Word;
-using Office = Microsoft.Office.Core;
 using System.IO;
 using System.Reflection;
 

@@ -25,14 +25,14 @@ namespace NORSATIX.Isor.ESS.Integration
 
             // The checks run in order and stop at the first missing level, so a deeper property is
             // never read through a null parent; mess names the first failing path.
-            if (!HelperCommon.TestObjectOK(response, "uploadApplicationResponse", out mess)
-                || !HelperCommon.TestObjectOK(response.response, "uploadApplicationResponse.response", out mess)
-                || !HelperCommon.TestObjectOK(response.response.Customer, "uploadApplicationResponse.response.Customer", out mess)
-                || !HelperCommon.TestObjectOK(response.response.Customer.ApplicationContainer, "uploadApplicationResponse.response.Customer.ApplicationContainer", out mess)
+            if (!HelperCommon.TestObjectOK(response, "uploadApplicationResponse", ref mess)
+                || !HelperCommon.TestObjectOK(response.response, "uploadApplicationResponse.response", ref mess)
+                || !HelperCommon.TestObjectOK(response.response.Customer, "uploadApplicationResponse.response.Customer", ref mess)
+                || !HelperCommon.TestObjectOK(response.response.Customer.ApplicationContainer, "uploadApplicationResponse.response.Customer.ApplicationContainer", ref mess)
                 || !HelperCommon.TestObjectOK(response.response.Customer.ApplicationContainer.Application, "uploadApplicationResponse.response.Customer.ApplicationContainer.Application"
-                    , out mess)
+                    , ref mess)
                 || !HelperCommon.TestObjectOK(response.response.Customer.ApplicationContainer.Application.RBApplicationID, "uploadApplicationResponse.response.Customer.ApplicationContainer.Application.RBApplicationID", false
-                    , out mess)
+                    , ref mess)
                 )
             {
                 return rBApplicationID;
@@ -103,11 +103,11 @@ namespace NORSATIX.Isor.ESS.Integration
 
             // Each level is checked before the next is dereferenced; the true flag on the
             // collection check governs how an empty list is treated.
-            if (!HelperCommon.TestObjectOK(response, "getOpportunityListSearchResponse", out mess)
-                || !HelperCommon.TestObjectOK(response.response, "getOpportunityListSearchResponse.response", out mess)
-                || !HelperCommon.TestObjectOK(response.response.Customer, "getOpportunityListSearchResponse.response.Customer", out mess)
+            if (!HelperCommon.TestObjectOK(response, "getOpportunityListSearchResponse", ref mess)
+                || !HelperCommon.TestObjectOK(response.response, "getOpportunityListSearchResponse.response", ref mess)
+                || !HelperCommon.TestObjectOK(response.response.Customer, "getOpportunityListSearchResponse.response.Customer", ref mess)
                 || !HelperCommon.TestCollectionOK(response.response.Customer.ListOfOpportunity, "getOpportunityListSearchResponse.response.Customer.ListOfOpportunity"
-                    , true, out mess)
+                    , true, ref mess)
                 )
             {
                 return opportunityList;
@@ -129,13 +129,13 @@ namespace NORSATIX.Isor.ESS.Integration
 
             // Both lists must pass their checks, so either one missing makes the whole result
             // null.
-            if (!HelperCommon.TestObjectOK(response, "accountPlanGetDetailedListResponse", out mess)
-                || !HelperCommon.TestObjectOK(response.response, "accountPlanGetDetailedListResponse.response", out mess)
-                || !HelperCommon.TestObjectOK(response.response.Customer, "accountPlanGetDetailedListResponse.response.Customer", out mess)
+            if (!HelperCommon.TestObjectOK(response, "accountPlanGetDetailedListResponse", ref mess)
+                || !HelperCommon.TestObjectOK(response.response, "accountPlanGetDetailedListResponse.response", ref mess)
+                || !HelperCommon.TestObjectOK(response.response.Customer, "accountPlanGetDetailedListResponse.response.Customer", ref mess)
                 || !HelperCommon.TestCollectionOK(response.response.Customer.ListOfRBAPClientPotencial, "accountPlanGetDetailedListResponse.response.Customer.ListOfRBAPClientPotencial"
-                    , true, out mess)
+                    , true, ref mess)
                 || !HelperCommon.TestCollectionOK(response.response.Customer.ListOfRBAPProductUsage, "accountPlanGetDetailedListResponse.response.Customer.ListOfRBAPProductUsage"
-                    , true, out mess)
+                    , true, ref mess)
                 )
             {
                 return accountPlanDetailedList;
@@ -157,11 +157,11 @@ namespace NORSATIX.Isor.ESS.Integration
 
             // Only the client potential list is checked, so this mapper succeeds even when product
             // usage is absent.
-            if (!HelperCommon.TestObjectOK(response, "accountPlanGetDetailedListResponse", out mess)
-                || !HelperCommon.TestObjectOK(response.response, "accountPlanGetDetailedListResponse.response", out mess)
-                || !HelperCommon.TestObjectOK(response.response.Customer, "accountPlanGetDetailedListResponse.response.Customer", out mess)
+            if (!HelperCommon.TestObjectOK(response, "accountPlanGetDetailedListResponse", ref mess)
+                || !HelperCommon.TestObjectOK(response.response, "accountPlanGetDetailedListResponse.response", ref mess)
+                || !HelperCommon.TestObjectOK(response.response.Customer, "accountPlanGetDetailedListResponse.response.Customer", ref mess)
                 || !HelperCommon.TestCollectionOK(response.response.Customer.ListOfRBAPClientPotencial, "accountPlanGetDetailedListResponse.response.Customer.ListOfRBAPClientPotencial"
-                    , true, out mess)
+                    , true, ref mess)
                 )
             {
                 return clientPotentialList;
@@ -179,11 +179,11 @@ namespace NORSATIX.Isor.ESS.Integration
 
             // Only the product usage list is checked, so this mapper succeeds even when client
             // potential is absent.
-            if (!HelperCommon.TestObjectOK(response, "accountPlanGetDetailedListResponse", out mess)
-                || !HelperCommon.TestObjectOK(response.response, "accountPlanGetDetailedListResponse.response", out mess)
-                || !HelperCommon.TestObjectOK(response.response.Customer, "accountPlanGetDetailedListResponse.response.Customer", out mess)
+            if (!HelperCommon.TestObjectOK(response, "accountPlanGetDetailedListResponse", ref mess)
+                || !HelperCommon.TestObjectOK(response.response, "accountPlanGetDetailedListResponse.response", ref mess)
+                || !HelperCommon.TestObjectOK(response.response.Customer, "accountPlanGetDetailedListResponse.response.Customer", ref mess)
                 || !HelperCommon.TestCollectionOK(response.response.Customer.ListOfRBAPProductUsage, "accountPlanGetDetailedListResponse.response.Customer.ListOfRBAPProductUsage"
-                    , true, out mess)
+                    , true, ref mess)
                 )
             {
                 return productUsageList;
@@ -203,7 +203,7 @@ namespace NORSATIX.Isor.ESS.Integration
 
             // Only the reply object itself is checked; its fields are copied as they are,
             // including nulls.
-            if (!HelperCommon.TestObjectOK(response, "comGetStatusResponse", out mess)
+            if (!HelperCommon.TestObjectOK(response, "comGetStatusResponse", ref mess)
                 )
             {
                 return retGetStatusReturnType;

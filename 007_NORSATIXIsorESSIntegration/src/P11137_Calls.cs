@@ -14,7 +14,7 @@ namespace NORSATIX.Isor.ESS.Integration
         {
             result = string.Empty;
 
-            return IntegrationInterfaceObjectBase.GetXmlRequest<getOpportunityListSearchRequest, getOpportunityListSearchResponse>(cultureString, ESSMappingHelper.Get_getOpportunityListSearchRequest_Mapped(partyId, productCategoryNumber, oportunityType, out result), TIFServicesConfigurationManager.TifConfigurationKey_ESS, "PELNOTEC_00011_UploadApplication", out result);
+            return IntegrationInterfaceObjectBase.GetXmlRequest<getOpportunityListSearchRequest, getOpportunityListSearchResponse>(cultureString, ESSMappingHelper.Get_getOpportunityListSearchRequest_Mapped(partyId, productCategoryNumber, oportunityType, out result), TIFServicesConfigurationManager.TifConfigurationKey_ESS, ApplicationServiceMethodCodes.PELNOTEC_00009_GetOpportunityListSearch, out result);
         }
 
         /// <summary>

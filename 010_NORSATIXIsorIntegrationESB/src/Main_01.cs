@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using NORSATIX.Isor.Integration.ESB.LOA_00016;
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.81.0")]
 [System.SerializableAttribute()]

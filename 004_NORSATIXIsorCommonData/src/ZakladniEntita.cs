@@ -44,7 +44,7 @@ namespace NORSATIX.Isor.Common.Data
         /// </summary>
         [MandatoryProperty]
         [MapColumn("ISACTIVE")]
-        protected int IsActiveWrap { get { return isActive; } set { this.isActive = value; } }
+        protected virtual int IsActiveWrap { get { return isActive; } set { this.isActive = value; } }
 
         public Boolean IsActive
         {

@@ -485,7 +485,7 @@ namespace NORSATIX.Isor.Common.Lists
                     //sql
                     string sql = string.Format("update RM_NACECODE set VALIDTO = @VALIDTO, " +
                                                                    " LASTLYEDITEDBY = @EDITEDBY, LASTLYEDITEDAT = SYSDATE " +
-                                                                       "where ID_NACECODE in ({0})", s);
+                                                                       "where IDNACECODE in ({0})", s);
                     //parameters
                     ParameterCollection pars = new ParameterCollection(dbLibInstance);
                     pars.AddDateTime("VALIDTO", validTo);

@@ -29,7 +29,7 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
                 }
 
                 //nastav nvlastníka aktivního následníka
-                EssData.SetActiveStepOwner(dbDRAVIDOR, dbWF, IdFolder, IdUser);
+                EssData.SetActiveStepOwner(dbDRAVIDOR, dbWF, EssData.GetFolderActiveStep(dbDRAVIDOR, dbWF, IdFolder), IdUser);
 
                 dbDRAVIDOR.CommitTransaction();
                 dbWF.CommitTransaction();

@@ -769,10 +769,11 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
 
         public static void ChangeAnalysisUser(DBLib aDb, DBLib aWfDb, long aIdFolder, long aIdRole, long aIdNewUser, String aUser)
         {
-            // Both databases share one unit of work. A failure at any step rolls back both before
-            // the exception is rethrown.
-            aWfDb.BeginTransaction();
-            aDb.BeginTransaction();
+            // Both databases share one unit of work. A transaction already open on a connection
+            // (the caller's) is joined and left to the caller to commit or roll back; one opened
+            // here is committed here, and rolled back before the exception is rethrown.
+            bool ownWf = aWfDb.BeginTransaction();
+            bool own = aDb.BeginTransaction();
             try
             {
                 AddFolderRoleUser(aDb, aIdFolder, aIdRole, aIdNewUser, aUser);
@@ -789,13 +790,13 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
                     SetActiveStepOwner(aDb, aWfDb, idStep, aIdNewUser);
                 }
                 // The main database commits before the workflow database.
-                aDb.CommitTransaction();
-                aWfDb.CommitTransaction();
+                if (own) aDb.CommitTransaction();
+                if (ownWf) aWfDb.CommitTransaction();
             }
             catch (Exception e)
             {
-                aDb.RollbackTransaction();
-                aWfDb.RollbackTransaction();
+                if (own) aDb.RollbackTransaction();
+                if (ownWf) aWfDb.RollbackTransaction();
                 // The original exception is kept as the inner exception, so its stack trace is
                 // preserved.
                 throw new Exception("ChangeCurrentOwner failed: " + e.Message, e);

@@ -18,18 +18,25 @@ namespace cz.belletix.isor.Utils
         {
             if (value == null || value == DBNull.Value)
                 return string.Empty;
+            decimal? number = value is string ? ((string)value).TryConvertToDecimal() : Convert.ToDecimal(value, CultureInfo.CurrentCulture);
+            if (!number.HasValue)
+                return (string)value;
+            return number.Value.ToString("N" + decimals, CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// Cislo z textu (mezery mezi tisici se ignoruji, desetinna carka i tecka); jinak null.
+        /// </summary>
+        public static decimal? TryConvertToDecimal(this string value)
+        {
+            if (value == null)
+                return null;
+            string s = value.Replace(" ", "").Replace("\u00a0", "");
             decimal number;
-            if (value is string)
-            {
-                string s = ((string)value).Replace(" ", "").Replace("\u00a0", "");
-                if (!decimal.TryParse(s, NumberStyles.Number, CultureInfo.CurrentCulture, out number))
-                    return (string)value;
-            }
-            else
-            {
-                number = Convert.ToDecimal(value, CultureInfo.CurrentCulture);
-            }
-            return number.ToString("N" + decimals, CultureInfo.CurrentCulture);
+            if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.CurrentCulture, out number)
+                || decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out number))
+                return number;
+            return null;
         }
 
         public static string DateToString(DateTime date)

@@ -1,0 +1,20 @@
+// Stand-in for ODP.NET Oracle.DataAccess.Client.OracleDbType: the parameter types the callers name, mapped to PostgreSQL types.
+namespace Oracle.DataAccess.Client
+{
+	public enum OracleDbType
+	{
+		Varchar2,
+		NVarchar2,
+		Char,
+		Int16,
+		Int32,
+		Int64,
+		Decimal,
+		Double,
+		Date,
+		TimeStamp,
+		Clob,
+		Blob,
+		RefCursor
+	}
+}

@@ -115,7 +115,8 @@ namespace cz.belletix.db
         }
 
         /// <summary>
-        /// Provede akci nad prikazem (na spojeni transakce, nebo na vlastnim spojeni)
+        /// Provede akci nad prikazem (na spojeni transakce, nebo na vlastnim spojeni). Chyba prikazu v transakci
+        /// vrati jen tento prikaz (savepoint), transakce pokracuje jako v Oracle.
         /// </summary>
         private T Run<T>(PreparedSql prepared, Func<NpgsqlCommand, T> action)
         {
@@ -123,8 +124,16 @@ namespace cz.belletix.db
             NpgsqlConnection conn = tx != null ? tx.Connection : OpenConnection();
             try
             {
+                if (tx != null)
+                    tx.Save("dblib_prikaz");
                 using (NpgsqlCommand cmd = prepared.CreateCommand(conn, tx))
                     return action(cmd);
+            }
+            catch (PostgresException)
+            {
+                if (tx != null && conn.State == ConnectionState.Open)
+                    tx.Rollback("dblib_prikaz");
+                throw;
             }
             finally
             {

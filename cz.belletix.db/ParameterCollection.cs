@@ -116,7 +116,9 @@ namespace cz.belletix.db
                 return AddParam(name, NpgsqlDbType.Double, Convert.ToDouble(value));
             if (value is Guid)
                 return AddString(name, value.ToString());
-            return AddParam(name, null, IsNull(value) ? null : value);
+            if (IsNull(value))
+                return AddParam(name, NpgsqlDbType.Unknown, null);
+            return AddParam(name, null, value);
         }
     }
 }

@@ -83,9 +83,9 @@ namespace cz.belletix.db
             {
                 foreach (DbParameter p in pc.Parameters)
                 {
-                    if (p.Direction == ParameterDirection.Output || p.Direction == ParameterDirection.ReturnValue)
+                    if (p.Direction != ParameterDirection.Input)
                         prepared.Outputs.Add(p);
-                    else
+                    if (p.Direction == ParameterDirection.Input || p.Direction == ParameterDirection.InputOutput)
                         args.Add(p.ParameterName + " => @" + p.ParameterName);
                 }
             }

@@ -11,6 +11,7 @@ namespace cz.belletix.db
     /// <item>ALTER SESSION ... : neprovadi se</item>
     /// <item>SEQ.NEXTVAL / SEQ.CURRVAL : nextval('SEQ') / currval('SEQ')</item>
     /// <item>SYSDATE : date_trunc('second', LOCALTIMESTAMP) (SYSDATE +/- cislo = dny, operator v db/00_core.sql)</item>
+    /// <item>1/86400 (deleni celych cisel) : 1::numeric/86400, jako v Oracle necele</item>
     /// <item>NVL( : COALESCE(;  DECODE(...) : CASE WHEN ... IS NOT DISTINCT FROM ... END</item>
     /// <item>TO_DATE( / TO_CHAR( : ora_to_date( / ora_to_char( (funkce v db/00_core.sql, RRRR = YYYY)</item>
     /// <item>WHERE|AND ROWNUM &lt;= N na konci dotazu : LIMIT N; jinde ROWNUM : row_number() over ()</item>
@@ -41,6 +42,7 @@ namespace cz.belletix.db
         private static readonly Regex reToDate = new Regex(@"(?<![\w$#.])TO_DATE\s*\(", RO);
         private static readonly Regex reToChar = new Regex(@"(?<![\w$#.])TO_CHAR\s*\(", RO);
         private static readonly Regex reDecode = new Regex(@"(?<![\w$#.])DECODE\s*\(", RO | RegexOptions.RightToLeft);
+        private static readonly Regex reIntDivision = new Regex(@"(?<![\w.'/:])(\d+)\s*/\s*(\d+)(?![\w./])", RO);
         private static readonly Regex reRownumLimit = new Regex(@"\s(WHERE|AND)\s+ROWNUM\s*(<=|<|=)\s*(\d+)\s*;?\s*$", RO);
         private static readonly Regex reRownum = new Regex(@"(?<![\w$#.])ROWNUM\b", RO);
         private static readonly Regex reLimitTable = new Regex(@"\b(FROM|JOIN|INTO|UPDATE)(\s+)LIMIT\b(?!\s*\d)", RO);
@@ -60,6 +62,7 @@ namespace cz.belletix.db
             sql = reToDate.Replace(sql, "ora_to_date(");
             sql = reToChar.Replace(sql, "ora_to_char(");
             sql = TranslateDecode(sql);
+            sql = reIntDivision.Replace(sql, "$1::numeric/$2");
             Match m2 = reRownumLimit.Match(sql);
             if (m2.Success)
             {

@@ -58,13 +58,14 @@ namespace Core.Tests
             ParameterCollection pc = new ParameterCollection(db);
             pc.AddInt("TYP", 2);
             DataTable dt = db.GetDataTable(@"SELECT 'T' || LPAD(TO_CHAR(CORE_TEST_SEQ.NEXTVAL), 5, '0') KOD, NVL(NULL, 'n') N,
-                    SYSDATE - 1 VCERA, DECODE(@TYP, 1, 'jedna', 2, 'dva', 'jiny') D, TO_DATE('1.1.2999', 'dd.mm.rrrr') MAX_DATUM
+                    SYSDATE - 1 VCERA, TO_DATE('2.1.2020', 'dd.mm.rrrr') - (1/86400) SEKUNDA, DECODE(@TYP, 1, 'jedna', 2, 'dva', 'jiny') D, TO_DATE('1.1.2999', 'dd.mm.rrrr') MAX_DATUM
                 FROM DUAL", pc);
 
             DataRow row = dt.Rows[0];
             Assert.Equal("T00001", row["KOD"]);
             Assert.Equal("n", row["N"]);
             Assert.InRange((DateTime)row["VCERA"], db.GetDatabaseTime().AddDays(-1).AddMinutes(-1), db.GetDatabaseTime().AddDays(-1).AddMinutes(1));
+            Assert.Equal(new DateTime(2020, 1, 1, 23, 59, 59), row["SEKUNDA"]);
             Assert.Equal("dva", row["D"]);
             Assert.Equal(new DateTime(2999, 1, 1), row["MAX_DATUM"]);
         }

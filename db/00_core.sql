@@ -2,7 +2,8 @@
 -- DUAL, ID_GEN('TABLE'), ora_to_date/ora_to_char (the library renames TO_DATE/TO_CHAR to them), TRUNC(date),
 -- REPLACE(s, what), NVL, and date +/- number of days (SYSDATE - 0.00001).
 
-create or replace view dual as select 'X'::varchar(1) as dummy;
+-- sysdate: the raw store command "select sysdate from dual" of part 020 runs as written
+create or replace view dual as select 'X'::varchar(1) as dummy, date_trunc('second', localtimestamp) as sysdate;
 
 -- ID_GEN('TABLE'): new record id (one sequence for all tables, so ids never meet seeded ones)
 create sequence if not exists id_gen_seq start 1000000;

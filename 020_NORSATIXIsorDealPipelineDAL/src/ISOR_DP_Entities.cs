@@ -240,8 +240,8 @@ namespace NORSATIX.Isor.DealPipeline.DAL
 		/// </summary>
         public DateTime GetDatabaseTime()
 		{
-			// This query is written in Oracle syntax, so it only works when the store connection
-			// is an Oracle database.
+			// This query is written in Oracle syntax; on PostgreSQL the DUAL view (db/45_dal.sql)
+			// gives the SYSDATE column.
 			const string sql = "select sysdate from dual";
 			return GetDatabaseObject<DateTime>(sql);
 		}

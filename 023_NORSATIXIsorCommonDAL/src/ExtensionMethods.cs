@@ -25,7 +25,7 @@ namespace NORSATIX.Isor.Common.DAL
         {
             switch (LanguageProvider.CurrentLanguage)
             {
-                case Language.CZ:
+                case Language.Cz:
                     // An empty NameCz falls back to Name, so a list with missing translations
                     // still shows text.
                     if (!string.IsNullOrEmpty(c.NameCz))

@@ -282,7 +282,7 @@ namespace NORSATIX.Isor.Common.DAL
         /// </summary>
         public override string ToString()
         {
-            if (LanguageProvider.CurrentLanguage == Language.EN)
+            if (LanguageProvider.CurrentLanguage == Language.En)
             { 
                 return this.Name;
             }

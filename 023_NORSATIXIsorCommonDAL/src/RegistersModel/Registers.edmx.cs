@@ -5,6 +5,7 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
+#if REGISTERSMODEL_EDMX // repeat of NORSATIX.Isor.Common.DAL.RegistersEntities (File.Context.cs), left out of the build
 namespace RegistersModel
 {
     /// <summary>
@@ -24,6 +25,7 @@ namespace RegistersModel
         #endregion
     }
 }
+#endif
 
 namespace NORSATIX.Isor.Common.DAL
 {

@@ -1,0 +1,9 @@
+namespace NORSATIX.Isor.DealPipeline.Common
+{
+	/// <summary>
+	/// Partner položky fronty deal pipeline.
+	/// </summary>
+	public class Partner
+	{
+	}
+}

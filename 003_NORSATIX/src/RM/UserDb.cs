@@ -528,7 +528,7 @@ namespace RM
 
 				command.Parameters.Add("aIdUserGroup", OracleDbType.Int32, idUserGroup, System.Data.ParameterDirection.Input);
 				command.Parameters.Add("aIdUserToAdd", OracleDbType.Int32, idUserToAdd, System.Data.ParameterDirection.Input);
-				command.Parameters.Add("aUser", OracleDbType.Varchar2, userIdentity.ShortName, System.Data.ParameterDirection.Output);
+				command.Parameters.Add("aUser", OracleDbType.Varchar2, userIdentity.ShortName, System.Data.ParameterDirection.Input);
 
 				command.ExecuteNonQuery();
 				
@@ -562,7 +562,7 @@ namespace RM
 
 				command.Parameters.Add("aIdUserGroup", OracleDbType.Int32, idUserGroup, System.Data.ParameterDirection.Input);
 				command.Parameters.Add("aIdUsersToRemove", OracleDbType.Varchar2, idUsersToRemove, System.Data.ParameterDirection.Input);
-				command.Parameters.Add("aUser", OracleDbType.Varchar2, userIdentity.ShortName, System.Data.ParameterDirection.Output);
+				command.Parameters.Add("aUser", OracleDbType.Varchar2, userIdentity.ShortName, System.Data.ParameterDirection.Input);
 
 				command.ExecuteNonQuery();
 
@@ -667,7 +667,7 @@ namespace RM
 
 				command.Parameters.Add("aIdUserGroup", OracleDbType.Int32, idUserGroup, System.Data.ParameterDirection.Input);
 				command.Parameters.Add("aIdMenuItemToAdd", OracleDbType.Int32, idMenuItemToAdd, System.Data.ParameterDirection.Input);
-				command.Parameters.Add("aUser", OracleDbType.Varchar2, userIdentity.ShortName, System.Data.ParameterDirection.Output);
+				command.Parameters.Add("aUser", OracleDbType.Varchar2, userIdentity.ShortName, System.Data.ParameterDirection.Input);
 
 				command.ExecuteNonQuery();
 				
@@ -696,7 +696,7 @@ namespace RM
 
 				command.Parameters.Add("aIdUserGroup", OracleDbType.Int32, idUserGroup, System.Data.ParameterDirection.Input);
 				command.Parameters.Add("aIdMenuItemsToRemove", OracleDbType.Varchar2, idMenuItemsToRemove, System.Data.ParameterDirection.Input);
-				command.Parameters.Add("aUser", OracleDbType.Varchar2, userIdentity.ShortName, System.Data.ParameterDirection.Output);
+				command.Parameters.Add("aUser", OracleDbType.Varchar2, userIdentity.ShortName, System.Data.ParameterDirection.Input);
 
 				command.ExecuteNonQuery();
 
@@ -1601,7 +1601,7 @@ namespace RM
 				command = new OracleCommandEx(userIdentity, "RM_USER_PKG.AreUsersInSameOrgUnitHier", conn);
 				command.CommandType = System.Data.CommandType.StoredProcedure;
 
-				command.Parameters.Add("aRetVal", OracleDbType.Varchar2, 1, System.Data.ParameterDirection.Input);
+				command.Parameters.Add("aRetVal", OracleDbType.Varchar2, 1, System.Data.ParameterDirection.ReturnValue);
 				command.Parameters.Add("aIdUser1", OracleDbType.Int32, idUser1, System.Data.ParameterDirection.Input);
 				command.Parameters.Add("aIdUser2", OracleDbType.Int32, idUser2, System.Data.ParameterDirection.Input);
 
@@ -1730,7 +1730,7 @@ namespace RM
 		/// <returns></returns>
 		public static bool IsUserDMAdmin(NORSATIX.Isor.Common.Utils.Interfaces.IUserIdentity userIdentity, OracleConnection conn, int idUser)
 		{
-			return IsUserInGroup(userIdentity, conn, "DMADMIN");
+			return IsUserInGroup(userIdentity, idUser, conn, "DMADMIN");
 		}
 
 		public static DataTable GetUserWSIds(NORSATIX.Isor.Common.Utils.Interfaces.IUserIdentity userIdentity, OracleConnection conn, int idUser)

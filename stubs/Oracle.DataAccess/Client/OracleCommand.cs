@@ -1,5 +1,6 @@
-// Stand-in for ODP.NET Oracle.DataAccess.Client.OracleCommand: SQL text runs as it is on PostgreSQL; a stored procedure
-// "PKG.Proc" runs the PostgreSQL function of that name (inputs passed by name, OUT values and ref cursors read back).
+// Stand-in for ODP.NET Oracle.DataAccess.Client.OracleCommand: SQL text runs on PostgreSQL (Oracle idioms translated as the
+// portal's DB library does); a stored procedure "PKG.Proc" runs the PostgreSQL function of that name (inputs passed by name,
+// OUT values and ref cursors read back).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -30,7 +31,6 @@ namespace Oracle.DataAccess.Client
 		public override CommandType CommandType { get; set; } = CommandType.Text;
 		public override bool DesignTimeVisible { get; set; }
 		public override UpdateRowSource UpdatedRowSource { get; set; }
-		public bool BindByName { get; set; }
 
 		public new OracleConnection Connection
 		{
@@ -65,6 +65,8 @@ namespace Oracle.DataAccess.Client
 				RunProcedure();
 				return -1;
 			}
+			if (OracleDialect.Translate(CommandText) == null)
+				return 0;
 			return WithConnection(() => { using (NpgsqlCommand c = TextCommand()) return c.ExecuteNonQuery(); });
 		}
 
@@ -78,28 +80,17 @@ namespace Oracle.DataAccess.Client
 			return WithConnection(() => { using (NpgsqlCommand c = TextCommand()) return c.ExecuteScalar(); });
 		}
 
-		public new OracleDataReader ExecuteReader()
-		{
-			return (OracleDataReader)ExecuteDbDataReader(CommandBehavior.Default);
-		}
-
-		public new OracleDataReader ExecuteReader(CommandBehavior behavior)
-		{
-			return (OracleDataReader)ExecuteDbDataReader(behavior);
-		}
-
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
 			if (CommandType == CommandType.StoredProcedure)
 			{
 				List<DataTable> cursors = RunProcedure();
-				return new OracleDataReader(cursors.Count > 0 ? cursors[0].CreateDataReader() : new DataTable().CreateDataReader(), null);
+				return (cursors.Count > 0 ? cursors[0] : new DataTable()).CreateDataReader();
 			}
 			bool opened = Open();
-			NpgsqlCommand c = TextCommand();
 			try
 			{
-				return new OracleDataReader(c.ExecuteReader(), opened ? connection : null);
+				return TextCommand().ExecuteReader(opened ? behavior | CommandBehavior.CloseConnection : behavior);
 			}
 			catch
 			{
@@ -111,7 +102,7 @@ namespace Oracle.DataAccess.Client
 		/// <summary>The text command on the Npgsql connection; ":name" markers are taken by Npgsql as they are.</summary>
 		internal NpgsqlCommand TextCommand()
 		{
-			NpgsqlCommand c = new NpgsqlCommand(CommandText, connection.Inner);
+			NpgsqlCommand c = new NpgsqlCommand(OracleDialect.Translate(CommandText), connection.Inner);
 			if (connection.Transaction != null) c.Transaction = connection.Transaction.Inner;
 			c.CommandTimeout = CommandTimeout;
 			foreach (OracleParameter p in parameters.Items)
@@ -195,6 +186,7 @@ namespace Oracle.DataAccess.Client
 										c.Parameters.Clear();
 										c.CommandText = "fetch all from \"" + Convert.ToString(v).Replace("\"", "\"\"") + "\"";
 										using (NpgsqlDataReader r = c.ExecuteReader()) t.Load(r);
+										OracleDialect.Names(t);
 										cursors.Add(t);
 									}
 									p.Value = new OracleRefCursor(t);
@@ -212,6 +204,28 @@ namespace Oracle.DataAccess.Client
 					throw;
 				}
 			});
+		}
+	}
+
+	/// <summary>Oracle's SQL dialect and upper-case column names (what the Oracle server would take and give).</summary>
+	internal sealed class OracleDialect : cz.belletix.db.OracleLib
+	{
+		private static readonly OracleDialect instance = new OracleDialect();
+
+		private OracleDialect() : base("", "") { }
+
+		/// <summary>The SQL for PostgreSQL; null for a statement PostgreSQL has no use for (ALTER SESSION).</summary>
+		public static string Translate(string sql)
+		{
+			return instance.TranslateSql(sql);
+		}
+
+		/// <summary>Unquoted names come back in upper case, as from Oracle.</summary>
+		public static void Names(DataTable t)
+		{
+			foreach (DataColumn col in t.Columns)
+				if (col.ColumnName == col.ColumnName.ToLowerInvariant())
+					col.ColumnName = col.ColumnName.ToUpperInvariant();
 		}
 	}
 }

@@ -38,23 +38,13 @@ namespace Oracle.DataAccess.Client
 			Inner.Close();
 		}
 
-		public new OracleTransaction BeginTransaction()
-		{
-			return (OracleTransaction)BeginDbTransaction(IsolationLevel.ReadCommitted);
-		}
-
 		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
 		{
 			Transaction = new OracleTransaction(this, Inner.BeginTransaction(isolationLevel));
 			return Transaction;
 		}
 
-		public new OracleCommand CreateCommand()
-		{
-			return new OracleCommand(null, this);
-		}
-
-		protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+		protected override DbCommand CreateDbCommand() { return new OracleCommand(null, this); }
 
 		protected override void Dispose(bool disposing)
 		{

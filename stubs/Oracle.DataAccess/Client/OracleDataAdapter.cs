@@ -49,7 +49,11 @@ namespace Oracle.DataAccess.Client
 			{
 				using (NpgsqlCommand c = cmd.TextCommand())
 				using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(c))
-					return da.Fill(dataSet);
+				{
+					int rows = da.Fill(dataSet);
+					foreach (DataTable t in dataSet.Tables) OracleDialect.Names(t);
+					return rows;
+				}
 			}
 			finally
 			{
@@ -72,7 +76,11 @@ namespace Oracle.DataAccess.Client
 			{
 				using (NpgsqlCommand c = cmd.TextCommand())
 				using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(c))
-					return da.Fill(dataTable);
+				{
+					int rows = da.Fill(dataTable);
+					OracleDialect.Names(dataTable);
+					return rows;
+				}
 			}
 			finally
 			{

@@ -4,17 +4,9 @@ namespace Oracle.DataAccess.Client
 	public enum OracleDbType
 	{
 		Varchar2,
-		NVarchar2,
-		Char,
-		Int16,
 		Int32,
 		Int64,
-		Decimal,
-		Double,
 		Date,
-		TimeStamp,
-		Clob,
-		Blob,
 		RefCursor
 	}
 }

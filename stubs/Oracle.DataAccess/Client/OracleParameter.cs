@@ -37,14 +37,9 @@ namespace Oracle.DataAccess.Client
 			{
 				switch (oracleDbType)
 				{
-					case OracleDbType.Int16: return DbType.Int16;
 					case OracleDbType.Int32: return DbType.Int32;
 					case OracleDbType.Int64: return DbType.Int64;
-					case OracleDbType.Decimal: return DbType.Decimal;
-					case OracleDbType.Double: return DbType.Double;
-					case OracleDbType.Date:
-					case OracleDbType.TimeStamp: return DbType.DateTime;
-					case OracleDbType.Blob: return DbType.Binary;
+					case OracleDbType.Date: return DbType.DateTime;
 					case OracleDbType.RefCursor: return DbType.Object;
 					default: return DbType.String;
 				}
@@ -53,14 +48,10 @@ namespace Oracle.DataAccess.Client
 			{
 				switch (value)
 				{
-					case DbType.Int16: oracleDbType = OracleDbType.Int16; break;
 					case DbType.Int32: oracleDbType = OracleDbType.Int32; break;
 					case DbType.Int64: oracleDbType = OracleDbType.Int64; break;
-					case DbType.Decimal: oracleDbType = OracleDbType.Decimal; break;
-					case DbType.Double: oracleDbType = OracleDbType.Double; break;
 					case DbType.Date:
 					case DbType.DateTime: oracleDbType = OracleDbType.Date; break;
-					case DbType.Binary: oracleDbType = OracleDbType.Blob; break;
 					default: oracleDbType = OracleDbType.Varchar2; break;
 				}
 			}
@@ -81,15 +72,9 @@ namespace Oracle.DataAccess.Client
 			{
 				switch (oracleDbType)
 				{
-					case OracleDbType.Int16: return NpgsqlDbType.Smallint;
 					case OracleDbType.Int32: return NpgsqlDbType.Integer;
 					case OracleDbType.Int64: return NpgsqlDbType.Bigint;
-					case OracleDbType.Decimal: return NpgsqlDbType.Numeric;
-					case OracleDbType.Double: return NpgsqlDbType.Double;
-					case OracleDbType.Date:
-					case OracleDbType.TimeStamp: return NpgsqlDbType.Timestamp;
-					case OracleDbType.Blob: return NpgsqlDbType.Bytea;
-					case OracleDbType.Clob: return NpgsqlDbType.Text;
+					case OracleDbType.Date: return NpgsqlDbType.Timestamp;
 					case OracleDbType.RefCursor: return NpgsqlDbType.Refcursor;
 					default: return NpgsqlDbType.Varchar;
 				}
@@ -108,14 +93,9 @@ namespace Oracle.DataAccess.Client
 			{
 				switch (oracleDbType)
 				{
-					case OracleDbType.Int16: v = Convert.ToInt16(v); break;
 					case OracleDbType.Int32: v = Convert.ToInt32(v); break;
 					case OracleDbType.Int64: v = Convert.ToInt64(v); break;
-					case OracleDbType.Decimal: v = Convert.ToDecimal(v); break;
-					case OracleDbType.Double: v = Convert.ToDouble(v); break;
-					case OracleDbType.Date:
-					case OracleDbType.TimeStamp: v = Convert.ToDateTime(v); break;
-					case OracleDbType.Blob: break;
+					case OracleDbType.Date: v = Convert.ToDateTime(v); break;
 					default: v = Convert.ToString(v); break;
 				}
 			}
@@ -128,19 +108,12 @@ namespace Oracle.DataAccess.Client
 			if (v == DBNull.Value) v = null;
 			switch (oracleDbType)
 			{
-				case OracleDbType.Int16:
 				case OracleDbType.Int32:
 				case OracleDbType.Int64:
-				case OracleDbType.Decimal:
-				case OracleDbType.Double:
 					Value = v == null ? OracleDecimal.Null : new OracleDecimal(Convert.ToDecimal(v));
 					break;
 				case OracleDbType.Date:
-				case OracleDbType.TimeStamp:
 					Value = v == null ? OracleDate.Null : new OracleDate(Convert.ToDateTime(v));
-					break;
-				case OracleDbType.Blob:
-					Value = v ?? DBNull.Value;
 					break;
 				default:
 					Value = v == null ? OracleString.Null : new OracleString(Convert.ToString(v));
@@ -157,11 +130,6 @@ namespace Oracle.DataAccess.Client
 		{
 			list.Add(p);
 			return p;
-		}
-
-		public OracleParameter Add(string name, OracleDbType type)
-		{
-			return Add(new OracleParameter(name, type, null, ParameterDirection.Input));
 		}
 
 		public OracleParameter Add(string name, OracleDbType type, ParameterDirection direction)

@@ -45,7 +45,7 @@ namespace Oracle.DataAccess.Types
 		public override string ToString() { return IsNull ? "null" : value.Value.ToString(); }
 	}
 
-	/// <summary>A ref cursor output: the rows the procedure opened, fetched when the call ran.</summary>
+	/// <summary>A ref cursor output: the rows the procedure opened, fetched when the call ran (read through OracleDataAdapter).</summary>
 	public sealed class OracleRefCursor : INullable
 	{
 		internal readonly DataTable Rows;
@@ -53,10 +53,5 @@ namespace Oracle.DataAccess.Types
 		internal OracleRefCursor(DataTable rows) { Rows = rows; }
 
 		public bool IsNull { get { return Rows == null; } }
-
-		public Client.OracleDataReader GetDataReader()
-		{
-			return new Client.OracleDataReader(Rows.CreateDataReader(), null);
-		}
 	}
 }

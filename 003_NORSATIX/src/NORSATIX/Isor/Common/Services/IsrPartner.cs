@@ -4,21 +4,12 @@ using System.Data.Common;
 using System.Linq;
 using System.Web.Mail;
 using System.Web.Services.Description;
-using Microsoft.Web.Services3.Messaging;
-using cz.belletix.isor.utils;
 using cz.belletix.db;
-using cz.belletix.isor.data;
-using cz.belletix.isor.exceptions;
 using NORSATIX.Isor.Common.Services.Code;
-using NORSATIX.Isor.Engine.EmailNotifications.BulkEmail;
-using NORSATIX.Isor.Engine.Notifications;
-using NORSATIX.Rfx.Security;
-using NORSATIX.Rfx.Security.Authorization;
-using NORSATIX.Isor.Engine.BalanceSheets;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using NORSATIX.Isor.Common.Utils;
-using Utils.Interfaces;
+using NORSATIX.Isor.Common.Utils.Interfaces;
 
 
 namespace NORSATIX.Isor.Common.Services

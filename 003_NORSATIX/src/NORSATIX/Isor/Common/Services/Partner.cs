@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NORSATIX.Isor.Common.Utils;
-using NORSATIX.Isor.Common.Utils.DALC;
-using NORSATIX.Isor.Common.Utils.AspNet;
 using NORSATIX.Isor.Common.Services.Code;
 using log4net;
 

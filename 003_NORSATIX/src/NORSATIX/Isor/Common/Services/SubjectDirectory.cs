@@ -15,7 +15,7 @@ using NORSATIX.Isor.Common.Services.Code;
 using NORSATIX.Isor.Common.Services.Extensions;
 using cz.belletix.db;
 using Utils;
-using Utils.Interfaces;
+using NORSATIX.Isor.Common.Utils.Interfaces;
 
 namespace NORSATIX.Isor.Common.Services
 {

@@ -49,8 +49,8 @@ namespace NORSATIX.Isor.Common.Services
                 using (XmlNodeReader reader1 = new XmlNodeReader(WSStatus))
                 using (XmlNodeReader reader2 = new XmlNodeReader(WSResult))
                 {
-                    WSResultDS.ReadXml(reader1);
-                    WSStatusDS.ReadXml(reader2);
+                    WSResultDS.ReadXml(reader2);
+                    WSStatusDS.ReadXml(reader1);
                 }
 
                 if (WSStatusDS.Tables["STATUS"].Rows[0]["CODE"].ToString() != "OK")
@@ -132,8 +132,8 @@ namespace NORSATIX.Isor.Common.Services
 
                 DataSet pom1Result = new DataSet();
                 DataSet pom1Status = new DataSet();
-                pom1Result.ReadXml(pom1);
-                pom1Status.ReadXml(pom2);
+                pom1Result.ReadXml(pom2);
+                pom1Status.ReadXml(pom1);
 
                 if (pom1Status.Tables["STATUS"].Rows[0]["CODE"].ToString() != "OK")
                 {
@@ -158,7 +158,7 @@ namespace NORSATIX.Isor.Common.Services
             }
         }
 
-        public static bool IsPositionCodeBanker(global::Utils.Interfaces.IUserIdentity userIdentity, string positionCode)
+        public static bool IsPositionCodeBanker(NORSATIX.Isor.Common.Utils.Interfaces.IUserIdentity userIdentity, string positionCode)
         {
             // The allowed banker position codes are rows of RM_RCBPARAM with CODE
             // 'BANKER_POSCODE', read through CacheDb under this key.
@@ -182,7 +182,7 @@ namespace NORSATIX.Isor.Common.Services
         /// <returns>DataTable, ktera obsahuje sloupce:
         /// ID (WS id), AUTHNAME, FIRSTNAME, SURNAME, EMAIL, USEDINISOR, DISPLAYNAME.
         /// </returns>
-        public DataTable FindEmployee(global::Utils.Interfaces.IUserIdentity userIdentity, string authName)
+        public DataTable FindEmployee(NORSATIX.Isor.Common.Utils.Interfaces.IUserIdentity userIdentity, string authName)
         {
             // Percent signs are doubled before asterisks become "%". In the other order, the
             // converted asterisks would be doubled too. For example, "nov*" becomes "nov%" and

@@ -1,4 +1,4 @@
-using Utils.Interfaces;
+using NORSATIX.Isor.Common.Utils.Interfaces;
 
 namespace NORSATIX.Isor.Common.Services.Code
 {

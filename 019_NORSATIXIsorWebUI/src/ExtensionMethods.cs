@@ -192,7 +192,7 @@ namespace NORSATIX.Isor.Web.UI
         /// </summary>
         public static bool ValidateRequiredFields(this Control c, string requiredGroup)
         {
-            if (!c.FindControls<ExtendedDatePicker>().Where<ExtendedDatePicker>((Func<ExtendedDatePicker, bool>)(x =>
+            if (c.FindControls<ExtendedDatePicker>().Where<ExtendedDatePicker>((Func<ExtendedDatePicker, bool>)(x =>
             {
                 if (x.Required && ((WebControl)x).Enabled && (x.Visible && !x.ReadOnly) && !x.HasValue)
                 {

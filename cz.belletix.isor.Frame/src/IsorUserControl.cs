@@ -11,8 +11,9 @@ namespace NORSATIX.Isor.Web.UI.Controls
     {
         /// <summary>
         /// Ramec, ve kterem je prvek zobrazen; mimo MainFrame (dialogove stranky) je null.
+        /// Nadrazene obrazovky ho predavaji svym vnorenym prvkum.
         /// </summary>
-        protected MainFrame mMainFrame;
+        public MainFrame mMainFrame;
 
         protected override void OnInit(System.EventArgs e)
         {

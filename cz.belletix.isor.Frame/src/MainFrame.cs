@@ -124,7 +124,9 @@ namespace cz.belletix.isor.Frame
         public void SetHiddenNoWait(bool hidden)
         {
             hfNoWait.Value = hidden ? "1" : "0";
-            ScriptManager.RegisterStartupScript(this, typeof(MainFrame), "SetNoWait", "SetNoWait(false);", true);
+            // Skryte pole je mimo UpdatePanely, pri asynchronnim postbacku ho nastavi skript.
+            string script = string.Format("document.getElementById('{0}').value='{1}';SetNoWait(false);", hfNoWait.ClientID, hfNoWait.Value);
+            ScriptManager.RegisterStartupScript(this, typeof(MainFrame), "SetNoWait", script, true);
         }
 
         protected override void OnInit(EventArgs e)

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using DevExpress.Web.ASPxEditors;
-using NORSATIX.Isor.Data;
 
 namespace NORSATIX.Isor.Web.UI.Controls
 {

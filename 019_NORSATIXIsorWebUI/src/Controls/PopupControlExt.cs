@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxPopupControl;
-using NORSATIX.Isor.Data;
 
 namespace NORSATIX.Isor.Web.UI.Controls
 {

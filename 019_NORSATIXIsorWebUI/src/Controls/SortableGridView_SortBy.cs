@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxGridView;
-using DevExpress.Data;
 using NORSATIX.Isor.Common.Utils;
 
 namespace NORSATIX.Isor.Web.UI.Controls

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Web.UI;
 using DevExpress.Web.ASPxEditors;
-using NORSATIX.Isor.Data;
 using NORSATIX.Isor.Web.UI.Localization;
 
 namespace NORSATIX.Isor.Web.UI.Controls

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxPopupControl;
-using NORSATIX.Isor.Data;
 
 namespace NORSATIX.Isor.Web.UI.Controls
 {

@@ -1,0 +1,2 @@
+<%@ Page Language="C#" %>
+<% Response.Redirect(cz.belletix.isor.Frame.MainFrame.GetDefaultSubsystemUrl(2), false); %>

@@ -365,12 +365,13 @@ insert into RM_RATINGDISCOUNT (IDRATINGDISCOUNT, IDRATINGSEGMENT, IDRATING, DISC
   (1, 1, 1, 5, timestamp '2000-01-01', timestamp '2999-01-01', 'isor');
 
 insert into RM_FOLDERTYPE (IDFOLDERTYPE, CODE, NAME) values (101, 'LIMITFILE', 'Limitní spis'), (102, 'RATINGFILE', 'Ratingový spis');
-insert into RM_FOLDERSTATETYPE (IDFOLDERSTATETYPE, CODE, NAME) values (1, 'INPROCESS', 'Rozpracovaný'), (2, 'APPROVED', 'Schválený'), (3, 'CANCELED', 'Zrušený');
+insert into RM_FOLDERSTATETYPE (IDFOLDERSTATETYPE, CODE, NAME) values (1, 'NEW', 'Nový'), (2, 'APPROVED', 'Schválený'), (3, 'INPROCESS', 'Rozpracovaný'), (4, 'CANCELED', 'Zrušený');
 insert into RM_FOLDERUSERTYPE (IDFOLDERUSERTYPE, CODE, NAME) values (1, 'OWNER', 'Vlastník'), (2, 'ANALYST', 'Analytik');
 insert into RM_DOCUMENTTYPE (IDDOCUMENTTYPE, CODE, NAME) values
   (1, 'C_OLI/001', 'Limit'), (2, 'C_APPATR/001', 'Schvalovací atributy'), (3, 'C_STAP/001', 'Stanovisko'), (4, 'RARI/001', 'Rating'), (5, 'C_COMM/001', 'Připomínka')
 on conflict do nothing;
-insert into RM_DOCUMENTSTATETYPE (IDDOCUMENTSTATETYPE, CODE, NAME) values (1, 'INPROCESS', 'Rozpracovaný'), (2, 'APPROVED', 'Schválený'), (3, 'CANCELED', 'Zrušený')
+-- 3 = INPROCESS: the credit tool (006 CT_Folder) inserts its new documents with state 3.
+insert into RM_DOCUMENTSTATETYPE (IDDOCUMENTSTATETYPE, CODE, NAME) values (1, 'NEW', 'Nový'), (2, 'APPROVED', 'Schválený'), (3, 'INPROCESS', 'Rozpracovaný'), (4, 'CANCELED', 'Zrušený')
 on conflict do nothing;
 insert into RM_DOCUMENTITEMTYPE (IDDOCUMENTITEMTYPE, CODE, NAME) values (1, 'C_LIM', 'Limit'), (2, 'C_STAT', 'Vyjádření')
 on conflict do nothing;

@@ -235,8 +235,8 @@ namespace EntityFramework.PostgreSQL
                 var rightAlias = NewAlias();
                 var op = e is DbUnionAllExpression ? " UNION ALL " : e is DbIntersectExpression ? " INTERSECT " : " EXCEPT ";
                 var frag = Select(left.Columns.Select(c => new KeyValuePair<string, string>(c.Key, leftAlias + "." + Quote(c.Value))).ToList(), " FROM " + From(left, leftAlias));
-                var rightColumns = right.Columns.ToDictionary(c => c.Key, c => c.Value);
-                frag.Sql += op + "SELECT " + string.Join(", ", left.Columns.Select(c => rightAlias + "." + Quote(rightColumns[c.Key]))) + " FROM " + From(right, rightAlias);
+                // the sides match by position (their member names may differ)
+                frag.Sql += op + "SELECT " + string.Join(", ", right.Columns.Select(c => rightAlias + "." + Quote(c.Value))) + " FROM " + From(right, rightAlias);
                 return frag;
             }
             if (e is DbNewInstanceExpression && e.ResultType.EdmType is CollectionType)
@@ -510,14 +510,10 @@ namespace EntityFramework.PostgreSQL
                 case "Concat": return "(" + args[0] + " || " + args[1] + ")";
                 case "IndexOf": return "STRPOS(" + args[1] + ", " + args[0] + ")";
                 case "Substring": return "SUBSTRING(" + args[0] + " FROM " + args[1] + " FOR " + args[2] + ")";
-                case "Left": return "LEFT(" + args[0] + ", " + args[1] + ")";
-                case "Right": return "RIGHT(" + args[0] + ", " + args[1] + ")";
-                case "Replace": return "REPLACE(" + args[0] + ", " + args[1] + ", " + args[2] + ")";
                 case "Contains": return "(STRPOS(" + args[0] + ", " + args[1] + ") > 0)";
                 case "StartsWith": return "(STRPOS(" + args[0] + ", " + args[1] + ") = 1)";
                 case "EndsWith": return "(RIGHT(" + args[0] + ", CHAR_LENGTH(" + args[1] + ")) = " + args[1] + ")";
                 case "CurrentDateTime": return "LOCALTIMESTAMP";
-                case "CurrentUtcDateTime": return "CAST(NOW() AT TIME ZONE 'UTC' AS timestamp)";
                 case "Year":
                 case "Month":
                 case "Day":
@@ -527,13 +523,10 @@ namespace EntityFramework.PostgreSQL
                 case "Second": return "CAST(FLOOR(EXTRACT(SECOND FROM " + args[0] + ")) AS int4)";
                 case "TruncateTime": return "DATE_TRUNC('day', " + args[0] + ")";
                 case "AddDays": return "(" + args[0] + " + " + args[1] + " * INTERVAL '1 day')";
-                case "AddMonths": return "(" + args[0] + " + " + args[1] + " * INTERVAL '1 month')";
-                case "AddYears": return "(" + args[0] + " + " + args[1] + " * INTERVAL '1 year')";
                 case "Abs": return "ABS(" + args[0] + ")";
                 case "Floor": return "FLOOR(" + args[0] + ")";
                 case "Ceiling": return "CEILING(" + args[0] + ")";
                 case "Round": return "ROUND(" + string.Join(", ", args) + ")";
-                case "Power": return "POWER(" + args[0] + ", " + args[1] + ")";
             }
             throw new NotSupportedException("PostgreSQL EF4 provider: function " + f.Name);
         }

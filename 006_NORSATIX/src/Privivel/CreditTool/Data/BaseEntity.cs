@@ -1,4 +1,4 @@
-namespace NORSATIX.Privivel.CreditTool.Data
+namespace NORSATIX.Isor.CreditTool.Data
 {
     /// <summary>
     /// Every record derives from this, so each must supply a display text.

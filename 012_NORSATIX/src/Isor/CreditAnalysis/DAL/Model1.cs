@@ -819,6 +819,11 @@ namespace NORSATIX.Isor.CreditAnalysis.DAL
             get { return Code; } 
         }
 
+        public override string ToString()
+        { 
+            return Name; 
+        }
+
     }
     
     /// <summary>

@@ -24,7 +24,7 @@ namespace NORSATIX.Isor.CreditAnalysis.DAL
             context.CheckContext();
             // Returns the first match or null; IsActive and validity dates are not checked, so
             // inactive or expired currencies are still found by code.
-            return context.Currencies.Where(x => x.Code.Equals(code, StringComparison.InvariantCultureIgnoreCase) && x.Language.Equals(lang, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+            return context.Currencies.Where(x => x.Code.ToUpper() == (code ?? string.Empty).ToUpper() && x.Language.ToUpper() == lang.ToUpper()).FirstOrDefault();
         }
 
 
@@ -54,7 +54,7 @@ namespace NORSATIX.Isor.CreditAnalysis.DAL
             // bound equal to the date itself, so open-ended records stay valid. A null date means
             // the current time, e.g. ValidFrom 2020-01-01 with no ValidTo is included for any
             // later date.
-            return context.Currencies.Where(x => x.Language.Equals(lang, StringComparison.InvariantCultureIgnoreCase) && x.IsActive && x.ValidFrom <= (date.HasValue ? date : DateTime.Now) && (date.HasValue ? date : DateTime.Now) <= (x.ValidTo.HasValue ? x.ValidTo : (date.HasValue ? date : DateTime.Now))).OrderBy(x => x.Name).ToList();
+            return context.Currencies.Where(x => x.Language.ToUpper() == lang.ToUpper() && x.IsActive && x.ValidFrom <= (date.HasValue ? date : DateTime.Now) && (date.HasValue ? date : DateTime.Now) <= (x.ValidTo.HasValue ? x.ValidTo : (date.HasValue ? date : DateTime.Now))).OrderBy(x => x.Name).ToList();
         }
 
 
@@ -72,7 +72,7 @@ namespace NORSATIX.Isor.CreditAnalysis.DAL
         {
             context.CheckContext();
             // Same lookup rule as currencies: first match or null, with no activity or date check.
-            return context.Units.Where(x => x.Code.Equals(code, StringComparison.InvariantCultureIgnoreCase) && x.Language.Equals(lang, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+            return context.Units.Where(x => x.Code.ToUpper() == (code ?? string.Empty).ToUpper() && x.Language.ToUpper() == lang.ToUpper()).FirstOrDefault();
         }
 
 
@@ -98,7 +98,7 @@ namespace NORSATIX.Isor.CreditAnalysis.DAL
         {
             context.CheckContext();
             // Same validity window as the currency list, but sorted by Order instead of Name.
-            return context.Units.Where(x => x.Language.Equals(lang, StringComparison.InvariantCultureIgnoreCase) && x.IsActive && x.ValidFrom <= (date.HasValue ? date : DateTime.Now) && (date.HasValue ? date : DateTime.Now) <= (x.ValidTo.HasValue ? x.ValidTo : (date.HasValue ? date : DateTime.Now))).OrderBy(x => x.Order).ToList();
+            return context.Units.Where(x => x.Language.ToUpper() == lang.ToUpper() && x.IsActive && x.ValidFrom <= (date.HasValue ? date : DateTime.Now) && (date.HasValue ? date : DateTime.Now) <= (x.ValidTo.HasValue ? x.ValidTo : (date.HasValue ? date : DateTime.Now))).OrderBy(x => x.Order).ToList();
         }
 
 
@@ -115,7 +115,7 @@ namespace NORSATIX.Isor.CreditAnalysis.DAL
         {
             context.CheckContext();
             // First match or null, with no activity or date check.
-            return context.Results.Where(x => x.Code.Equals(code, StringComparison.InvariantCultureIgnoreCase) && x.Language.Equals(lang, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+            return context.Results.Where(x => x.Code.ToUpper() == (code ?? string.Empty).ToUpper() && x.Language.ToUpper() == lang.ToUpper()).FirstOrDefault();
         }
 
 

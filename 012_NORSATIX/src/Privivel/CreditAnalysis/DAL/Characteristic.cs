@@ -1,4 +1,4 @@
-namespace NORSATIX.Privivel.CreditAnalysis.DAL
+namespace NORSATIX.Isor.CreditAnalysis.DAL
 {
     using System;
     using System.Data.Objects.DataClasses;
@@ -13,7 +13,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
     /// and its back references are serialized, so a cycle between the two is written once and not
     /// followed endlessly.
     /// </summary>
-    [EdmEntityTypeAttribute(NamespaceName="NORSATIX.Privivel.CreditAnalysis.DAL", Name="Characteristic")]
+    [EdmEntityTypeAttribute(NamespaceName="NORSATIX.Isor.CreditAnalysis.DAL", Name="Characteristic")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public class Characteristic : EntityObject
@@ -1106,7 +1106,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [XmlIgnore]
         [SoapIgnore]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_Characteristic", "Header")]
+        [EdmRelationshipNavigationPropertyAttribute("NORSATIX.Isor.CreditAnalysis.DAL", "Header_Characteristic", "Header")]
         public Header Header
         {
             get
@@ -1114,13 +1114,13 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
                 // Value is the currently attached Header. It is null when no related Header has
                 // been loaded or set. Reading it does not load one unless the owning context does
                 // that itself.
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Characteristic", "Header").Value;
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Characteristic", "Header").Value;
             }
             // Assigning a Header changes the relationship, not a scalar property. Assigning null
             // detaches the current Header from this entity in the change tracker.
             set
             {
-                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Characteristic", "Header").Value = value;
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Characteristic", "Header").Value = value;
             }
         }
         /// <summary>
@@ -1134,7 +1134,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Characteristic", "Header");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Characteristic", "Header");
             }
             // The null and non-null paths differ on purpose. A non-null value goes through
             // InitializeRelatedReference, which adopts a reference object supplied from outside,
@@ -1147,11 +1147,11 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
                 // initialize.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Characteristic", "Header", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Characteristic", "Header", value);
                 }
                 else
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Characteristic", "Header").Value = null;
+                    ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Characteristic", "Header").Value = null;
                 }
             }
         }

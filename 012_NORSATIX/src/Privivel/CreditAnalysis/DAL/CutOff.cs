@@ -4,11 +4,11 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-namespace NORSATIX.Privivel.CreditAnalysis.DAL
+namespace NORSATIX.Isor.CreditAnalysis.DAL
 {
     [DataContract(IsReference=true)]
     [Serializable()]
-    [EdmEntityTypeAttribute(NamespaceName="NORSATIX.Privivel.CreditAnalysis.DAL", Name="CutOff")]
+    [EdmEntityTypeAttribute(NamespaceName="NORSATIX.Isor.CreditAnalysis.DAL", Name="CutOff")]
     public partial class CutOff : EntityObject
     {
         #region Factory Method
@@ -1350,18 +1350,18 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [XmlIgnore]
         [SoapIgnore]
         [DataMember()]
-        [EdmRelationshipNavigationPropertyAttribute("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_CutOff", "Header")]
+        [EdmRelationshipNavigationPropertyAttribute("NORSATIX.Isor.CreditAnalysis.DAL", "Header_CutOff", "Header")]
         public Header Header
         {
             get
             {
                 // The Header is read through the relationship manager, so it is null until it has
                 // been loaded or assigned.
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_CutOff", "Header").Value;
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_CutOff", "Header").Value;
             }
             set
             {
-                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_CutOff", "Header").Value = value;
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_CutOff", "Header").Value = value;
             }
         }
         /// <summary>
@@ -1374,7 +1374,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_CutOff", "Header");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_CutOff", "Header");
             }
             // A non-null reference is handed to InitializeRelatedReference, which attaches the
             // given EntityReference as a whole. This is how a serialized reference is restored. A
@@ -1384,11 +1384,11 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
                 // The extra parentheses do not change the null check.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_CutOff", "Header", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_CutOff", "Header", value);
                 }
                 else
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_CutOff", "Header").Value = null;
+                    ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_CutOff", "Header").Value = null;
                 }
             }
         }

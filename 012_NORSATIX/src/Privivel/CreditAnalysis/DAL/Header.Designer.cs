@@ -1,8 +1,8 @@
 using System.Linq;
 
-namespace NORSATIX.Privivel.CreditAnalysis.DAL
+namespace NORSATIX.Isor.CreditAnalysis.DAL
 {
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="NORSATIX.Privivel.CreditAnalysis.DAL", Name="Header")]
+    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="NORSATIX.Isor.CreditAnalysis.DAL", Name="Header")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
     public partial class Header : global::System.Data.Objects.DataClasses.EntityObject
@@ -839,18 +839,18 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [global::System.Xml.Serialization.XmlIgnore()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_RedFlag", "RedFlags")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Isor.CreditAnalysis.DAL", "Header_RedFlag", "RedFlags")]
         public global::System.Data.Objects.DataClasses.EntityCollection<RedFlag> RedFlags
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<RedFlag>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_RedFlag", "RedFlags");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<RedFlag>("NORSATIX.Isor.CreditAnalysis.DAL.Header_RedFlag", "RedFlags");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<RedFlag>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_RedFlag", "RedFlags", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<RedFlag>("NORSATIX.Isor.CreditAnalysis.DAL.Header_RedFlag", "RedFlags", value);
                 }
             }
         }
@@ -858,18 +858,18 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [global::System.Xml.Serialization.XmlIgnore()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_Characteristic", "Characteristics")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Isor.CreditAnalysis.DAL", "Header_Characteristic", "Characteristics")]
         public global::System.Data.Objects.DataClasses.EntityCollection<Characteristic> Characteristics
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Characteristic>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Characteristic", "Characteristics");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Characteristic>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Characteristic", "Characteristics");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Characteristic>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Characteristic", "Characteristics", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Characteristic>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Characteristic", "Characteristics", value);
                 }
             }
         }
@@ -877,18 +877,18 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [global::System.Xml.Serialization.XmlIgnore()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_Summary", "Summaries")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Isor.CreditAnalysis.DAL", "Header_Summary", "Summaries")]
         public global::System.Data.Objects.DataClasses.EntityCollection<Summary> Summaries
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Summary>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Summary", "Summaries");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Summary>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Summary", "Summaries");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Summary>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Summary", "Summaries", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Summary>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Summary", "Summaries", value);
                 }
             }
         }
@@ -896,18 +896,18 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [global::System.Xml.Serialization.XmlIgnore()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_CutOff", "CutOffs")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Isor.CreditAnalysis.DAL", "Header_CutOff", "CutOffs")]
         public global::System.Data.Objects.DataClasses.EntityCollection<CutOff> CutOffs
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<CutOff>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_CutOff", "CutOffs");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<CutOff>("NORSATIX.Isor.CreditAnalysis.DAL.Header_CutOff", "CutOffs");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<CutOff>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_CutOff", "CutOffs", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<CutOff>("NORSATIX.Isor.CreditAnalysis.DAL.Header_CutOff", "CutOffs", value);
                 }
             }
         }
@@ -915,18 +915,18 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [global::System.Xml.Serialization.XmlIgnore()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_LongTermCashFlow", "LongTermCashFlows")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Isor.CreditAnalysis.DAL", "Header_LongTermCashFlow", "LongTermCashFlows")]
         public global::System.Data.Objects.DataClasses.EntityCollection<LongTermCashFlow> LongTermCashFlows
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<LongTermCashFlow>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_LongTermCashFlow", "LongTermCashFlows");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<LongTermCashFlow>("NORSATIX.Isor.CreditAnalysis.DAL.Header_LongTermCashFlow", "LongTermCashFlows");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<LongTermCashFlow>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_LongTermCashFlow", "LongTermCashFlows", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<LongTermCashFlow>("NORSATIX.Isor.CreditAnalysis.DAL.Header_LongTermCashFlow", "LongTermCashFlows", value);
                 }
             }
         }
@@ -934,18 +934,18 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [global::System.Xml.Serialization.XmlIgnore()]
         [global::System.Xml.Serialization.SoapIgnore()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_ShortTermCashFlow", "ShortTermCashFlows")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("NORSATIX.Isor.CreditAnalysis.DAL", "Header_ShortTermCashFlow", "ShortTermCashFlows")]
         public global::System.Data.Objects.DataClasses.EntityCollection<ShortTermCashFlow> ShortTermCashFlows
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ShortTermCashFlow>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_ShortTermCashFlow", "ShortTermCashFlows");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ShortTermCashFlow>("NORSATIX.Isor.CreditAnalysis.DAL.Header_ShortTermCashFlow", "ShortTermCashFlows");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ShortTermCashFlow>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_ShortTermCashFlow", "ShortTermCashFlows", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ShortTermCashFlow>("NORSATIX.Isor.CreditAnalysis.DAL.Header_ShortTermCashFlow", "ShortTermCashFlows", value);
                 }
             }
         }

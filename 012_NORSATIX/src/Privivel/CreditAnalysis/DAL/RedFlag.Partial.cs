@@ -4,7 +4,7 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-namespace NORSATIX.Privivel.CreditAnalysis.DAL
+namespace NORSATIX.Isor.CreditAnalysis.DAL
 {
     /// <summary>
     /// One entity row holds the warning signals of a single credit case. Each signal comes as a
@@ -13,7 +13,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
     /// distinct from false or zero.
     /// </summary>
     [Serializable]
-    [EdmEntityType(NamespaceName = "NORSATIX.Privivel.CreditAnalysis.DAL", Name = "RedFlag")]
+    [EdmEntityType(NamespaceName = "NORSATIX.Isor.CreditAnalysis.DAL", Name = "RedFlag")]
     [DataContract(IsReference = true)]
     public class RedFlag : EntityObject
     {
@@ -794,7 +794,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [XmlIgnore]
         [SoapIgnore]
         [DataMember]
-        [EdmRelationshipNavigationProperty("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_RedFlag", "Header")]
+        [EdmRelationshipNavigationProperty("NORSATIX.Isor.CreditAnalysis.DAL", "Header_RedFlag", "Header")]
         public Header Header
         {
             get
@@ -803,12 +803,12 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
                 // association. If the strings differ between the getter and the setter, they would
                 // address different ends.
                 return ((IEntityWithRelationships)this).RelationshipManager
-                    .GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_RedFlag", "Header").Value;
+                    .GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_RedFlag", "Header").Value;
             }
             set
             {
                 ((IEntityWithRelationships)this).RelationshipManager
-                    .GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_RedFlag", "Header").Value = value;
+                    .GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_RedFlag", "Header").Value = value;
             }
         }
 
@@ -823,7 +823,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
             get
             {
                 return ((IEntityWithRelationships)this).RelationshipManager
-                    .GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_RedFlag", "Header");
+                    .GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_RedFlag", "Header");
             }
             // A non-null EntityReference is attached through InitializeRelatedReference. A null
             // one only clears the related Header, and the reference object itself stays in place.
@@ -832,12 +832,12 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
                 if (value != null)
                 {
                     ((IEntityWithRelationships)this).RelationshipManager
-                        .InitializeRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_RedFlag", "Header", value);
+                        .InitializeRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_RedFlag", "Header", value);
                 }
                 else
                 {
                     ((IEntityWithRelationships)this).RelationshipManager
-                        .GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_RedFlag", "Header").Value = null;
+                        .GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_RedFlag", "Header").Value = null;
                 }
             }
         }

@@ -5,7 +5,7 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Data.Objects.DataClasses;
 
-namespace NORSATIX.Privivel.CreditAnalysis.DAL
+namespace NORSATIX.Isor.CreditAnalysis.DAL
 {
     /// <summary>
     /// Entity object tracked by the change tracker through EntityObject. All scalar setters route
@@ -13,7 +13,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
     /// SaveChanges.
     /// </summary>
     [Serializable()]
-    [System.Data.Objects.DataClasses.EdmEntityType(NamespaceName="NORSATIX.Privivel.CreditAnalysis.DAL", Name="Summary")]
+    [System.Data.Objects.DataClasses.EdmEntityType(NamespaceName="NORSATIX.Isor.CreditAnalysis.DAL", Name="Summary")]
     [System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     public class Summary : EntityObject
     {
@@ -526,18 +526,18 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         [XmlIgnore()]
         [SoapIgnore()]
         [DataMember()]
-        [EdmRelationshipNavigationProperty("NORSATIX.Privivel.CreditAnalysis.DAL", "Header_Summary", "Header")]
+        [EdmRelationshipNavigationProperty("NORSATIX.Isor.CreditAnalysis.DAL", "Header_Summary", "Header")]
         public Header Header
         {
             get
             {
                 // The relationship name and role here must match the model's Header_Summary
                 // association exactly; a mismatch fails at run time, not at compile time.
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Summary", "Header").Value;
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Summary", "Header").Value;
             }
             set
             {
-                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Summary", "Header").Value = value;
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Summary", "Header").Value = value;
             }
         }
         /// <summary>
@@ -550,7 +550,7 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Summary", "Header");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Summary", "Header");
             }
             set
             {
@@ -560,11 +560,11 @@ namespace NORSATIX.Privivel.CreditAnalysis.DAL
                 // Header.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Summary", "Header", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Summary", "Header", value);
                 }
                 else
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Privivel.CreditAnalysis.DAL.Header_Summary", "Header").Value = null;
+                    ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Header>("NORSATIX.Isor.CreditAnalysis.DAL.Header_Summary", "Header").Value = null;
                 }
             }
         }

@@ -1,0 +1,25 @@
+using System;
+
+namespace NORSATIX.Isor.CreditTool.DAL
+{
+    /// <summary>
+    /// Radek tabulky CT_ZADDODAVATEL.
+    /// </summary>
+    public class ZadDodavatel
+    {
+        public long IdZadDodavatel { get; set; }
+        public long IdDocument { get; set; }
+        public string IcRc { get; set; }
+        public string Komodita { get; set; }
+        public string Mena { get; set; }
+        public long? Nakupy { get; set; }
+        public string Nazev { get; set; }
+        public string PlatPodm { get; set; }
+        public int? Podil { get; set; }
+        public string Komentar { get; set; }
+        public DateTime? Created { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? Modified { get; set; }
+        public string ModifiedBy { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace NORSATIX.Isor.CreditTool.DAL
+{
+    /// <summary>
+    /// Radek tabulky CT_ZADPOPISPOZUBANK.
+    /// </summary>
+    public class ZadPopisPozUBank
+    {
+        public long IdZadPopisPozUBank { get; set; }
+        public long IdDocument { get; set; }
+        public string Komentar { get; set; }
+        public DateTime? Created { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? Modified { get; set; }
+        public string ModifiedBy { get; set; }
+    }
+}

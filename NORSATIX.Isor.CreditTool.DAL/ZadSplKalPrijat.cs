@@ -1,0 +1,26 @@
+using System;
+
+namespace NORSATIX.Isor.CreditTool.DAL
+{
+    /// <summary>
+    /// Radek tabulky CT_ZADSPLKALPRIJAT.
+    /// </summary>
+    public class ZadSplKalPrijat
+    {
+        public long IdZadSplKalPrijat { get; set; }
+        public long IdDocument { get; set; }
+        public string IcRc { get; set; }
+        public long? IdFrekvenceSpl { get; set; }
+        public DateTime? KonSplatnost { get; set; }
+        public string Nazev { get; set; }
+        public decimal? Splatka { get; set; }
+        public decimal? UrokSazba { get; set; }
+        public string Zajisteni { get; set; }
+        public decimal? Zustatek { get; set; }
+        public string Komentar { get; set; }
+        public DateTime? Created { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? Modified { get; set; }
+        public string ModifiedBy { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace NORSATIX.Isor.CreditTool.DAL
+{
+    /// <summary>
+    /// Radek tabulky CT_ZADZAKVYRDETAIL.
+    /// </summary>
+    public class ZadZakVyrDetail
+    {
+        public long IdZadZakVyrDetail { get; set; }
+        public long IdDocument { get; set; }
+        public string Nazev { get; set; }
+        public decimal? Castka { get; set; }
+        public string Komentar { get; set; }
+        public DateTime? Created { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? Modified { get; set; }
+        public string ModifiedBy { get; set; }
+    }
+}

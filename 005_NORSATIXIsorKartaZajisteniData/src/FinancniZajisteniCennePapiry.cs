@@ -1,5 +1,4 @@
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Utils;
 using NORSATIX.Isor.KartaZajisteni.Common;
@@ -340,7 +339,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 
             // Code lists are skipped only for ZAJISTENI_REPO_KARTA. For every other type each id
             // must have a value, or .Value throws.
-            if (!(typZajisteniId == (int)TypZajisteni.ZAJISTENI_REPO_KARTA) || !typZajisteniId.HasValue)
+            if (!(typZajisteniId == (int)Ciselnik_TypZajisteni.TypZajisteni.ZAJISTENI_REPO_KARTA) || !typZajisteniId.HasValue)
             {
                 druhAkcii = new Ciselnik_DruhAkcii(DbLibWrapper, CodeLanguage, druhAkciiId.Value);
                 forma = new Ciselnik_FormaCennehoPapiru(DbLibWrapper, CodeLanguage, formaId.Value);
@@ -357,7 +356,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         {
             base.Validate();
 
-            if (!(TypZajisteniId == (int)TypZajisteni.ZAJISTENI_REPO_KARTA) || !TypZajisteniId.HasValue)
+            if (!(TypZajisteniId == (int)Ciselnik_TypZajisteni.TypZajisteni.ZAJISTENI_REPO_KARTA) || !TypZajisteniId.HasValue)
             {
                 // Tradability must be explicitly true or false; null is missing.
                 if (!(obchodovatelnostId.HasValue))

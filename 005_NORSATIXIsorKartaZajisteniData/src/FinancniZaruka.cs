@@ -3,11 +3,8 @@ using System.Linq;
 using cz.belletix.db;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Utils;
-using NORSATIX.Isor.Common.Utils.Configuration;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Enums;
-using NORSATIX.Isor.KartaZajisteni.Data.VRM;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data
 {

@@ -6,13 +6,11 @@ using NORSATIX.Isor.Common.Data;
 using System.Xml.Serialization;
 using NORSATIX.Isor.Common.Utils;
 using NORSATIX.Isor.KartaZajisteni.Data.BaselII;
-using Frame;
 using NORSATIX.Isor.Common.DMS;
 using Utils;
-using BaseObjects;
-using DMS.Services;
 using NORSATIX.Isor.Common.Services;
 using NORSATIX.Isor.KartaZajisteni.Common;
+using Partner = NORSATIX.Isor.KartaZajisteni.Common.Partner;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data
 {   

@@ -19,8 +19,21 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         {
             get
             {
-                return ZakladniEntita.GetDbLibWrapper(Modul.AAA);
+                return ZakladniEntita.GetDbLibWrapper(Modul.KZ);
             }
+        }
+
+        /// <summary>
+        /// Místo (pobočka) entity, přenáší se při klonování
+        /// </summary>
+        public long IdPlace { get; set; }
+
+        /// <summary>
+        /// Text poslední chyby (se všemi vnořenými výjimkami)
+        /// </summary>
+        public string LastErrorMessage
+        {
+            get { return ReferenceEquals(null, LastError) ? null : LastError.GetExceptionMessageTreeValues(); }
         }
 
         /// <summary>

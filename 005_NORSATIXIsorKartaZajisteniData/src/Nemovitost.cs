@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Utils;
-using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_Uloha;
+using static NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_Uloha;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.Serialization;
+using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data {

@@ -8,7 +8,6 @@ using NORSATIX.Isor.Common.Utils;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using NORSATIX.Isor.Common.Data;
 using System.Runtime.Serialization;
-using NORSATIX.Isor.KartaZajisteni.Data.Module;
 #endregion
 namespace NORSATIX.Isor.KartaZajisteni.Data
 {
@@ -333,7 +332,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 				{
 					// Saved items are matched to incoming ones by UID rather than by row id,
 					// because the UID stays the same for an item while its row id does not.
-					var savedItems = GetList(db, DataHelper.GetDbLibWrapper(Modul.KartaZajisteni), idNemovitostDetail, TypNemovitosti.Vsechny);
+					var savedItems = GetList(db, DataHelper.GetDbLibWrapper(Modul.KZ), idNemovitostDetail, TypNemovitosti.Vsechny);
 
 					// zmenene a nove
 					foreach (var polozka in list)

@@ -173,12 +173,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 			}
 		}
 
-		private Common.Partner pojisteny;
+		private KartaZajisteni.Common.Partner pojisteny;
 
 		/// <summary>
 		/// Partner pojistne nacteny ze Subjektoveho adresare.
 		/// </summary>
-		public Common.Partner Pojisteny
+		public KartaZajisteni.Common.Partner Pojisteny
 		{
 			get
 			{

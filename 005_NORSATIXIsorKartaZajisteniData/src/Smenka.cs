@@ -5,7 +5,6 @@ using System.Text;
 
 
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 
 
 using NORSATIX.Isor.Common.Data;
@@ -446,7 +445,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                                          , DataHelper.GetColumnName_By_PropertyName<SmenkaDetail>("IdZajisteni")
                                          , idZajisteni);
 
-            avaliste = smd.GetObjectList<SmenkaDetail>(() => new SmenkaDetail(this.DRAVIDOR, this.DbLibWrapper, this.CodeLanguage), this.DRAVIDOR, where);
+            avaliste = smd.GetObjectList<SmenkaDetail>(() => new SmenkaDetail(this.DRAVIDOR, this.DbLibWrapper, this.CodeLanguage), this.DRAVIDOR, where, null);
         }
 
         #endregion

@@ -3,7 +3,6 @@ using System.Linq;
 
 
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 
 
 using NORSATIX.Isor.Common.Data;

@@ -258,14 +258,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 			set { statemPodporovanaInstituceId = value; }
 		}
 
-		private Common.Partner statemPodporovanaInstituce;
+		private KartaZajisteni.Common.Partner statemPodporovanaInstituce;
 
 		/// <summary>
 		/// Partner statemPodporovanaInstituce nacteny ze Subjektoveho adresare
 		/// pomoci parametru StatemPodporovanaInstituceId.
 		/// Pokud neni hodnota v DB, vraci null.
 		/// </summary>
-		public Common.Partner StatemPodporovanaInstituce
+		public KartaZajisteni.Common.Partner StatemPodporovanaInstituce
 		{
 			get 
 			{
@@ -362,13 +362,13 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 			}
 		}
 
-		private Common.Partner rucitel;
+		private KartaZajisteni.Common.Partner rucitel;
 
 		/// <summary>
 		/// Partner ruciteleId nacteny ze Subjektoveho adresare
 		/// pomoci parametru RucitelId.
 		/// </summary>
-		public Common.Partner Rucitel
+		public KartaZajisteni.Common.Partner Rucitel
 		{
 			get 
 			{

@@ -10,6 +10,7 @@ using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.DMS;
 using NORSATIX.Isor.Common.Services;
 using NORSATIX.Isor.KartaZajisteni.Common;
+using Partner = NORSATIX.Isor.Common.Services.Partner;
 
 using RM;
 
@@ -260,7 +261,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         /// Registers the envelope in DMS under a new barcode and moves it to state 2. Any exception
         /// is logged and gives false.
         /// </summary>
-        public bool Continue(Utils.Interfaces.IUserIdentity user, Zajisteni z)
+        public bool Continue(NORSATIX.Isor.Common.Utils.Interfaces.IUserIdentity user, Zajisteni z)
         {
             try
             {

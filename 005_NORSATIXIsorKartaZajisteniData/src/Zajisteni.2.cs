@@ -5,10 +5,8 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using NORSATIX.Isor.Common.Data;
-using NORSATIX.Isor.Common.Data.References;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Zamestnanci;
 using NORSATIX.Isor.Common.Utils;
 
 

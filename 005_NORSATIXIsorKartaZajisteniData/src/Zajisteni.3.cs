@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Services;
 using NORSATIX.Isor.KartaZajisteni.Common;
@@ -16,7 +15,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
     public abstract partial class Zajisteni : KZ_ZakladniEntita
     {
         private long SaveEx(bool saveAlways, long userId,
-            Ciselniky.Ciselnik_Uloha.Uloha uloha, ZpusobUlozeni jak)
+            Ciselniky.Ciselnik_Uloha.Uloha uloha, ZpusobUlozeni jak = ZpusobUlozeni.Vse)
         {
             long returnValue = 0;
             mLastError = null;

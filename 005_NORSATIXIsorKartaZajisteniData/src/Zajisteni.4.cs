@@ -1,7 +1,6 @@
 namespace NORSATIX.Isor.KartaZajisteni.Data
 {
     using cz.belletix.db;
-    using cz.belletix.isor.BaseObjects;
     using NORSATIX.Isor.Common.Data;
     using NORSATIX.Isor.Common.Utils;
     using NORSATIX.Isor.KartaZajisteni.Common;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
@@ -871,7 +870,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 {
                     // If the reload or SetLocked fails, mID is still returned as success. Callers
                     // check only for null or a value of 0 or less.
-                    if (this.Load(typeof(Zajisteni), this.Id, userId))
+                    if (this.Load(typeof(Zajisteni), this.Id))
                     {
                         if (this.SetLocked(userId, uloha))
                         {

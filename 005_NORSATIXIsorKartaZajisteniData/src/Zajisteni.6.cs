@@ -1,9 +1,4 @@
-using cz.belletix.isor.BaseObjects;
-using cz.belletix.isor.DBProcLib;
-using cz.belletix.isor.DBTable;
-using cz.belletix.isor.Validation;
 using NORSATIX.Isor.Common.Data;
-using NORSATIX.Isor.KartaZajisteni.Common.ObecneSint;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using System.Runtime.Serialization;
 

@@ -6,7 +6,6 @@ using NORSATIX.Isor.KartaZajisteni.Data.Common;
 using NORSATIX.Isor.KartaZajisteni.Common;
 
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 using NORSATIX.Isor.Common.Utils;
 using System.Runtime.Serialization;
 
@@ -362,6 +361,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             /// Uložen za novou verzi - nahrazuje
             /// </summary>
             Nahradila = 4,
+
+            /// <summary>
+            /// Uložen za novou verzi - nahrazuje (hlídá se text historie)
+            /// </summary>
+            HlidatInciaceStreduAcodEcon = Nahradila,
 
             /// <summary>
             /// Uložen do aktualní verze

@@ -3,34 +3,22 @@ using System.Collections.Generic;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Utils;
 using NORSATIX.Isor.KartaZajisteni.Common;
-using NORSATIX.Isor.KartaZajisteni.Common.Data;
-using MappingHelper = NORSATIX.Isor.Common.Data.Helpers;
 #region using Ciselnik
 using Ciselnik_TypZajisteni     = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_TypZajisteni; 
 using Ciselnik_SkupinaZajisteni = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_SkupinaZajisteni; 
 using Ciselnik_MidasTS          = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_MidasTS; 
 using Ciselnik_StavZajisteni    = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_StavZajisteni; 
-using Ciselnik_StavRucniZmeny   = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_StavRucniZmeny; 
 using Ciselnik_StatusZajisteni  = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_StatusZajisteni;
 using Ciselnik_Mena             = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_Mena;
-using Ciselnik_NazevPole        = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_NazevPole;
-using Ciselnik_Typ_Neuveritelnosti  = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_Typ_Neuveritelnosti; 
-using Ciselnik_Typ_Poskytovatel     = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_Typ_Poskytovatel; 
-using Ciselnik_Typ_BlanketniPrevodu = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_Typ_BlanketniPrevodu;
 #endregion
 
-using NORSATIX.Isor.Common.Data.Exceptions;
 
-using DBLib.Utils;
-using Utils.BaseObjects;
 
 using System.Runtime.Serialization;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 
 using Utils;
 using System.Web;
-using DMS.Services;
-using ILogger = Utils.ILogger;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data
 {
@@ -188,7 +176,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         /// </summary>
         [MapColumn("ISACTIVE")]
         [MandatoryProperty]
-        protected new int IsActiveWrap
+        protected new virtual int IsActiveWrap
         {
             // Re-declared only to attach the ISACTIVE mapping and the mandatory flag. Storage
             // stays in the base class.

@@ -1,5 +1,4 @@
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Utils;
 using NORSATIX.Isor.KartaZajisteni.Common;
@@ -109,7 +108,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             {
                 try
                 {
-                    if (typBankyId.HasValue && typBankyId == (int)TypBanky.NEREZIDENTNI_BANKA_PARTNER_SDP && vydavajiciBankaId.HasValue)
+                    if (typBankyId.HasValue && typBankyId == (int)KartaZajisteni.Common.TypBanky.NEREZIDENTNI_BANKA_PARTNER_SDP && vydavajiciBankaId.HasValue)
                     {
                         if (Object.ReferenceEquals(null, vydavajiciBankaPartner) || vydavajiciBankaPartner.Id != vydavajiciBankaId.Value)
                         {
@@ -286,8 +285,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 // The case is chosen by the loaded code-list Id, which comes from typBankyId.
                 switch ((TypBanky)typBanky.Id)
                 {
-                    case TypBanky.CESKA_BANKA:
-                    case TypBanky.RBG:
+                    case KartaZajisteni.Common.TypBanky.CESKA_BANKA:
+                    case KartaZajisteni.Common.TypBanky.RBG:
                         // Czech and RBG banks need an id to look up. Without it the load fails and
                         // nothing more is loaded.
                         if (!vydavajiciBankaId.HasValue)
@@ -298,7 +297,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                         }
 
                         ZakladniCiselnikVydavajiciBanka nova_vydavajiciBanka;
-                        if (typBanky.Id == (long)TypBanky.RBG)
+                        if (typBanky.Id == (long)KartaZajisteni.Common.TypBanky.RBG)
                         {
                             nova_vydavajiciBanka = new Ciselnik_Banky_RBG(DbLibWrapper, CodeLanguage, vydavajiciBankaId.Value);
                         }
@@ -322,7 +321,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     // vydavajiciBankaId.Value throws on null here, but that exception is caught
                     // together with lookup errors, leaving the partner null without failing the
                     // load.
-                    case TypBanky.NEREZIDENTNI_BANKA_PARTNER_SDP:
+                    case KartaZajisteni.Common.TypBanky.NEREZIDENTNI_BANKA_PARTNER_SDP:
                         try
                         {
                             vydavajiciBankaPartner = SubjectDirectoryAdapter.GetPartnerByIdPartner(DRAVIDOR, vydavajiciBankaId.Value, "KZ");
@@ -352,7 +351,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         {
             base.Validate();
 
-            if (!(TypZajisteniId == (int)TypZajisteni.ZAJISTENI_VYPLACENI_BEZ_UCASTI_BANKY) || !TypZajisteniId.HasValue)
+            if (!(TypZajisteniId == (int)Ciselnik_TypZajisteni.TypZajisteni.ZAJISTENI_VYPLACENI_BEZ_UCASTI_BANKY) || !TypZajisteniId.HasValue)
             {
                 if (string.IsNullOrEmpty(cisloUctu))
                 {
@@ -377,7 +376,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     AddMandatoryMemberNotDefinedToValidationInfo("Typ banky");
                 }
             }
-            if (TypZajisteniId == (int)TypZajisteni.ZAJISTENI_VYPLACENI_BEZ_UCASTI_BANKY && !spoluucast.HasValue)
+            if (TypZajisteniId == (int)Ciselnik_TypZajisteni.TypZajisteni.ZAJISTENI_VYPLACENI_BEZ_UCASTI_BANKY && !spoluucast.HasValue)
             {
                 IsValid = false;
                 AddMandatoryMemberNotDefinedToValidationInfo("Spoluúčast");

@@ -70,7 +70,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
 				}
 
 			}
-			doc.Save("D:\\basel2.xml");
 			string html = ApplyXslt(doc, templatePath);
 			// The marker set for question text line breaks is turned back into real newlines only
 			// after the transform, since the transform output has every newline stripped.

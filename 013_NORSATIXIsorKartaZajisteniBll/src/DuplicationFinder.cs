@@ -167,7 +167,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 body = string.Format("Byl vygenerován report potencionálně duplicitních KZ. Report naleznete na adrese {0}/app/MainFrame.aspx?IdTab=RCB&PgUrl=KartaZajisteni%2fKZ_Duplicity_Report.ascx&InvokedFromMenu=Yes",reportUrl);
                 foreach (var mail in mails)
                 {
-                    Mail.SendEmail(db_dravidor, "Report potencionálně duplicitních KZ", body, mail, ref ex);
+                    Mail.SendEmail(db_dravidor, "Report potencionálně duplicitních KZ", body, mail, out ex);
                 }
             }
         }   

@@ -12,6 +12,7 @@ using System.Reflection;
 using log4net;
 using cz.belletix.db;
 using cz.belletix.isor;
+using Frame = cz.belletix.isor.Frame;
 
 namespace NORSATIX.Isor.KartaZajisteni.Bll 
 {

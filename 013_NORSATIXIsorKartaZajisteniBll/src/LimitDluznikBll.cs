@@ -5,17 +5,14 @@ using NORSATIX.Isor.KartaZajisteni.Data;
 using BaselII = NORSATIX.Isor.KartaZajisteni.Data.BaselII;
 using cz.belletix.db;
 using NORSATIX.Isor.Common.Data;
-using NORSATIX.Isor.Common.Data.Attributes;
 using NORSATIX.Isor.Common.Services;
 using NORSATIX.Isor.Common.Lists;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using Ciselnik = NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Common.Grid;
 using NORSATIX.Isor.KartaZajisteni.Data.Common;
 using NORSATIX.Isor.Common.Utils;
 using System.Data;
 using System.Data.Common;
-using NORSATIX.Isor.KartaZajisteni.Common.Services.ESSCon;
 
 namespace NORSATIX.Isor.KartaZajisteni.Bll
 {
@@ -62,7 +59,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         /// <returns></returns>
         private static IEnumerable<LimitDluznik> GetJenPlatneLimityDluzniciByIdZajisteni(DBLib db_dravidor, long idZajisteni, DateTime aktualniDatum, string codeLanguage)
         {
-            DBLib_Wrapper dbLibW_KZ = DataHelper.GetDbLibWrapper(Modul.Dravidor);
+            DBLib_Wrapper dbLibW_KZ = DataHelper.GetDbLibWrapper(Modul.KZ);
 
             DataFilter filter = new DataFilter(dbLibW_KZ);
 
@@ -769,9 +766,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     decimal newARV_CZK = Convert.ToDecimal(rZAJISTENI["NCV_CZK"]) - newHRL_CZK;
                     decimal newHRL_EUR = decimal.Round(NORSATIX.Isor.Common.Lists.CurrencyRate.GetCZKInEUR(db_dravidor, newHRL_CZK, System.DateTime.Now));
                     decimal newARV_EUR = decimal.Round(NORSATIX.Isor.Common.Lists.CurrencyRate.GetCZKInEUR(db_dravidor, newARV_CZK, System.DateTime.Now));
-                    long ARVM = ((rZAJISTENI["ARV_MENA"] == DBNull.Value) ? (long)cz.belletix.isor.BaseObjects.Income.CurrencyID.CZK : Convert.ToInt64(rZAJISTENI["ARV_MENA"]));
-                    long HRLM = ((rZAJISTENI["HRL_MENA"] == DBNull.Value) ? (long)cz.belletix.isor.BaseObjects.Income.CurrencyID.CZK : Convert.ToInt64(rZAJISTENI["HRL_MENA"]));
-                    long NCVM = ((rZAJISTENI["NCV_MENA"] == DBNull.Value) ? (long)cz.belletix.isor.BaseObjects.Income.CurrencyID.CZK : Convert.ToInt64(rZAJISTENI["NCV_MENA"]));
+                    long ARVM = ((rZAJISTENI["ARV_MENA"] == DBNull.Value) ? (long)Ciselnik_Mena.Mena.CZK : Convert.ToInt64(rZAJISTENI["ARV_MENA"]));
+                    long HRLM = ((rZAJISTENI["HRL_MENA"] == DBNull.Value) ? (long)Ciselnik_Mena.Mena.CZK : Convert.ToInt64(rZAJISTENI["HRL_MENA"]));
+                    long NCVM = ((rZAJISTENI["NCV_MENA"] == DBNull.Value) ? (long)Ciselnik_Mena.Mena.CZK : Convert.ToInt64(rZAJISTENI["NCV_MENA"]));
                     // Only the values that change are appended to the history text, each as "old
                     // => new". If nothing changes, HIST is empty and HISTORIE_POPIS_ZMEN is left
                     // as it was.

@@ -1,5 +1,4 @@
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Integration.Interfaces;
 using NORSATIX.Isor.KartaZajisteni.Data;

@@ -1,5 +1,4 @@
 using cz.belletix.db;
-using cz.belletix.isor.BaseObjects;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Utils;
 using NORSATIX.Isor.KartaZajisteni.Common;
@@ -293,7 +292,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     // four with only objectId, three otherwise. uloha is passed as object, so the
                     // constructor must accept its run-time type.
                     result = (T)Activator.CreateInstance(typeof(T),
-                        bindingFlags, null, isObjectId && isUserId ? new object[] { db_dravidor, DbLibWrapper, codeLanguage, objectId.Value, userId.Value, uloha } : (isObjectId ? new object[] { db_dravidor, DbLibWrapper, codeLanguage, objectId.Value } : new object[] { db_dravidor, DbLibWrapper, codeLanguage }), null);
+                        bindingFlags, null, isObjectId && isUserId ? new object[] { db_dravidor, db, codeLanguage, objectId.Value, userId.Value, uloha } : (isObjectId ? new object[] { db_dravidor, db, codeLanguage, objectId.Value } : new object[] { db_dravidor, db, codeLanguage }), null);
                     break;
                 //// ..ale někteří potomci mají jen jeden parametr.
                 case nameof(NemovitostDetail):
@@ -307,11 +306,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     if (objectId.HasValue)
                     {
                         // These types take no user or uloha, so those arguments are dropped.
-                        result = (T)System.Activator.CreateInstance(typeof(T), db_dravidor, DbLibWrapper, codeLanguage, objectId.Value);
+                        result = (T)System.Activator.CreateInstance(typeof(T), db_dravidor, db, codeLanguage, objectId.Value);
                     }
                     else
                     {
-                        result = (T)System.Activator.CreateInstance(typeof(T), db_dravidor, DbLibWrapper, codeLanguage);
+                        result = (T)System.Activator.CreateInstance(typeof(T), db_dravidor, db, codeLanguage);
                     }
                     break;
 
@@ -324,7 +323,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 case nameof(Ciselnik_KatastralniUzemi):
                 case nameof(Ciselnik_KategorieMovitosti):
                 case nameof(Ciselnik_Kraj):
-                case nameof(Ciselnik_KurzovyListek):
                 case nameof(Ciselnik_LimitZavazkuRucitele):
                 case nameof(Ciselnik_MapovaniKategorieNaTypy):
                 case nameof(Ciselnik_Mena):
@@ -347,11 +345,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     {
                         // Code lists are built from the wrapper alone, without the DBLib
                         // connection.
-                        result = (T)Activator.CreateInstance(typeof(T), DbLibWrapper, codeLanguage, objectId.Value);
+                        result = (T)Activator.CreateInstance(typeof(T), db, codeLanguage, objectId.Value);
                     }
                     else
                     {
-                        result = (T)Activator.CreateInstance(typeof(T), DbLibWrapper, codeLanguage);
+                        result = (T)Activator.CreateInstance(typeof(T), db, codeLanguage);
                     }
                     break;
                 default:

@@ -34,6 +34,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
 			{
 				r = ObjectFactory.Get<Review>(db_dravidor, "CZ");
 				r.KodZajisteni = zajisteni.KodZajisteni;
+				r.IdDokladu = idDokladu;
 				r.IdUzivatele = idUzivatele;
 				r.DatumSupervize = datumOvereni;
 			}
@@ -69,7 +70,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
 		/// <summary> Vrací nejbližší plánovanou revizi. </summary>
 		public static Review GetNearestReview(DBLib db_dravidor, string kodZajisteni, string codeLanguage)
 		{
-			return GetNearestReview(db_dravidor, DataHelper.GetDbLibWrapper(Modul.KartaZajisteni), kodZajisteni, codeLanguage);
+			return GetNearestReview(db_dravidor, DataHelper.GetDbLibWrapper(Modul.KZ), kodZajisteni, codeLanguage);
 		}
 
 		/// <summary> Vrací nejbližší plánovanou revizi. </summary>

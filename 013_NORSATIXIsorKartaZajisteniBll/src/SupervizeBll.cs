@@ -1,10 +1,8 @@
 using NORSATIX.Isor.Common.Data;
-using NORSATIX.Isor.Common.Data.Ciselnik;
 using NORSATIX.Isor.Common.Lists;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Ciselnik_Supervize;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -70,14 +68,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     // then rejects the record if it is still not in progress.
                     if (novaVerzeZajisteni != null)
                     {
-                        // nova verze uspesne vytvorena
-                        z = ObjectFactory.GetZajisteni(db_dravidor, (long)novaVerzeZajisteni, codeLanguage);
-
                         // odemknout to stare z a ostatni dependencies...
                         ZajisteniBll.UnlockAll(dbw, db_dravidor, new List<long> { jmenoStarehoZajisteni }, idUzivatel, uloha);
 
                         // zaklepnout to nove z a ostatni dependencies
-                        ZajisteniBll.LockAll(dbw, db_dravidor, new List<long> { z.Id }, idUzivatel, uloha);
+                        ZajisteniBll.LockAll(dbw, db_dravidor, new List<long> { (long)novaVerzeZajisteni }, idUzivatel, uloha);
+
+                        // nova verze uspesne vytvorena (nactena az po zamceni, ktere meni LASTMODIFIED)
+                        z = ObjectFactory.GetZajisteni(db_dravidor, dbw, (long)novaVerzeZajisteni, codeLanguage);
                     }
 
                     // Pokud stav stale neni rozpracovany - kvitnout to ...
@@ -200,6 +198,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 }
 
                 #endregion
+
+                dbw.CommitTransaction();
             }
             finally
             {
@@ -219,7 +219,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         /// </summary>
         public static Supervize GetNewestSupervizeByIdZajisteni(DBLib db_dravidor, long idZajisteni, String codeLanguage)
         {
-            return GetNewestSupervizeByIdZajisteni(db_dravidor, DataHelper.GetDbLibWrapper(Modul.KartaZajisteni), idZajisteni, codeLanguage);
+            return GetNewestSupervizeByIdZajisteni(db_dravidor, DataHelper.GetDbLibWrapper(Modul.KZ), idZajisteni, codeLanguage);
         }
 
         private static Supervize GetNewestSupervizeByIdZajisteni(DBLib db_dravidor, DBLib_Wrapper db, long idZajisteni, String codeLanguage)
@@ -277,7 +277,7 @@ z.{3} = (SELECT zax.{3} from {2} zax WHERE zax.{1} = {4}))
         /// </summary>
         public static List<Supervize> GetSupervizeByIdZajisteni(DBLib db, long idZajisteni)
         {
-            var db1 = DataHelper.GetDbLibWrapper(Modul.KartaZajisteni);
+            var db1 = DataHelper.GetDbLibWrapper(Modul.KZ);
             ParameterCollection cl = new ParameterCollection(db1.DBLib);
             cl.AddLong("ID", idZajisteni);
 

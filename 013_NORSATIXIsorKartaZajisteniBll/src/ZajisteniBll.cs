@@ -407,10 +407,19 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         {
             List<ZajisteniPure> seznamZajisteni = new List<ZajisteniPure>();
 
-            // limitId and actualTime are not used in the filter; the result is every current (no
-            // end of validity) verified record.
+            // The current (no end of validity) verified records that carry the limit among their
+            // limits and debtors valid at actualTime.
             DBLib_Wrapper db = Zajisteni.GetDbLibWrapper(Modul.KZ);
+            ParameterCollection pc = new ParameterCollection(db.DBLib);
+            pc.AddLong("LIM", limitId);
+            pc.AddDateTime("DT", actualTime);
+            List<object> ids = db.DBLib.GetDataTable("SELECT ZAJISTENI_ID FROM LIMITY_DLUZNICI WHERE ID_LIMITU = @LIM AND ISACTIVE = 1 AND @DT BETWEEN PLATNOST_OD AND PLATNOST_DO", pc)
+                .Rows.Cast<DataRow>().Select(r => r[0]).ToList();
+            if (ids.Count == 0)
+                return seznamZajisteni;
             DataFilter filter = new DataFilter(db);
+            filter.w_IN(DataHelper.GetIdColumnName<ZajisteniPure>(), ids);
+            filter.w_AND();
             filter.w_IS_NULL(DataHelper<ZajisteniPure>.GetColumnName_By_PropertyInclInherited<DateTime?>(z => z.HistoriePlatnostDo));
             filter.w_AND();
             filter.w_EQUAL(DataHelper<ZajisteniPure>.GetColumnName_By_PropertyInclInherited<int?>(z => z.StavZajisteniId), (int)Ciselnik_StavZajisteni.StavZajisteni.Overeny);
@@ -967,7 +976,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 {
                     // Each value of the first column is converted to V through the wrapper; the
                     // same variable is reused for every row.
-                    dbLibWrapper.SetValue(ref id, row[0], typeOfV);
+                    dbLibWrapper.SetValue(out id, row[0], typeOfV);
                     result.Add((V)id);
                 }
 

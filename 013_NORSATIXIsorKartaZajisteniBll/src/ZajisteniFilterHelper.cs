@@ -440,7 +440,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         }
 
         /// <summary>
-        /// The IN list goes through a bracketed temporary filter, so it is added as one AND term.
+        /// The NOT IN list (states left out) goes through a bracketed temporary filter, so it is added as one AND term.
         /// </summary>
         private void UpdateDataFilterByListOfStavZajisteni(DataFilter dataFilter, List<object> idStavuZajisteni)
         {
@@ -448,7 +448,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
 
             dfTmp = new DataFilter(dbLW);
             dfTmp.w_OPEN_BRACKET();
-            dfTmp.w_IN(nameColumIdStav, idStavuZajisteni);
+            dfTmp.w_NOT_IN(nameColumIdStav, idStavuZajisteni);
             dfTmp.w_CLOSE_BRACKET();
             dataFilter.w_AND();
             dataFilter.w_EXPRESSION(dfTmp.Where);

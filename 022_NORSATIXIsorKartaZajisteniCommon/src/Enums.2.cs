@@ -14,7 +14,30 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         Ceske = 203,
         [Description("Ostatní (OUTTSOT)")]
         Ostatni = 205,
-        NotDefined = -666
+        NotDefined = -666,
+        CESKA_BANKA = Ceske,
+        Ceska_Banka = Ceske,
+        České = Ceske,
+        KOMERCNI_BANKA = Ceske,
+        CeskaKomercniBankaAS = Ceske,
+        CeskaNarodniBanka = Ceske,
+        DomaciKomercni = Ceske,
+        AvizovanaBanka = Ceske,
+        Banka_Ve_Skupine_RBG = RBG,
+        RBG_CLEN = RBG,
+        RBPartner = RBG,
+        CeskaSporitelnaAS = RBG,
+        DomaciCNBPrefer = RBG,
+        Retailové_o_banky_skupiny_Makler = RBG,
+        Zahranicni = Ostatni,
+        NEREZIDENTNI_BANKA_PARTNER_SDP = Ostatni,
+        Ostatni_Instituce = Ostatni,
+        JINA_BANKA = Ostatni,
+        Jiná = Ostatni,
+        Neavizovany = Ostatni,
+        NEVYPLNEN = NotDefined,
+        NEURCENA = NotDefined,
+        ZadnaNeboNeznama = NotDefined
     }
 
 
@@ -41,6 +64,31 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         Ukonceny = 193,
         Overeny = 1194,
         ZneplatnenyRozpracovany = 1195,
-        ZneplatnenyOvereny = 1196
+        ZneplatnenyOvereny = 1196,
+        NCR_001 = Rozpracovany,
+        FinalniState = Overeny,
+        NCR_002 = ZneplatnenyRozpracovany,
+        NCR_003 = ZneplatnenyOvereny,
+        ZIN_009 = Ukonceny,
+        ZIN_010 = Sparovany
+    }
+
+    /// <summary>
+    /// Stavy karty, které filtr seznamu vylučuje.
+    /// </summary>
+    public enum SkupinyZajisteni_StavyZajisteni
+    {
+        StavZajisteni_Sparovano = StavZajisteni.Sparovany,
+        StavZajisteni_Zruseno = StavZajisteni.ZneplatnenyRozpracovany,
+        StavZajisteni_Zneplatneno = StavZajisteni.ZneplatnenyOvereny
+    }
+
+    /// <summary>
+    /// Podkategorie věcí movitých ve filtru.
+    /// </summary>
+    public enum SkupinyZajisteni_VecMovitaKategorie
+    {
+        Kategorie_Stacionarni = SubKategorieMovitosti.Stacionarni,
+        Kategorie_Mobilni = SubKategorieMovitosti.Mobilni
     }
 }

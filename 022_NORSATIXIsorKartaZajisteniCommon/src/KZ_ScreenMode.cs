@@ -9,6 +9,17 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         PohledovyMod,
         Editace,
         ZVenku,
-        Historie
+        Historie,
+        Create,
+        CreateItem,
+        View = PohledovyMod,
+        SHOW = PohledovyMod,
+        Detail = PohledovyMod,
+        DisplayOnly = PohledovyMod,
+        Edit = Editace,
+        EDIT = Editace,
+        KZ_Edit = Editace,
+        Modify = Editace,
+        Update = Editace
     }
 }

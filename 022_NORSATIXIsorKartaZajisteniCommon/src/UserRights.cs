@@ -23,6 +23,20 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
             KartaZajisteni_ZrusitSparovani,
             KartaZajisteni_EditaceNCV,
             KartaZajisteni_EditaceNCV_SV,
+            Modifikace_zajisteni = KartaZajisteni_Zmena,
+            Vytvoreni_zajisteni = KartaZajisteni_Zmena,
+            WriteAccess = KartaZajisteni_Zmena,
+            Insert = KartaZajisteni_Zmena,
+            EDIT_OVERENI = KartaZajisteni_Zmena,
+            Modifikace_neaktivni_verze_zajisteni = KartaZajisteni_Znovuaktivovani,
+            Deaktivace_zajisteni = KartaZajisteni_Zneplatneni,
+            Revertovani_ukonceneho_zajisteni = KartaZajisteni_Vraceni,
+            Sparovani_zajisteni = KartaZajisteni_Sparovani,
+            Zruseni_sparovani_zajisteni = KartaZajisteni_ZrusitSparovani,
+            Ukonceni_zajisteni = KartaZajisteni_Ukonceni,
+            Zajisteni_pro_supervizi = KartaZajisteni_Supervize,
+            RegistraceZajisteni_EditaceNeurceneCenyKLimitu = KartaZajisteni_EditaceNCV,
+            RegistraceZajisteni_EditaceNeurceneCenyVypracovani = KartaZajisteni_EditaceNCV_SV,
         }
 
         public List<string> UserRoles;

@@ -12,10 +12,6 @@ using System.Security.Cryptography;
 
 using cz.belletix.db;
 
-using DMS.Services;
-using DMS.Services.Common;
-using DMS.Services.Web;
-using DMS.DocumentSoapInterface;
 using System.Web.Security;
 
 using NORSATIX.Isor.KartaZajisteni.Common;

@@ -1,7 +1,5 @@
 using cz.belletix.db;
 using NORSATIX.Isor.Common.Utils;
-using NORSATIX.Isor.KartaZajisteni.Common.BaselII.DatovaDefinice.LimitKapacity;
-using NORSATIX.Isor.KartaZajisteni.Common.BaselII.DatovaDefinice.LimitKapacity.Interface;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,7 +1,5 @@
 using cz.belletix.db;
 using log4net;
-using NORSATIX.Isor.KartaZajisteni.Common.BaselII.DatovaDefinice.LimitKapacity;
-using NORSATIX.Isor.KartaZajisteni.Common.BaselII.DatovaDefinice.LimitKapacity.Interface;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,6 +8,7 @@ using cz.belletix.db;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using log4net;
+using static NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 {

@@ -11,6 +11,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky
     [MapTableAttribute("C_MENA_VW", "CIS_ID"), MapTableLoadListAttribute("C_MENA_VW", "CIS_ID")]
     public class Ciselnik_Mena : NORSATIX.Isor.Common.Data.ZakladniCiselnikKPP
     {
+        public enum Mena
+        {
+            CZK = NORSATIX.Isor.KartaZajisteni.Common.MenaEnum.CZK,
+            NEVYPLNEN = -666
+        }
+
         /// <summary>
         /// Parametrless constructor required for using object as parameter in spGet procedure
         /// </summary>

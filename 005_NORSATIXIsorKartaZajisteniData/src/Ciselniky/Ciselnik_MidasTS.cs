@@ -1,6 +1,5 @@
 using NORSATIX.Isor.KartaZajisteni.Data;
 using cz.belletix.db;
-using NORSATIX.Isor.KartaZajisteni.Data.DataAccess;
 using NORSATIX.Isor.Common.Data;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky

@@ -1,6 +1,5 @@
 using cz.belletix.db;
 using NORSATIX.Isor.KartaZajisteni.Data;
-using NORSATIX.Isor.KartaZajisteni.Data.DataAccess;
 using NORSATIX.Isor.Common.Data;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky

@@ -10,6 +10,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky
     [MapTableLoadListAttribute("C_SKUPINA_ZAJISTENI_VW", "CIS_ID"), MapTableAttribute("C_SKUPINA_ZAJISTENI_VW", "CIS_ID")]
     public class Ciselnik_SkupinaZajisteni : NORSATIX.Isor.Common.Data.ZakladniCiselnikKPP
     {
+        public enum SkupinaZajisteni
+        {
+            Pohledavka = NORSATIX.Isor.KartaZajisteni.Common.SkupinyZajisteni.Pohledavky
+        }
+
 
         /// <summary>
         /// Parametrless constructor required for using object as parameter in spGet procedure

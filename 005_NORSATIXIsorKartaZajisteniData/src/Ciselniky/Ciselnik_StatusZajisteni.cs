@@ -10,6 +10,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky
     [MapTableLoadList("C_STATUS_ZAJISTENI_VW", "CIS_ID")]
     public class Ciselnik_StatusZajisteni : ZakladniCiselnikKPP
     {
+        public enum StatusZaznamuEnum
+        {
+            StavECA_Uzavrena = 2401
+        }
+
         private Ciselnik_StatusZajisteni() { }
         public Ciselnik_StatusZajisteni(DBLib_Wrapper db, string codeLanguage) : base(db, codeLanguage) { }
         public Ciselnik_StatusZajisteni(DBLib_Wrapper db, string codeLanguage, long id) : base(db, codeLanguage, id) { }

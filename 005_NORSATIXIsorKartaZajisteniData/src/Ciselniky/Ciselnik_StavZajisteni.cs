@@ -11,6 +11,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky
     [MapTableAttribute("C_STAV_ZAJISTENI_VW", "CIS_ID"), MapTableLoadListAttribute("C_STAV_ZAJISTENI_VW", "CIS_ID")]
     public class Ciselnik_StavZajisteni : NORSATIX.Isor.Common.Data.ZakladniCiselnikKPP
     {
+        public enum StavZajisteni
+        {
+            Rozpracovany = NORSATIX.Isor.KartaZajisteni.Common.StavZajisteni.Rozpracovany,
+            Rozpracovane = NORSATIX.Isor.KartaZajisteni.Common.StavZajisteni.Rozpracovany,
+            Overeny = NORSATIX.Isor.KartaZajisteni.Common.StavZajisteni.Overeny,
+            Zruseny = NORSATIX.Isor.KartaZajisteni.Common.StavZajisteni.Sparovany
+        }
+
         /// <summary>
         /// Parametrless constructor required for using object as parameter in spGet procedure
         /// </summary>

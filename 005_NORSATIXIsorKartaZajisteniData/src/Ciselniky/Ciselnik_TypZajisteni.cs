@@ -1,7 +1,6 @@
 using System;
 using cz.belletix.db;
 using NORSATIX.Isor.KartaZajisteni.Data;
-using NORSATIX.Isor.KartaZajisteni.Data.DataAccess;
 using NORSATIX.Isor.Common.Utils;
 using NORSATIX.Isor.Common.Data;
 
@@ -14,6 +13,15 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky
     [MapTableAttribute("C_TYP_ZAJISTENI_VW", "CIS_ID"), MapTableLoadListAttribute("C_TYP_ZAJISTENI_VW", "CIS_ID")]
     public class Ciselnik_TypZajisteni : ZakladniCiselnik
     {
+        public enum TypZajisteni
+        {
+            KUPTZ = 2301,
+            PohledavkaZPojisteni = 2302,
+            Smenka = 2303,
+            ZAJISTENI_REPO_KARTA = 2304,
+            ZAJISTENI_VYPLACENI_BEZ_UCASTI_BANKY = 2305
+        }
+
         protected String popisCZ;
         protected String popisENG;
         protected string codeLanguage;

@@ -20,7 +20,13 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky
             CollateralSheet = 1004,
             [XmlEnum]
             ODM = 1005,
-            ViewOnly = -1
+            ViewOnly = -1,
+            None = 0,
+            Unknown = -2,
+            EditPartner = 1006,
+            Overeni_obchodnika_KKZ = 1007,
+            KZBLPravni = 1008,
+            ARES = 1009
         };
 
         /// <summary>

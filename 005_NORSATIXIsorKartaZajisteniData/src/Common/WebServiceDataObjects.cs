@@ -1,11 +1,9 @@
 using NORSATIX.Isor.KartaZajisteni.Common;
-using NORSATIX.Isor.KartaZajisteni.Common.Utils;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Xml.Serialization;
-using NORSATIX.Isor.KartaZajisteni.Common.Odhady;
 
 namespace NORSATIX.Isor.KartaZajisteni.Data.Common
 {

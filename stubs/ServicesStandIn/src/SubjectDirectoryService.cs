@@ -18,7 +18,8 @@ namespace ServicesStandIn
 		private static readonly Dictionary<string, string[]> maskAttributes = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
 		{
 			{ "IC", new[] { "IC" } }, { "RC", new[] { "RC" } }, { "ICRC", new[] { "IC", "RC" } }, { "Tradename", new[] { "Tradename" } },
-			{ "SWIFT", new[] { "SWIFT" } }, { "SIEBEL", new[] { "SubjectIdentifier.SIEBEL", "SIEBEL" } }, { "BirthDate", new[] { "BirthDate" } }
+			{ "SWIFT", new[] { "SWIFT" } }, { "SIEBEL", new[] { "SubjectIdentifier.SIEBEL", "SIEBEL" } }, { "BirthDate", new[] { "BirthDate" } },
+			{ "Name", new[] { "Tradename", "Surname" } }, { "Forename", new[] { "Forename" } }
 		};
 
 		[WebMethod]

@@ -10,5 +10,10 @@ namespace NORSATIX.Isor.CreditTool.Bll
         {
             return CtBll.Select<ZadSplKalOdb>("SELECT * FROM CT_ZADSPLKALODB WHERE IDDOCUMENT = @IDDOCUMENT ORDER BY IDZADSPLKALODB", "IDDOCUMENT", idDocument);
         }
+
+        public static ZadSplKalOdb GetById(long id)
+        {
+            return CtBll.Select<ZadSplKalOdb>("SELECT * FROM CT_ZADSPLKALODB WHERE IDZADSPLKALODB = @IDZADSPLKALODB", "IDZADSPLKALODB", id).FirstOrDefault();
+        }
     }
 }

@@ -10,5 +10,10 @@ namespace NORSATIX.Isor.CreditTool.Bll
         {
             return CtBll.Select<ZadZakVyrDetail>("SELECT * FROM CT_ZADZAKVYRDETAIL WHERE IDDOCUMENT = @IDDOCUMENT ORDER BY IDZADZAKVYRDETAIL", "IDDOCUMENT", idDocument);
         }
+
+        public static ZadZakVyrDetail GetById(long id)
+        {
+            return CtBll.Select<ZadZakVyrDetail>("SELECT * FROM CT_ZADZAKVYRDETAIL WHERE IDZADZAKVYRDETAIL = @IDZADZAKVYRDETAIL", "IDZADZAKVYRDETAIL", id).FirstOrDefault();
+        }
     }
 }

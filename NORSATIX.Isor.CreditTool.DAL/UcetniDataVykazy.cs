@@ -9,8 +9,8 @@ namespace NORSATIX.Isor.CreditTool.DAL
     {
         public long IdUcetniDataVykazy { get; set; }
         public long IdDocument { get; set; }
-        public DateTime? RcbSeasonFrom { get; set; }
-        public DateTime? RcbSeasonTo { get; set; }
+        public DateTime RcbSeasonFrom { get; set; }
+        public DateTime RcbSeasonTo { get; set; }
         public string Sezonni { get; set; }
     }
 }

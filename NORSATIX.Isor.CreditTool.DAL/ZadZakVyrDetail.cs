@@ -9,9 +9,15 @@ namespace NORSATIX.Isor.CreditTool.DAL
     {
         public long IdZadZakVyrDetail { get; set; }
         public long IdDocument { get; set; }
-        public string Nazev { get; set; }
-        public decimal? Castka { get; set; }
-        public string Komentar { get; set; }
+        public string Objednatel { get; set; }
+        public string IcRc { get; set; }
+        public string NazevZakazky { get; set; }
+        public decimal? Cena { get; set; }
+        public DateTime? DatumPodpisu { get; set; }
+        public DateTime? DatumRealizace { get; set; }
+        public decimal? FakturaceAkt { get; set; }
+        public decimal? FakturacePristiRok { get; set; }
+        public decimal? FakturaceVDalsichLetech { get; set; }
         public DateTime? Created { get; set; }
         public string CreatedBy { get; set; }
         public DateTime? Modified { get; set; }

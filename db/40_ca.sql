@@ -455,9 +455,15 @@ create table if not exists CT_ZADZAKVYR (
 create table if not exists CT_ZADZAKVYRDETAIL (
   IDZADZAKVYRDETAIL bigserial primary key,
   IDDOCUMENT bigint not null,
-  NAZEV varchar(4000),
-  CASTKA numeric,
-  KOMENTAR varchar(4000),
+  OBJEDNATEL varchar(4000),
+  ICRC varchar(4000),
+  NAZEVZAKAZKY varchar(4000),
+  CENA numeric,
+  DATUMPODPISU timestamp,
+  DATUMREALIZACE timestamp,
+  FAKTURACEAKT numeric,
+  FAKTURACEPRISTIROK numeric,
+  FAKTURACEVDALSICHLETECH numeric,
   CREATED timestamp,
   CREATEDBY varchar(4000),
   MODIFIED timestamp,
@@ -773,6 +779,26 @@ create table if not exists CT_ZADPARTNERCT (
 create table if not exists CT_ZAVAZKYPOHLEDAVKY (
   IDZAVAZKYPOHLEDAVKY bigserial primary key,
   IDDOCUMENT bigint not null,
+  POHLOBCHSTYKPOSOBD numeric, POHLOBCHSTYKAKTOBD numeric,
+  OPRAVNEPOLOZKYPOSOBD numeric, OPRAVNEPOLOZKYAKTOBD numeric,
+  POSKYTNUTEZALOHYPOSOBD numeric, POSKYTNUTEZALOHYAKTOBD numeric,
+  ZAVOBCHSTYKPOSOBD numeric, ZAVOBCHSTYKAKTOBD numeric,
+  PRIJATEZALOHYPOSOBD numeric, PRIJATEZALOHYAKTOBD numeric,
+  POHLDOSPLPOSOBD numeric, POHLDOSPLPOSOBDP numeric, POHLDOSPLAKTOBD numeric, POHLDOSPLAKTOBDP numeric,
+  POHLPOSPLPOSOBD numeric, POHLPOSPLPOSOBDP numeric, POHLPOSPLAKTOBD numeric, POHLPOSPLAKTOBDP numeric,
+  POHLPOSPLDO30POSOBD numeric, POHLPOSPLDO30POSOBDP numeric, POHLPOSPLDO30AKTOBD numeric, POHLPOSPLDO30AKTOBDP numeric,
+  POHLPOSPLDO90POSOBD numeric, POHLPOSPLDO90POSOBDP numeric, POHLPOSPLDO90AKTOBD numeric, POHLPOSPLDO90AKTOBDP numeric,
+  POHLPOSPLDO180POSOBD numeric, POHLPOSPLDO180POSOBDP numeric, POHLPOSPLDO180AKTOBD numeric, POHLPOSPLDO180AKTOBDP numeric,
+  POHLPOSPLDO360POSOBD numeric, POHLPOSPLDO360POSOBDP numeric, POHLPOSPLDO360AKTOBD numeric, POHLPOSPLDO360AKTOBDP numeric,
+  POHLPOSPLNAD360POSOBD numeric, POHLPOSPLNAD360POSOBDP numeric, POHLPOSPLNAD360AKTOBD numeric, POHLPOSPLNAD360AKTOBDP numeric,
+  PODILPOHNAD90POSOBD numeric, PODILPOHNAD90POSOBDP numeric, PODILPOHNAD90AKTOBD numeric, PODILPOHNAD90AKTOBDP numeric,
+  ZAVDOSPLPOSOBD numeric, ZAVDOSPLPOSOBDP numeric, ZAVDOSPLAKTOBD numeric, ZAVDOSPLAKTOBDP numeric,
+  ZAVPOSPLPOSOBD numeric, ZAVPOSPLPOSOBDP numeric, ZAVPOSPLAKTOBD numeric, ZAVPOSPLAKTOBDP numeric,
+  ZAVPOSPLDO30POSOBD numeric, ZAVPOSPLDO30POSOBDP numeric, ZAVPOSPLDO30AKTOBD numeric, ZAVPOSPLDO30AKTOBDP numeric,
+  ZAVPOSPLDO90POSOBD numeric, ZAVPOSPLDO90POSOBDP numeric, ZAVPOSPLDO90AKTOBD numeric, ZAVPOSPLDO90AKTOBDP numeric,
+  ZAVPOSPLDO180POSOBD numeric, ZAVPOSPLDO180POSOBDP numeric, ZAVPOSPLDO180AKTOBD numeric, ZAVPOSPLDO180AKTOBDP numeric,
+  ZAVPOSPLDO360POSOBD numeric, ZAVPOSPLDO360POSOBDP numeric, ZAVPOSPLDO360AKTOBD numeric, ZAVPOSPLDO360AKTOBDP numeric,
+  ZAVPOSPLNAD360POSOBD numeric, ZAVPOSPLNAD360POSOBDP numeric, ZAVPOSPLNAD360AKTOBD numeric, ZAVPOSPLNAD360AKTOBDP numeric,
   CREATED timestamp,
   CREATEDBY varchar(4000),
   MODIFIED timestamp,
@@ -837,8 +863,8 @@ create table if not exists CT_UCETNIDATAHLAVICKA (
 create table if not exists CT_UCETNIDATAVYKAZY (
   IDUCETNIDATAVYKAZY bigserial primary key,
   IDDOCUMENT bigint not null,
-  RCBSEASONFROM timestamp,
-  RCBSEASONTO timestamp,
+  RCBSEASONFROM timestamp not null,
+  RCBSEASONTO timestamp not null,
   SEZONNI varchar(4000)
 );
 create table if not exists CT_EXPORTIMPORT (
@@ -949,13 +975,14 @@ insert into DQ_CONTROLITEM (IDCONTROLITEM, CODE) values
   (1, 'RadioButtonList'), (2, 'RadioButtonListText'), (3, 'TitRadekRBtnVertArea'), (4, 'TextBox')
 on conflict do nothing;
 
--- The templates the portal names: the credit tool's four and the credit analysis' eight, each with
+-- The templates the portal names: the credit tool's five (CTManagement: the CTInfo management page) and the credit analysis' eight, each with
 -- one assessment question (answers scored 1-3) and one free-text question.
 insert into DQ_TEMPLATEQUESTIONNAIRE (IDTEMPLATEQUESTIONNAIRE, CODE, TITLE) values
   (1, 'CTProcessingSegmentation', 'Typ procesu'),
   (2, 'CTKOCriteriaAfter', 'KO kritéria'),
   (3, 'CTRedFlags', 'Red flags'),
   (4, 'CTSegmentationAnalyze', 'Segmentace'),
+  (5, 'CTManagement', 'Management'),
   (11, 'CABranch', 'Odvětví'),
   (12, 'CAProprietaryStructure', 'Vlastnická struktura'),
   (13, 'CAManagement', 'Management'),
@@ -1034,10 +1061,18 @@ create sequence if not exists RM_PARTNERFOLDER_SEQ start 1000;
 create sequence if not exists RM_DOCUMENT_SEQ start 100000;
 create sequence if not exists RM_DOCUMENTSTATE_SEQ start 1000;
 create sequence if not exists RM_DOCINFOLDER_SEQ start 1000;
+create sequence if not exists RM_FOLDERRELATIONSHIP_SEQ start 1000;
+create table if not exists RM_FOLDERRELATIONSHIP (IDFOLDERRELATIONSHIP bigint primary key, IDFOLDER1 bigint not null, IDFOLDER2 bigint not null,
+  IDDOCUMENT bigint, IDFOLDERRELATIONSHIPTYPE bigint, VALIDFROM timestamp not null default timestamp '2000-01-01',
+  VALIDTO timestamp not null default timestamp '2999-01-01', CREATEDBY varchar(100), CREATEDAT timestamp);
+-- attachments of the analysis (part 009 lists them with the step and flag they were added in)
+alter table RM_ATTACHMENT add column if not exists IDSTEPCREATEDAT bigint;
+alter table RM_ATTACHMENT add column if not exists FLAG varchar(1) default 'N';
 
--- Folder and document types and states of the credit tool (ids the code names: document type 2001,
+-- Folder and document types and states of the credit tool and the analysis (ids the code names: document type 2001,
 -- partner-folder type 1, folder-relationship type 5) and one partner to open folders for.
-insert into RM_FOLDERTYPE (IDFOLDERTYPE, CODE, NAME) values (105, 'CREDITTOOL', 'CreditTool'), (106, 'ANALYSISFILE_CORP', 'Úvěrová analýza')
+insert into RM_FOLDERTYPE (IDFOLDERTYPE, CODE, NAME) values (105, 'CREDITTOOL', 'CreditTool'), (106, 'ANALYSISFILE_CORP', 'Úvěrová analýza'),
+  (103, 'SIMPLE', 'Úvěrová analýza - zjednodušená'), (104, 'STANDART', 'Úvěrová analýza - standardní')
 on conflict do nothing;
 insert into RM_PARTNER (IDPARTNER, IDPARTNERTYPE, NAME) values (990201, 1, 'Credit Tool klient s.r.o.') on conflict do nothing;
 insert into RM_FOLDERSTATETYPE (IDFOLDERSTATETYPE, CODE, NAME) values
@@ -1046,8 +1081,13 @@ insert into RM_FOLDERSTATETYPE (IDFOLDERSTATETYPE, CODE, NAME) values
 on conflict do nothing;
 insert into RM_FOLDERUSERTYPE (IDFOLDERUSERTYPE, CODE, NAME) values (2001, 'AUTHOR', 'Autor') on conflict do nothing;
 insert into RM_PARTNERFOLDERTYPE (IDPARTNERFOLDERTYPE, CODE, NAME) values (1, 'MAINBORROWER', 'Hlavní dlužník') on conflict do nothing;
-insert into RM_DOCUMENTTYPE (IDDOCUMENTTYPE, CODE, NAME) values (2001, 'CREDITTOOL', 'Credit Tool') on conflict do nothing;
+insert into RM_DOCUMENTTYPE (IDDOCUMENTTYPE, CODE, NAME) values (2001, 'CREDITTOOL', 'Credit Tool'),
+  (101, 'CREDITANALYSIS', 'Úvěrová analýza'), (102, 'ANALYSIS', 'Přílohy analýzy') on conflict do nothing;
 insert into RM_DOCUMENTSTATETYPE (IDDOCUMENTSTATETYPE, CODE, NAME) values (2001, 'AUTH', 'Autorizovaný') on conflict do nothing;
+-- rating world group 'Undefined' (011 RatingSegment.Undefined): the rating scale of each rating model, as the analysis offers it
+insert into RM_RATINGWORLDGROUP (IDRATINGWORLDGROUP, CODE) values (3, 'Undefined') on conflict do nothing;
+insert into RM_RATINGWORLDINGRP (IDRATINGWORLDGROUP, IDRATINGWORLD, IDRATINGSEGMENT) select 3, IDRATINGWORLD, IDRATINGSEGMENT from RM_RATINGWORLDINGRP
+  where IDRATINGWORLDGROUP = 1 and not exists (select 1 from RM_RATINGWORLDINGRP where IDRATINGWORLDGROUP = 3);
 
 -- Credit-tool code lists (RM_LIST groups the CT_List constants name).
 insert into RM_LISTGROUP (IDLISTGROUP, CODE, NAME) values

@@ -8,6 +8,7 @@ namespace NORSATIX.Isor.Common.Lists
 		CUSTOMER,
 		COLLATERAL,
 		OVERALL,
-		CUSTOMER_OLD
+		CUSTOMER_OLD,
+		Undefined
 	}
 }

@@ -15,5 +15,5 @@ namespace NORSATIX.Isor.Web.UI
 	/// </summary>
 	public enum DataValueType { GenericText, TextInteger, Integer, Decimal, BCN }
 
-	public enum ControlMode { ReadOnly, Editable }
+	public enum ControlMode { ReadOnly, Editable, None, Default = ReadOnly, Read = ReadOnly, Normal = ReadOnly, SHOW = ReadOnly, Edit = Editable, EDIT = Editable }
 }

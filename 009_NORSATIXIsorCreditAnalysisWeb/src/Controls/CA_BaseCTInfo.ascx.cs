@@ -9,12 +9,9 @@ using NORSATIX.Isor.Web.UI;
 using NORSATIX.Isor.Web.UI.Controls;
 using NORSATIX.Isor.CreditAnalysis.Web.App.CreditAnalysis;
 using cz.belletix.isor.Utils;
-using NORSATIX.Isor.Web.UI.Controls.Dotazniky;
 using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.CreditTool.DAL;
 using NORSATIX.Isor.CreditAnalysis.Web.App.CreditAnalysis.Common;
-using NORSATIX.Isor.CreditAnalysis.Common.Lists;
-using NORSATIX.Isor.CreditTool.Bll.ViewModels;
 using NORSATIX.Isor.Dotazniky.Bll;
 
 namespace NORSATIX.Isor.CreditAnalysis.Web.Controls

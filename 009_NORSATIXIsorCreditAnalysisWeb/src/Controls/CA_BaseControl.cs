@@ -45,7 +45,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
         protected override AppUrlParameters GetCurrentReturnUrl()
         {
-            throw new NotImplementedException();
+            return base.GetCurrentReturnUrl();
         }
 
         public AppUrlParameters GetAppUrlParameters()

@@ -160,7 +160,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
         /// <returns></returns>
         protected override cz.belletix.isor.Utils.AppUrlParameters GetCurrentReturnUrl()
         {
-            throw new NotImplementedException();
+            return base.GetCurrentReturnUrl();
         }
     }
 }

@@ -368,7 +368,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 		{
 			// IdFolder here carries the document id, not the folder id from the query string. The
 			// tick value makes each URL unique so browsers fetch a fresh chart.
-			return string.Format("~/app/CreditAnalysis/Chart.ashx?IdFolder={0}&Type={1}&hash={2}", 
+			return string.Format("~/app/CreditAnalysis/Charts.ashx?IdFolder={0}&Type={1}&hash={2}", 
 				IdDocument, type, DateTime.Now.Ticks.ToString());
 		}
 

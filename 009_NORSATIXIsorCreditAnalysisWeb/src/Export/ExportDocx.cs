@@ -5,7 +5,6 @@ using System.IO;
 using System.Drawing.Imaging;
 using NORSATIX.Isor.CreditAnalysis.Bll;
 using NORSATIX.Isor.CreditAnalysis.Web.Controls.Common;
-using NORSATIX.Isor.CreditAnalysis.Export;
 using NORSATIX.Isor.Dotazniky.Bll;
 using NORSATIX.Isor.Dotazniky.DAL;
 using NORSATIX.Isor.CreditAnalysis.DAL;

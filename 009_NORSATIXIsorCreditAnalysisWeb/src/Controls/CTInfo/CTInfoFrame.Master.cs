@@ -1,9 +1,6 @@
-using NORSATIX.Isor.CreditAnalysis.Web.Controls.Comments;
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using ResourcesCommon = NORSATIX.Isor.Web.UI.Resources.GetLang;
-using ResCommon = NORSATIX.Isor.Common.Global.GetLang;
 
 using NORSATIX.Isor.Web.UI;
 

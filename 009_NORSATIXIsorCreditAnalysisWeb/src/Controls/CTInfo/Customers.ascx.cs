@@ -3,6 +3,7 @@ using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxGridView;
 using NORSATIX.Isor.CreditAnalysis.DAL;
 using NORSATIX.Isor.CreditAnalysis.Web.Controls.Common;
+using NORSATIX.Isor.CreditAnalysis.Web.Export;
 using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.CreditTool.DAL;
 using NORSATIX.Isor.Web.UI.Controls;

@@ -15,12 +15,10 @@ using NORSATIX.Isor.CreditTool.DAL;
 using System.Collections.Generic;
 using cz.belletix.isor.Frame;
 using DevExpress.Web.ASPxGridView;
-using NORSATIX.Isor.CreditAnalysis.Export;
 using NORSATIX.Isor.CreditAnalysis.DAL;
 using DevExpress.Web.ASPxClasses;
 using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.Web.UI.Controls;
-using NORSATIX.Isor.Web.UI.CreditMonitoring;
 using NORSATIX.Isor.Common.Lists;
 
 namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.CTInfo

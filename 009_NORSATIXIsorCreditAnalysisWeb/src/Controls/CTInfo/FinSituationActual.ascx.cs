@@ -5,6 +5,7 @@ using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.CreditTool.DAL;
 using log4net;
 using NORSATIX.Isor.CreditAnalysis.Web.Controls.Common;
+using NORSATIX.Isor.CreditAnalysis.Web.Export;
 using System.Text;
 
 namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.CTInfo

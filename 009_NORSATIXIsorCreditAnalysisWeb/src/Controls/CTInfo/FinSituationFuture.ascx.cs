@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web.UI.WebControls;
 using NORSATIX.Isor.CreditAnalysis.DAL;
 using NORSATIX.Isor.CreditAnalysis.Web.Controls.Common;
+using NORSATIX.Isor.CreditAnalysis.Web.Export;
 
 using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.CreditTool.DAL;

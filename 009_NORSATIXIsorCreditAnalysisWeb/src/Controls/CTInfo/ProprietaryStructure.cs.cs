@@ -11,7 +11,7 @@ using cz.belletix.isor.Frame;
 
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.ASPxUploadControl;
+using GridViewDataColumn = DevExpress.Web.ASPxGridView.GridViewDataColumn;
 using DevExpress.Web.ASPxEditors;
 
 using NORSATIX.Isor.Common.Services;

@@ -1,5 +1,6 @@
 using System;
 using NORSATIX.Isor.CreditAnalysis.Web.Controls.Common;
+using NORSATIX.Isor.CreditAnalysis.Web.Export;
 using NORSATIX.Isor.Web.UI.Controls;
 using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.CreditTool.DAL;

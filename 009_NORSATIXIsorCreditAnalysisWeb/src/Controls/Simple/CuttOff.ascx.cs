@@ -1,7 +1,6 @@
 using System;
 using NORSATIX.Isor.CreditAnalysis.Bll;
 using NORSATIX.Isor.CreditAnalysis.DAL;
-using NORSATIX.Isor.Dotazniky.WebUI;
 using NORSATIX.Isor.Web.UI;
 using NORSATIX.Isor.Web.UI.Controls;
 

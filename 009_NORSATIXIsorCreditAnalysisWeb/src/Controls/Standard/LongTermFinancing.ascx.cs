@@ -83,9 +83,8 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.Standard
                     if (obj != null)
                     {
                         obj.IsFinal = cb.Checked;
+                        AnalysisEventBll.SaveLongTermCashFlow(obj, CurrentIdUser);
                     }
-
-                    AnalysisEventBll.SaveLongTermCashFlow(obj, CurrentIdUser); 
                 }
             }
 

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using NORSATIX.Isor.CreditAnalysis.Bll;
 using NORSATIX.Isor.CreditAnalysis.DAL;
 using NORSATIX.Isor.Web.UI;
-using NORSATIX.Isor.Web.UI.App;
 using NORSATIX.Isor.Dotazniky.Controls;
 using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.CreditAnalysis.Web.App.CreditAnalysis;

@@ -44,6 +44,6 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.Standard
         protected global::System.Web.UI.WebControls.Panel panLongTermFinancing;
         protected global::NORSATIX.Isor.CreditAnalysis.Web.Controls.Standard.LongTermFinancing ucLTF;
         protected global::System.Web.UI.WebControls.Panel panAttachments;
-        protected global::NORSATIX.Isor.CreditAnalysis.Web.Controls.Standard.Attachments ucATT;
+        protected global::NORSATIX.Isor.CreditAnalysis.Web.Controls.Attachments ucATT;
     }
 }

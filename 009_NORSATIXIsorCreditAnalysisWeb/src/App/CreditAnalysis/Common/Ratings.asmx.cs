@@ -8,7 +8,7 @@ using NORSATIX.Isor.CreditAnalysis.Web.Controls.Common;
 
 namespace NORSATIX.Isor.CreditAnalysis.Web.App.CreditAnalysis.Common
 {
-    public class Ratings
+    public class Ratings : System.Web.Services.WebService
     {
 
         public static List<string> GetRatings(string ratingModel)
@@ -24,6 +24,15 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.App.CreditAnalysis.Common
             }
 
             return new List<string>();
+        }
+
+        /// <summary>
+        /// GetRatings as the operation of the web service.
+        /// </summary>
+        [System.Web.Services.WebMethod(MessageName = "GetRatings")]
+        public List<string> GetRatingsOfModel(string ratingModel)
+        {
+            return GetRatings(ratingModel);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
-using NORSATIX.Isor.CreditAnalysis.BLL;
 using NORSATIX.Isor.CreditAnalysis.DAL;
 using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.CreditTool.DAL;

@@ -2,7 +2,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using NORSATIX.Isor.CreditAnalysis.BLL;
 using NORSATIX.Isor.CreditAnalysis.DAL;
 using NORSATIX.Isor.CreditTool.Bll;
 using NORSATIX.Isor.CreditTool.DAL;

@@ -14,11 +14,9 @@ namespace NORSATIX.Isor.CreditAnalysis.DAL
         /// </summary>
         public static string CurrentLanguage
         {
-            // HttpContext.Current is null outside a request, so reading this property there
-            // throws.
             get
             {
-                if (HttpContext.Current.Items[CODE_LANGUAGE_KEY] != null)
+                if (HttpContext.Current != null && HttpContext.Current.Items[CODE_LANGUAGE_KEY] != null)
                 {
                     var lang = HttpContext.Current.Items[CODE_LANGUAGE_KEY].ToString();
                     // Any stored value other than CZ, in any letter case, falls back to EN.

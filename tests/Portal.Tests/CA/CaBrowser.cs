@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Portal.Tests.CA
+{
+    /// <summary>
+    /// A user's browser on the credit-analysis screens: one session (cookies), WebForms postbacks that send
+    /// the page's fields back as the browser would. Seed() loads CA/ca_seed.sql (test folders 990001 simple,
+    /// 990002 standard with CreditTool document 990105).
+    /// </summary>
+    public class CaBrowser
+    {
+        private readonly PortalFixture portal;
+        private readonly CookieContainer cookies = new CookieContainer();
+
+        public CaBrowser(PortalFixture portal)
+        {
+            this.portal = portal;
+        }
+
+        public static void Seed(PortalFixture portal)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("psql", "-h localhost -U isor -d isor -q -v ON_ERROR_STOP=1 -f " + Path.Combine(portal.RepoRoot, "tests/Portal.Tests/CA/ca_seed.sql"));
+            info.EnvironmentVariables["PGPASSWORD"] = "isor";
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
+            using (Process p = Process.Start(info))
+            {
+                string error = p.StandardError.ReadToEnd();
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new InvalidOperationException("ca_seed.sql: " + error);
+            }
+        }
+
+        public static string Screen(long idFolder, string tab = null)
+        {
+            return "app/MainFrame.aspx?IdTab=Rcb&PgUrl=CreditAnalysis%2fCA_Analysis.ascx&IdFolder=" + idFolder + (tab == null ? "" : "&Tab=" + tab);
+        }
+
+        public string Url { get; private set; }
+        public string Page { get; private set; }
+        public int StatusCode { get; private set; }
+        public byte[] Bytes { get; private set; }
+        public string ContentType { get; private set; }
+
+        public string Open(string relativeUrl)
+        {
+            Url = relativeUrl;
+            return Send(Request("GET"));
+        }
+
+        /// <summary>Posts the page back: its fields, changed by values; a field is named by the end of its name.</summary>
+        public string PostBack(params string[] nameValue)
+        {
+            Dictionary<string, string> f = Fields();
+            for (int i = 0; i < nameValue.Length; i += 2)
+                f[nameValue[i].StartsWith("__") || nameValue[i].StartsWith("ctl") ? nameValue[i] : Name(nameValue[i])] = nameValue[i + 1];
+            HttpWebRequest r = Request("POST");
+            r.ContentType = "application/x-www-form-urlencoded";
+            Write(r, Encoding.UTF8.GetBytes(Encode(f)));
+            return Send(r);
+        }
+
+        /// <summary>A click on a button (submit) or a link button (__doPostBack).</summary>
+        public string Click(string id)
+        {
+            if (Regex.IsMatch(Page, "<input[^>]*type=\"submit\"[^>]*name=\"[^\"]*\\$" + id + "\""))
+                return PostBack(id, "x");
+            return PostBack("__EVENTTARGET", Name(id), "__EVENTARGUMENT", "");
+        }
+
+        public string Upload(string buttonId, string fileId, string fileName, byte[] content)
+        {
+            Dictionary<string, string> f = Fields();
+            f[Name(buttonId)] = "x";
+            string boundary = "----ca" + Guid.NewGuid().ToString("N");
+            MemoryStream body = new MemoryStream();
+            foreach (var kv in f)
+                Append(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
+            Append(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Name(fileId) + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            body.Write(content, 0, content.Length);
+            Append(body, "\r\n--" + boundary + "--\r\n");
+            HttpWebRequest r = Request("POST");
+            r.ContentType = "multipart/form-data; boundary=" + boundary;
+            Write(r, body.ToArray());
+            return Send(r);
+        }
+
+        /// <summary>The value of the input whose name ends with id.</summary>
+        public string Value(string id)
+        {
+            Match m = Regex.Match(Page, "<input[^>]*name=\"[^\"]*\\$" + Regex.Escape(id) + "\"[^>]*>");
+            Match v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
+            return m.Success ? WebUtility.HtmlDecode(v.Groups[1].Value) : null;
+        }
+
+        public string Name(string id)
+        {
+            Match m = Regex.Match(Page, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+            if (!m.Success)
+                m = Regex.Match(Page, "__doPostBack\\(&#39;([^&]*\\$" + Regex.Escape(id) + ")&#39;");
+            if (!m.Success)
+                throw new InvalidOperationException(id + " is not on the page " + Url);
+            return m.Groups[1].Value;
+        }
+
+        private Dictionary<string, string> Fields()
+        {
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(Page, "<input[^>]*>"))
+            {
+                string type = Regex.Match(m.Value, "type=\"([^\"]*)\"").Groups[1].Value;
+                Match n = Regex.Match(m.Value, "name=\"([^\"]*)\"");
+                if (!n.Success || type == "submit" || type == "file" || type == "image" || type == "button"
+                    || ((type == "checkbox" || type == "radio") && !m.Value.Contains("checked")))
+                    continue;
+                f[n.Groups[1].Value] = WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+            }
+            foreach (Match m in Regex.Matches(Page, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+            {
+                Match s = Regex.Match(m.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"|<option[^>]*value=\"([^\"]*)\"[^>]*selected");
+                f[m.Groups[1].Value] = s.Success ? s.Groups[1].Value + s.Groups[2].Value : Regex.Match(m.Groups[2].Value, "value=\"([^\"]*)\"").Groups[1].Value;
+            }
+            foreach (Match m in Regex.Matches(Page, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+                f[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+            return f;
+        }
+
+        private static string Encode(Dictionary<string, string> f)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (var kv in f)
+                sb.Append(sb.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(kv.Key)).Append('=').Append(Uri.EscapeDataString(kv.Value ?? ""));
+            return sb.ToString();
+        }
+
+        private HttpWebRequest Request(string method)
+        {
+            HttpWebRequest r = (HttpWebRequest)WebRequest.Create(portal.BaseUrl + Url);
+            r.Method = method;
+            r.CookieContainer = cookies;
+            r.AllowAutoRedirect = false;
+            r.Timeout = 120000;
+            return r;
+        }
+
+        private static void Write(HttpWebRequest r, byte[] data)
+        {
+            r.ContentLength = data.Length;
+            using (Stream s = r.GetRequestStream())
+                s.Write(data, 0, data.Length);
+        }
+
+        private static void Append(MemoryStream s, string text)
+        {
+            byte[] b = Encoding.UTF8.GetBytes(text);
+            s.Write(b, 0, b.Length);
+        }
+
+        private string Send(HttpWebRequest r)
+        {
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)r.GetResponse();
+            }
+            catch (WebException ex)
+            {
+                response = (HttpWebResponse)ex.Response;
+                if (response == null)
+                    throw;
+            }
+            using (response)
+            using (MemoryStream m = new MemoryStream())
+            {
+                response.GetResponseStream().CopyTo(m);
+                StatusCode = (int)response.StatusCode;
+                ContentType = response.ContentType;
+                Bytes = m.ToArray();
+                Page = Encoding.UTF8.GetString(Bytes);
+                return Page;
+            }
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="NORSATIX.Isor.CreditAnalysis.Web.App.CreditAnalysis.Common.Ratings" %>

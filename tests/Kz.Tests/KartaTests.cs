@@ -5,12 +5,13 @@ using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
+using Services.Tests;
 using Xunit;
 
 namespace Kz.Tests
 {
     /// <summary>Collateral cards of every group: create, load, update, find through the card filter.</summary>
-    [Collection("KzStandIn")]
+    [Collection("StandIn")]
     public class KartaTests
     {
         public KartaTests()

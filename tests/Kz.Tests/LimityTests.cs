@@ -5,12 +5,13 @@ using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Common;
+using Services.Tests;
 using Xunit;
 
 namespace Kz.Tests
 {
     /// <summary>Limits and debtors pushed from ESS onto locked cards: HRL and ARV recomputed in CZK and in EUR (rate 25).</summary>
-    [Collection("KzStandIn")]
+    [Collection("StandIn")]
     public class LimityTests
     {
         public LimityTests()

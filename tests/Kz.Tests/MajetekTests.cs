@@ -7,12 +7,13 @@ using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.BaselII;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
+using Services.Tests;
 using Xunit;
 
 namespace Kz.Tests
 {
     /// <summary>Real estates (cadastre check, duplicate report), discount rates, insurance premium plan, vault items in the DMS.</summary>
-    [Collection("KzStandIn")]
+    [Collection("StandIn")]
     public class MajetekTests
     {
         public MajetekTests()

@@ -3,12 +3,13 @@ using System.Linq;
 using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
+using Services.Tests;
 using Xunit;
 
 namespace Kz.Tests
 {
     /// <summary>The card's states: lock, release, verify, invalidate, reactivate, end, return, new version; history of a code.</summary>
-    [Collection("KzStandIn")]
+    [Collection("StandIn")]
     public class StavyTests
     {
         private static StavZajisteni Stav(long id) => (StavZajisteni)ObjectFactory.GetZajisteni(Karta.Db, ZajisteniBll.GetActualId(Karta.Db, id), "CZ").StavZajisteniId.Value;

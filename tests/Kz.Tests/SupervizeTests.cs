@@ -7,12 +7,13 @@ using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.BaselII;
+using Services.Tests;
 using Xunit;
 
 namespace Kz.Tests
 {
     /// <summary>Appraisal reviews (supervision), revisions, the Basel II flag and questionnaire with its PDF.</summary>
-    [Collection("KzStandIn")]
+    [Collection("StandIn")]
     public class SupervizeTests
     {
         public SupervizeTests()

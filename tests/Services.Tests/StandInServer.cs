@@ -13,12 +13,13 @@ namespace Services.Tests
 {
 	/// <summary>
 	/// Serves the stand-in outside servers (stubs/ServicesStandIn) the way the portal is served: fastcgi-mono-server4 behind
-	/// nginx, on 127.0.0.1:18481 (the URLs of app.config); stopped when the tests end.
+	/// nginx, on 127.0.0.1 at the port of the service URLs in app.config (FastCGI 1000 above it); stopped when the tests end.
+	/// Kz.Tests serves its own copy through this file too.
 	/// </summary>
 	public sealed class StandInServer : IDisposable
 	{
-		public const int HttpPort = 18481;
-		private const int FastCgiPort = 19481;
+		public static readonly int HttpPort = new Uri(ConfigurationManager.AppSettings["Common_FileStore_WebService_Url"]).Port;
+		private static readonly int FastCgiPort = HttpPort + 1000;
 		private readonly Process mono;
 		private readonly Process nginx;
 		private readonly string runDir;
@@ -89,6 +90,8 @@ http {{
 				Thread.Sleep(500);
 			}
 		}
+
+		public static string Root => RepoRoot();
 
 		private static string RepoRoot()
 		{

@@ -56,6 +56,11 @@ namespace NORSATIX.Isor.Common.Utils
             return IntegrationHelper.NullableBoolToNullableInt(b);
         }
 
+        public static string GetValueToStringOrNull(this long? l)
+        {
+            return l.HasValue ? l.Value.ToString() : null;
+        }
+
         #endregion
 
         public static string GetExceptionMessageTreeValues(this Exception ex)

@@ -18,7 +18,7 @@ namespace NORSATIX.Isor.Common.Utils
         /// <summary>
         /// Kratke datum, nebo null
         /// </summary>
-        public static string DateToShortStringOrNull(DateTime? value)
+        public static string DateToShortStringOrNull(this DateTime? value)
         {
             return value.HasValue ? value.Value.ToShortDateString() : null;
         }

@@ -970,7 +970,6 @@ insert into CISELNIK (CIS_ID, CIS_TYP, CIS_KOD, CIS_POPIS, CIS_FK_ID) values
 (2217, 'TYP_ZAJISTENI', 'SPVS', 'SPVS', 8),
 (2218, 'TYP_ZAJISTENI', 'NBER', 'NBER', 8),
 (2219, 'TYP_ZAJISTENI', 'Konsignační_sklady_U_JJCA', 'Konsignační sklady U JJCA', 8),
-(2220, 'TYP_ZAJISTENI', 'neuvedeno', 'neuvedeno', 8),
 (2221, 'TYP_ZAJISTENI', 'Kontokorentni_uver', 'Kontokorentni uver', 8),
 (2222, 'TYP_ZAJISTENI', 'Autoprogres', 'Autoprogres', 8),
 (2223, 'TYP_ZAJISTENI', 'Investicni_uver_plneny_z_rozpa', 'Investicni uver plneny z rozpadloho KU', 8),
@@ -997,7 +996,15 @@ insert into CISELNIK (CIS_ID, CIS_TYP, CIS_KOD, CIS_POPIS, CIS_FK_ID) values
 (2244, 'TYP_ZAJISTENI', 'Prohlaseni_k_CPL_Ostatni', 'Prohlaseni k CPL Ostatni', 8),
 (2245, 'TYP_ZAJISTENI', 'Prohlaseni_k_CPL_o_nezadluzeno', 'Prohlaseni k CPL o nezadluzenosti', 8),
 (2246, 'TYP_ZAJISTENI', 'Prohlaseni_k_CPL_o_solventnost', 'Prohlaseni k CPL o solventnosti', 8),
-(2247, 'TYP_ZAJISTENI', 'Uver_CDCP', 'Uver CDCP', 8);
+(2247, 'TYP_ZAJISTENI', 'Uver_CDCP', 'Uver CDCP', 8),
+(2248, 'TYP_ZAJISTENI', 'Bankovni_zaruka_15tid', 'Bankovní záruka 15tid', 7),
+(2249, 'TYP_ZAJISTENI', 'Bankovni_zaruka_19tid', 'Bankovní záruka 19tid', 7),
+(2250, 'TYP_ZAJISTENI', 'Bankovni_zaruka_61tid', 'Bankovní záruka 61tid', 7),
+(2251, 'TYP_ZAJISTENI', 'Bankovni_zaruka_pres_limit', 'Bankovní záruka přes limit', 7),
+(2252, 'TYP_ZAJISTENI', 'GuaranteeBankStill', 'GuaranteeBankStill', 7),
+(2253, 'TYP_ZAJISTENI', 'GuaranteeForAdvPayBank15tid', 'GuaranteeForAdvPayBank15tid', 7),
+(2254, 'TYP_ZAJISTENI', 'GuaranteeForInvestmentBank', 'GuaranteeForInvestmentBank', 7),
+(2255, 'TYP_ZAJISTENI', 'Bankovni_zaruka_ostatni', 'Bankovní záruka ostatní', 7);
 
 insert into CISELNIK (CIS_ID, CIS_TYP, CIS_KOD, CIS_POPIS, CIS_FK_ID) values
 (2301, 'TYP_ZAJISTENI', 'KUPTZ', 'Pohledávka z kupní ceny (KUPTZ)', 4),
@@ -1268,7 +1275,10 @@ select v.id, 501, v.code, v.name from (values
   (9105, 'MIMEMEX_COL_ACC_OFFICER', 'KZ - vypracovatel FCP'), (9106, 'MIMEMEX_COL_COL_MAN', 'KZ - vypracovatel WCP'),
   (9107, 'MIMEMEX_COL_EXTRA', 'KZ - majetkový poradce'), (9108, 'MIMEMEX_COL_KZNCV', 'KZ - editace NCV'),
   (9109, 'MIMEMEX_COL_KZNCV_SV', 'KZ - editace NCV SV'), (9110, 'MIMEMEX_COL_CC', 'KZ - credit control'),
-  (9111, 'MIMEMEX_COL_SALES', 'KZ - sales')) v(id, code, name)
+  (9111, 'MIMEMEX_COL_SALES', 'KZ - sales'),
+  -- the codes 016 checks by name (Basel II answers, discount rates)
+  (9112, 'RCB_COL_ADMIN', 'KZ - správa diskontů'), (9113, 'RCB_COL_RISK', 'KZ - risk'), (9114, 'RCB_COL_CC', 'KZ - credit control'),
+  (9115, 'RCB_COL_COL_MAN', 'KZ - collateral management'), (9116, 'RCB_COL_SALES', 'KZ - obchod')) v(id, code, name)
 on conflict (IDUSERGROUP) do nothing;
-delete from RM_USERINGROUP where IDUSER = 1 and IDUSERGROUP between 9101 and 9111;
-insert into RM_USERINGROUP (IDUSER, IDUSERGROUP) select 1, IDUSERGROUP from RM_USERGROUP where IDUSERGROUP between 9101 and 9111;
+delete from RM_USERINGROUP where IDUSER = 1 and IDUSERGROUP between 9101 and 9116;
+insert into RM_USERINGROUP (IDUSER, IDUSERGROUP) select 1, IDUSERGROUP from RM_USERGROUP where IDUSERGROUP between 9101 and 9116;

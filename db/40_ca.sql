@@ -1102,16 +1102,16 @@ insert into ID_SECTORINDUSTRY (IDSECTORINDUSTRY, IDSECTOR, IDINDUSTRY) values (1
 on conflict do nothing;
 
 -- The portal's first analyses: one client with a simple analysis (folder 1001), a standard one (1002) and the
--- CreditTool folder the standard one belongs to (1003), so that the screens open on a new database
+-- CreditTool folder the standard one belongs to (1003), in process, so that the screens open on a new database and can be changed
 -- (/app/MainFrame.aspx?IdTab=Rcb&PgUrl=CreditAnalysis%2fCA_Analysis.ascx&IdFolder=1001).
 insert into RM_PARTNER (IDPARTNER, NAME) values (1001, 'Klient a.s.') on conflict do nothing;
 insert into RM_FOLDER (IDFOLDER, CODE, NAME, IDFOLDERTYPE, IDFOLDERSTATETYPE) values
-  (1001, 'UA/2026/1', 'Zjednodušená analýza', 103, 1), (1002, 'UA/2026/2', 'Standardní analýza', 104, 1),
-  (1003, 'CT/2026/1', 'CreditTool klienta', 105, 1);
+  (1001, 'UA/2026/1', 'Zjednodušená analýza', 103, 3), (1002, 'UA/2026/2', 'Standardní analýza', 104, 3),
+  (1003, 'CT/2026/1', 'CreditTool klienta', 105, 3);
 insert into RM_PARTNERFOLDER (IDPARTNER, IDFOLDER) values (1001, 1001), (1001, 1002), (1001, 1003);
 insert into RM_DOCUMENT (IDDOCUMENT, IDDOCUMENTTYPE, IDDOCUMENTSTATETYPE, NAME, VERSION) values
-  (1101, 101, 1, 'UA', 1), (1102, 102, 1, 'Přílohy', 1), (1103, 101, 1, 'UA', 1), (1104, 102, 1, 'Přílohy', 1),
-  (1105, 2001, 1, 'CT', 1);
+  (1101, 101, 3, 'UA', 1), (1102, 102, 3, 'Přílohy', 1), (1103, 101, 3, 'UA', 1), (1104, 102, 3, 'Přílohy', 1),
+  (1105, 2001, 3, 'CT', 1);
 insert into RM_DOCINFOLDER (IDDOCUMENT, IDFOLDER) values (1101, 1001), (1102, 1001), (1103, 1002), (1104, 1002), (1105, 1003);
 insert into RM_FOLDERRELATIONSHIP (IDFOLDERRELATIONSHIP, IDFOLDER1, IDFOLDER2, IDDOCUMENT, IDFOLDERRELATIONSHIPTYPE, CREATEDBY, CREATEDAT)
   values (1001, 1003, 1002, 1105, 5, 'isor', now());

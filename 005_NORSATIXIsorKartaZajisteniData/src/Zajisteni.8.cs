@@ -92,12 +92,23 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 case SkupinyZajisteni_Typy.CASTKA_BBPP_A_PP_CLP:
                 case SkupinyZajisteni_Typy.CASTKA_BBPP_SMLOUVA:
                 case SkupinyZajisteni_Typy.CASTKA_BBPP_BANKOVNI_UCET:
+                case SkupinyZajisteni_Typy.FZ_Ucet_BU:
+                case SkupinyZajisteni_Typy.FZ_Ucet_TU:
+                case SkupinyZajisteni_Typy.FZ_Ucet_SUR:
+                case SkupinyZajisteni_Typy.FZ_Ucet_LUR:
+                case SkupinyZajisteni_Typy.FZ_Ucet_BPV:
+                case SkupinyZajisteni_Typy.FZ_Ucet_Ostatni:
+                case SkupinyZajisteni_Typy.FZ_Ucet_Spoluecastnik:
                     return typeof(FinancniZajisteniUcet);
                 //CP
                 case SkupinyZajisteni_Typy.CP_AKCIE:
                 case SkupinyZajisteni_Typy.CP_SLUSBA_NA_AKCII:
                 case SkupinyZajisteni_Typy.CP_DRUZSTEVNI_PODIL:
                 case SkupinyZajisteni_Typy.CP_OSTATNI_CP:
+                case SkupinyZajisteni_Typy.FZ_CennePapiry_Podilovy_list:
+                case SkupinyZajisteni_Typy.FZ_CennePapiry_Obligace:
+                case SkupinyZajisteni_Typy.FZ_CennePapiry_Akcie:
+                case SkupinyZajisteni_Typy.FZ_CennePapiry_Jine:
                     return typeof(FinancniZajisteniCennePapiry);
 
                 //M
@@ -170,6 +181,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 case SkupinyZajisteni_Typy.S_CESKA_SPORITELNA_1:
                 case SkupinyZajisteni_Typy.S_KB_1:
                 case SkupinyZajisteni_Typy.S_CSOB_1:
+                case SkupinyZajisteni_Typy.SM_Avalista:
+                case SkupinyZajisteni_Typy.SM_Vystavce_BS:
+                case SkupinyZajisteni_Typy.SM_Vystavce_BT:
+                case SkupinyZajisteni_Typy.SM_Vystavce_VS:
+                case SkupinyZajisteni_Typy.SM_Vystavce_VT:
+                case SkupinyZajisteni_Typy.SM_Vexl:
                     return typeof(Smenka);
 
                 //BZ
@@ -185,6 +202,15 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 // BLANKO maps to BankovniZaruka, while S_BLANKO above maps to Smenka; these are
                 // two separate codes.
                 case SkupinyZajisteni_Typy.BLANKO:       
+                case SkupinyZajisteni_Typy.ZR_BZ:
+                case SkupinyZajisteni_Typy.ZR_BZ_BTA:
+                case SkupinyZajisteni_Typy.ZR_BZ_VTA:
+                case SkupinyZajisteni_Typy.ZR_BZ_vc_eskont:
+                case SkupinyZajisteni_Typy.ZR_PU_BZ:
+                case SkupinyZajisteni_Typy.ZR_PU_BZ_BTA:
+                case SkupinyZajisteni_Typy.ZR_PU_BZ_VTA:
+                case SkupinyZajisteni_Typy.ZR_BZAO:
+                case SkupinyZajisteni_Typy.ZR_UUDP_BZUEK:
                     return typeof(BankovniZaruka);
 
                 //Ruceni
@@ -193,18 +219,27 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 case SkupinyZajisteni_Typy.RUCENI_RUCITEL_REDITEL:
                 case SkupinyZajisteni_Typy.RUCENI_ZAHRANICNI:
                 case SkupinyZajisteni_Typy.RUCENI_BONIFIKACE:
+                case SkupinyZajisteni_Typy.ZR_Ruceni:
+                case SkupinyZajisteni_Typy.ZR_P_prevz_odpov:
+                case SkupinyZajisteni_Typy.ZR_P_priste_plneni:
+                case SkupinyZajisteni_Typy.ZR_PR_komanditisty:
+                case SkupinyZajisteni_Typy.ZR_Ruceni_ostatni:
                     return typeof(Ruceni);
 
                 //Financni zaruka
                 case SkupinyZajisteni_Typy.FINANCNI_ZARUKA_TUZEMSKA:
+                case SkupinyZajisteni_Typy.ZR_Platebni_ucet:
                     // The tuzemská finanční záruka, the state guarantees and SPOLUDLUZNIK each
                     // have their own class. CASTKA_SPOLUDLUZNIK is in the CA group instead and
                     // maps to FinancniZajisteniUcet.
                     return typeof(FinancniZaruka);
                 case SkupinyZajisteni_Typy.STATNI_ZARUKA_TUZEMSKA:
                 case SkupinyZajisteni_Typy.STATNI_ZARUKA_ZAHRANICNI:
+                case SkupinyZajisteni_Typy.ZR_SU_Zaruka_zakon:
+                case SkupinyZajisteni_Typy.ZR_SU_Zaruka_ostatni:
                     return typeof(StatniZaruka);
                 case SkupinyZajisteni_Typy.SPOLUDLUZNIK:
+                case SkupinyZajisteni_Typy.ZR_Spoludluznik:
                     return typeof(Spoludluznik);
 
                 //--------------------------- Ostatní zajištění 

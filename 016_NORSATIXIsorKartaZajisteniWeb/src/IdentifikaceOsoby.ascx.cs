@@ -11,6 +11,15 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
     /// </summary>
     public class IdentifikaceOsoby : Controls.KZ_AppUserControl<KZ_ZakladniEntita>
     {
+        public override void Bind(KZ_ZakladniEntita entity)
+        {
+        }
+
+        public override void GetData(ref KZ_ZakladniEntita entity)
+        {
+        }
+
+
         protected Label lblPrijmeni;
         protected Label lblJmeno;
         protected Label lblRC;

@@ -1,14 +1,13 @@
 using System;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using cz.belletix.isor;
+using Frame = cz.belletix.isor.Frame;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls;
 using NORSATIX.Isor.KartaZajisteni.Bll;
 
-using NORSATIX.Isor.Common.Bll;
 using NORSATIX.Isor.Common.Data;
 using System.Collections.Generic;
 using System.Web.UI.WebControls;
-using NORSATIX.Isor.Ess.Bll;
 using System.Web.UI;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web
@@ -20,7 +19,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 
         public override string Subsystem
         {
-            get { throw new NotImplementedException(); }
+            get { return base.Subsystem; }
         }
 
         #region METODY
@@ -37,7 +36,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 
         protected override cz.belletix.isor.Utils.AppUrlParameters GetCurrentReturnUrl()
         {
-            throw new NotImplementedException();
+            return base.GetCurrentReturnUrl();
         }
 
         public override void Bind(Zajisteni entity)

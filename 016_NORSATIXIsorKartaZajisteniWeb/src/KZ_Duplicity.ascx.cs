@@ -5,11 +5,8 @@ using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky.Lang.en;
-using NORSATIX.Isor.KartaZajisteni.Common.Lists;
 using NORSATIX.Isor.Web.UI.Controls;
 using System.Collections.Generic;
-using Labels = cz.belletix.isor.Labels;
 using cz.belletix.isor.Utils;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web

@@ -1,11 +1,8 @@
 using NORSATIX.Isor.KartaZajisteni.Bll;
-using NORSATIX.Isor.Web.UI.Core.Web.Forms;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.Entity.Editors;
 using NORSATIX.Isor.KartaZajisteni.Web.Core.SeznamKaret;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.Work;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +22,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 {
   public partial class KZ_Filtr : Controls.KZ_Filtr_AppUserControl<KZ_ZakladniEntita>
   {
+        public override void GetData(ref KZ_ZakladniEntita entity)
+        {
+        }
+
+
     #region Properties
 
     /// <summary>

@@ -10,6 +10,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 {
 	public partial class KZ_Filtr_Pohledavka : KZ_Filtr_AppUserControl<Pohledavka>
 	{
+        public override void GetData(ref Pohledavka entity)
+        {
+        }
+
+
 		#region Events
 
 		protected void Page_Load( object sender, EventArgs e )

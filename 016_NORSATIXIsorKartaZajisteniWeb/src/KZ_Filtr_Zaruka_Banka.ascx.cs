@@ -6,10 +6,7 @@ using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Data.ENUM;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls;
-using NORSATIX.Isor.KartaZajisteni.Web.DBAccess;
-using NORSATIX.Isor.KartaZajisteni.Web.Resources;
 using NORSATIX.Isor.Web.UI;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web
@@ -20,6 +17,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
     /// </summary>
     public class KZ_Filtr_Zaruka_Banka : KZ_Filtr_AppUserControl<BankovniZaruka>
     {
+        public override void GetData(ref BankovniZaruka entity)
+        {
+        }
+
+
         protected System.Web.UI.WebControls.Label lblTypBanky;
         protected System.Web.UI.WebControls.PlaceHolder phBankaDropDownLabel;
         protected System.Web.UI.WebControls.Label lblBanka;

@@ -12,6 +12,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
     /// </summary>
     public class KZ_Filtr_Zaruka_Financni : Controls.KZ_Filtr_AppUserControl<FinancniZaruka>
     {
+        public override void GetData(ref FinancniZaruka entity)
+        {
+        }
+
+
         protected System.Web.UI.WebControls.Label lblPrijmeni;
         protected System.Web.UI.WebControls.Label lblJmeno;
         protected System.Web.UI.WebControls.Label lblRCICO;

@@ -10,7 +10,6 @@ using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls;
-using NORSATIX.Isor.KartaZajisteni.Data.Empty;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web
 {

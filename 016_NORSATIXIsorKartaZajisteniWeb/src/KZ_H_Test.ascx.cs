@@ -2,7 +2,6 @@ using System;
 
 using cz.belletix.isor.Frame;
 using cz.belletix.isor.Utils;
-using cz.belletix.isor.Frame.Db;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls;
 

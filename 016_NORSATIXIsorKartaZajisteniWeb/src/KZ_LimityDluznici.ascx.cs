@@ -4,11 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using cz.belletix.isor.Bll;
 using cz.belletix.isor.Utils;
-using cz.belletix.isor.Util;
-using cz.belletix.isor.Data;
-using cz.belletix.isor.Common.Constants;
 using cz.belletix.isor.Frame;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Bll;
@@ -40,7 +36,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
         #region OVERRIDE
         public override string Subsystem
             {
-            get { throw new NotImplementedException(); }
+            get { return base.Subsystem; }
             }
         #endregion
 
@@ -109,7 +105,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
         #region OVERRIDE
         protected override AppUrlParameters GetCurrentReturnUrl()
             {
-            throw new NotImplementedException();
+            return base.GetCurrentReturnUrl();
             }
 
         public override void GetData(ref Zajisteni entity)

@@ -24,7 +24,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
         #region implemented subsystem
         public override string Subsystem
         {
-            get { throw new NotImplementedException(); }
+            get { return base.Subsystem; }
         }
         #endregion
 
@@ -60,7 +60,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 
         protected override cz.belletix.isor.Utils.AppUrlParameters GetCurrentReturnUrl()
         {
-            throw new NotImplementedException();
+            return base.GetCurrentReturnUrl();
         }
 
         public override void GetData(ref Zajisteni entity)

@@ -1,4 +1,5 @@
 using NORSATIX.Isor.KartaZajisteni.Bll;
+using cz.belletix.isor.Frame;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls;

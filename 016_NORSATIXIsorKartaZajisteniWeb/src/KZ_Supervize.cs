@@ -103,12 +103,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 
         public override string Subsystem
         {
-            get { throw new NotImplementedException(); }
+            get { return base.Subsystem; }
         }
 
         protected override cz.belletix.isor.Utils.AppUrlParameters GetCurrentReturnUrl()
         {
-            throw new NotImplementedException();
+            return base.GetCurrentReturnUrl();
         }
 
         /// <summary>

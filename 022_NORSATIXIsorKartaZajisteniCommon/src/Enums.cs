@@ -456,7 +456,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         SPVS = 2217,
         NBER = 2218,
         Konsignační_sklady_U_JJCA = 2219,
-        neuvedeno = 2220,
+        neuvedeno = -666,
         Kontokorentni_uver = 2221,
         Autoprogres = 2222,
         Investicni_uver_plneny_z_rozpadloho_KU = 2223,
@@ -484,6 +484,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         Prohlaseni_k_CPL_o_nezadluzenosti = 2245,
         Prohlaseni_k_CPL_o_solventnosti = 2246,
         Uver_CDCP = 2247,
+        Bankovni_zaruka_15tid = 2248,
+        Bankovni_zaruka_19tid = 2249,
+        Bankovni_zaruka_61tid = 2250,
+        Bankovni_zaruka_pres_limit = 2251,
+        GuaranteeBankStill = 2252,
+        GuaranteeForAdvPayBank15tid = 2253,
+        GuaranteeForInvestmentBank = 2254,
+        Bankovni_zaruka_ostatni = 2255,
 
     }
 

@@ -25,6 +25,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
         CCT     = 0x1,
         CM      = 0x2,
         CCRM    = 0x4,
-        Obchod  = 0x8
+        Obchod  = 0x8,
+
+        RCB_COL_CC      = CCT,
+        RCB_COL_COL_MAN = CM,
+        RCB_COL_RISK    = CCRM,
+        RCB_COL_SALES   = Obchod
     }
 }

@@ -49,6 +49,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky
                     return Uloha.ODM;
                 case "ViewOnly": // View only role
                     return Uloha.ViewOnly;
+                case "KZBLPravni":
+                    return Uloha.KZBLPravni;
                 default:
                     throw new NotImplementedException(string.Format("Uloha s kodem {0} není implementována", kodUloha));
             }

@@ -4,13 +4,10 @@ using System;
 
 using cz.belletix.isor.Utils;
 using cz.belletix.isor.Frame;
-using cz.belletix.isor.Frame.Web;
 using System.Web.UI.WebControls;
 
 using NORSATIX.Isor.Web.UI.Controls;
-using NORSATIX.Isor.Common.Utils.Db;
 using System.Web.UI;
-using NORSATIX.Isor.Web.UI.Common;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {

@@ -9,7 +9,6 @@ using cz.belletix.isor.Utils;
 using NORSATIX.Isor.Web.UI.Controls;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.Web.UI;
-using NORSATIX.Isor.KartaZajisteni.BusinessLogic;
 using NORSATIX.Isor.Common.Data;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls

@@ -1,4 +1,3 @@
-using cz.belletix.isor.Web.ctrls;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.Web.UI.Controls;

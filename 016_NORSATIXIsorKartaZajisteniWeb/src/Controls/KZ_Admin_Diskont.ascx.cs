@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NORSATIX.Isor.Managers;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
@@ -118,10 +117,10 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
           item = new DiskontniSazba();
           item.IdTypZajisteni = Convert.ToInt64(LabelId.Text);
-          item.AA = tbAA.Text.Trim() == "" ? 0 : Convert.ToInt32(tbAA.Text);
-          item.AN = tbAN.Text.Trim() == "" ? 0 : Convert.ToInt32(tbAN.Text);
-          item.NA = tbNA.Text.Trim() == "" ? 0 : Convert.ToInt32(tbNA.Text);
-          item.NN = tbNN.Text.Trim() == "" ? 0 : Convert.ToInt32(tbNN.Text);
+          item.RateAa = tbAA.Text.Trim() == "" ? 0 : Convert.ToInt32(tbAA.Text);
+          item.RateAn = tbAN.Text.Trim() == "" ? 0 : Convert.ToInt32(tbAN.Text);
+          item.RateNa = tbNA.Text.Trim() == "" ? 0 : Convert.ToInt32(tbNA.Text);
+          item.RateNn = tbNN.Text.Trim() == "" ? 0 : Convert.ToInt32(tbNN.Text);
           list.Add(item);
         }
       }

@@ -12,7 +12,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
     using System.Web.UI.WebControls;
     using cz.belletix.isor.Frame;
     using NORSATIX.Isor.KartaZajisteni.Bll;
-    using NORSATIX.Isor.KartaZajisteni.Bll.BaselII;
     using NORSATIX.Isor.KartaZajisteni.Common;
     using NORSATIX.Isor.KartaZajisteni.Data;
     using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
@@ -271,6 +270,42 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                 // of the page cycle still run.
                 Response.Redirect(ns.PopUrl(this.PageUrl), false);
             }
+        }
+
+        /// <summary>
+        /// Vybere v seznamu polozku ciselniku podle id; polozku, ktera v seznamu neni (napr. uz neplatnou), nacte a prida.
+        /// </summary>
+        protected void SelectCiselnikDdlValue<TCiselnik>(ListControl ddl, long id) where TCiselnik : NORSATIX.Isor.Common.Data.ZakladniCiselnik
+        {
+            ListItem item = ddl.Items.FindByValue(id.ToString());
+            if (item != null)
+            {
+                ddl.ClearSelection();
+                item.Selected = true;
+                return;
+            }
+            if (id <= 0)
+                return;
+            TCiselnik selected = ObjectFactory.Get<TCiselnik>(cz.belletix.isor.Frame.Db.GetConnectionDB(), id, CodeLanguage);
+            SelectCiselnikProps<TCiselnik>(ddl, selected);
+        }
+
+        /// <summary>
+        /// Vybere v seznamu danou polozku ciselniku, neni-li v nem, prida ji.
+        /// </summary>
+        protected void SelectCiselnikProps<TCiselnik>(ListControl ddl, TCiselnik selected) where TCiselnik : NORSATIX.Isor.Common.Data.ZakladniCiselnik
+        {
+            if (selected == null)
+                return;
+            string value = selected.Id.ToString();
+            ListItem item = ddl.Items.FindByValue(value);
+            if (item == null)
+            {
+                item = new ListItem(selected.DisplayField, value);
+                ddl.Items.Add(item);
+            }
+            ddl.ClearSelection();
+            item.Selected = true;
         }
 
         protected void SelectCiselnikAnoNeDdlValue(NORSATIX.Isor.Web.UI.Controls.DropDownList ddl, Boolean? val)

@@ -11,7 +11,7 @@ using log4net;
 using NORSATIX.Isor.Common.DRAVIDOR;
 using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
-using NORSATIX.Isor.KartaZajisteni.Common.UserRights;
+using static NORSATIX.Isor.KartaZajisteni.Common.UserRights;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.BaselII;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
@@ -454,7 +454,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
       }
       else
       {
-        limit = new BaselII.Limit(IdZajisteni);
+        limit = new BaselII.Limit(IdZajisteni, null, null);
       }
 
       if (limit != null)
@@ -770,7 +770,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
       if (string.IsNullOrEmpty(hfIdLimit.Value)) return;
       if (hfIdLimit.Value == "-1")
       {
-        limit = new BaselII.Limit(IdZajisteni);
+        limit = new BaselII.Limit(IdZajisteni, null, null);
       }
       else
       {       

@@ -214,7 +214,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             string errorMessage;
 
             if (!zajisteni.UserCanJoin(CurrentIdUser, out errorMessage)
-                || !zajisteni.CanBeJoined(CurrentIdUser, ref errorMessage))
+                || !zajisteni.CanBeJoined(CurrentIdUser, out errorMessage))
             {
                 ShowSparovaniErrorMessage(errorMessage);
                 return;
@@ -268,7 +268,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                 ZajisteniBll.UnlockAll(ObjectFactory.DbLibWrapper, Db.GetConnectionDB(), idZajisteniList, CurrentIdUser, Ciselnik_Uloha.GetByKod(KodUloha));
                 Zajisteni entity = ObjectFactory.GetZajisteni(cz.belletix.isor.Frame.Db.GetConnectionDB(), id, CodeLanguage);
                 SetPohledovyMod(KZ_ScreenMode.View);
-                base.Bind(entity);
+                Bind(entity);
             }
         }
 
@@ -388,7 +388,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             }
 
             SetPohledovyMod(KZ_ScreenMode.Edit);
-            base.Bind(entity);
+            Bind(entity);
             // SetButtonsVisibility is called directly here, because this path neither redirects
             // nor goes through Bind by id.
             SetButtonsVisibility(entity);

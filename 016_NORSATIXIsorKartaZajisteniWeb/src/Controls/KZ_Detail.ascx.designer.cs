@@ -35,7 +35,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         protected global::System.Web.UI.WebControls.PlaceHolder phPojistne;
         protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Detail_Pojistne kz_detail_pojistne;
         protected global::System.Web.UI.WebControls.PlaceHolder phHistorie;
-        protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Detail_Historie kz_detail_historie;
+        protected global::NORSATIX.Isor.KartaZajisteni.Web.KZ_Detail_Historie kz_detail_historie;
         protected global::System.Web.UI.WebControls.Button btnTrezor;
         protected global::System.Web.UI.WebControls.Button btnSupervize;
         protected global::System.Web.UI.WebControls.Button btnZmenit;
@@ -54,16 +54,16 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         protected global::System.Web.UI.WebControls.PlaceHolder phBasel2;
         protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_BaselII kz_basel2;
         protected global::System.Web.UI.WebControls.PlaceHolder phLimityADluznici;
-        protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_LimityDluznici kz_limitydluznici;
+        protected global::NORSATIX.Isor.KartaZajisteni.Web.KZ_LimityDluznici kz_limitydluznici;
         protected global::System.Web.UI.WebControls.PlaceHolder phSupervize;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl tabSupervize_subtabSupervize;
         protected global::NORSATIX.Isor.Web.UI.Controls.LinkButtonIsor lnkSubSupervize;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl tabSupervize_subtabReview;
         protected global::NORSATIX.Isor.Web.UI.Controls.LinkButtonIsor lnkSubReview;
         protected global::System.Web.UI.WebControls.PlaceHolder phSupervize_Supervize;
-        protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Supervize kz_supervize;
+        protected global::NORSATIX.Isor.KartaZajisteni.Web.KZ_Supervize kz_supervize;
         protected global::System.Web.UI.WebControls.PlaceHolder phSupervize_Review;
-        protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Reviews kz_reviews;
+        protected global::NORSATIX.Isor.KartaZajisteni.Web.KZ_Reviews kz_reviews;
         protected global::System.Web.UI.WebControls.PlaceHolder phTrezor;
         protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Trezor_List kz_trezor;
         protected global::NORSATIX.Isor.KartaZajisteni.Web.app.KartaZajisteni.Obecne.MessageBox msgMessageBox;

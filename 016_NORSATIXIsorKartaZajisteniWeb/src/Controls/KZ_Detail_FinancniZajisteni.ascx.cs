@@ -1,7 +1,6 @@
 using System;
 using cz.belletix.isor.Utils;
 using cz.belletix.isor.Frame;
-using cz.belletix.isor.Frame.Web;
 using System.Web.UI.WebControls;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Common;

@@ -185,7 +185,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 			{
 				selectedMena = Convert.ToInt32(this.ddlMena.SelectedValue);
 
-				if (selectedMena != (int)Mena.NEVYPLNEN)
+				if (selectedMena != (int)Ciselnik_Mena.Mena.NEVYPLNEN)
 				{
 					entity.MenaId = selectedMena;
 				}

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using cz.belletix.isor.Frame;
-using DMS.Services;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.DRAVIDOR;
 using NORSATIX.Isor.Common.Utils;
@@ -20,7 +19,6 @@ using NORSATIX.Isor.Web.UI;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {
-    public delegate void SkupinaATypZajisteniHandler(SkupinyZajisteni skupinaZajisteni, SkupinyZajisteni_Typy typZajisteni);
 
     /// <summary>
     /// User konstrol (control KZ_Detail_Hlavicka).

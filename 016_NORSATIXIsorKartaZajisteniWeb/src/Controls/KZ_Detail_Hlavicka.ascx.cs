@@ -3,7 +3,6 @@ using System.Text;
 
 using cz.belletix.isor.Utils;
 using cz.belletix.isor.Frame;
-using cz.belletix.isor.Frame.Web;
 using System.Web.UI.WebControls;
 using System.Web;
 using NORSATIX.Isor.KartaZajisteni.Common;

@@ -3,12 +3,12 @@ using System.Globalization;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using cz.belletix.isor.Utils;
+using cz.belletix.isor.Frame;
 using NORSATIX.Isor.Common.Lists;
 using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Data.DB;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls.Nemo;
 using NORSATIX.Isor.Web.UI.Controls;
 

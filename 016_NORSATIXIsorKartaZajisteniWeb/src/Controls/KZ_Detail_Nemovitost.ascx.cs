@@ -2,7 +2,6 @@ using System;
 
 using cz.belletix.isor.Utils;
 using cz.belletix.isor.Frame;
-using cz.belletix.isor.Frame.Web;
 using System.Web.UI.WebControls;
 
 using NORSATIX.Isor.KartaZajisteni.Data;

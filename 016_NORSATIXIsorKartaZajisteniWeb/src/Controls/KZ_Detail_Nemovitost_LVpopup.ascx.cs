@@ -13,6 +13,15 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {
     public class KZ_Detail_Nemovitost_LVpopup : KZ_AppUserControl<NemovitostDetail>
     {
+        public override void Bind(NemovitostDetail entity)
+        {
+        }
+
+        public override void GetData(ref NemovitostDetail entity)
+        {
+        }
+
+
         #region Fields
         #region Properties
 

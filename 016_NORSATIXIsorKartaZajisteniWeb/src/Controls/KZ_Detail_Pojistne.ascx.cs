@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using cz.belletix.isor.Frame;
 
 using NORSATIX.Isor.Common.Data;
-using NORSATIX.Isor.Web.Obecne;
 using NORSATIX.Isor.Web.UI.Controls;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.BaselII;

@@ -10,7 +10,6 @@ using RBIsorWebUI = NORSATIX.Isor.Web.UI;
 using RBIsorWebUIControls = NORSATIX.Isor.Web.UI.Controls;
 using RBIsorCommonEss = NORSATIX.Isor.Common.DRAVIDOR;
 using RBIsorCommonServices = NORSATIX.Isor.Common.Services;
-using DMSService = DMS.Services;
 using RBIsorCommonData = NORSATIX.Isor.Common.Data;
 using cz.belletix.isor.Utils;
 

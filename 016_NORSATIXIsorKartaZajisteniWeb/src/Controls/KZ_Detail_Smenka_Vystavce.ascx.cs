@@ -7,8 +7,6 @@ using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Data.DB;
-using NORSATIX.Isor.KartaZajisteni.Data.PomocneObjekty;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls.Nemo;
 using NORSATIX.Isor.Web.UI;
 using NORSATIX.Isor.Web.UI.Controls;

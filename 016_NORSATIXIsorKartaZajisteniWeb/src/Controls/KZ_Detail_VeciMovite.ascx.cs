@@ -14,7 +14,7 @@ using System.Web.UI.WebControls;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {
-	public partial class KZ_Detail_VeciMovite : NORSATIX.Isor.KartaZajisteni.Web.KZ_AppUserControl<Movitost>
+	public partial class KZ_Detail_VeciMovite : KZ_AppUserControl<Movitost>
 	{
 		private KZ_ScreenMode? currentScreenMode = null;
 		protected void Page_Load(object sender, EventArgs e)

@@ -76,7 +76,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
 		public void RebindKategorie( SkupinyZajisteni_Typy typZajisteni )
 		{
-			kz_detail_vecimovite.RebindKategorie( typZajisteni );
+			kz_detail_vecimovite.RebindKategorie( typZajisteni, null, null );
 		}
 		public void EnableKategorieDropdownList()
 		{

@@ -9,8 +9,6 @@ using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using NORSATIX.Isor.KartaZajisteni.Web.app.KartaZajisteni.Obecne;
-using NORSATIX.Isor.KartaZajisteni.Web.Controls.Validators;
-using NORSATIX.Isor.KartaZajisteni.Web.DBAccess;
 using NORSATIX.Isor.Web.UI;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls

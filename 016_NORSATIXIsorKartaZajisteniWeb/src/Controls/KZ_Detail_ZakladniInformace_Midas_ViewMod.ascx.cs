@@ -5,7 +5,6 @@ using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls;
-using NORSATIX.Isor.KartaZajisteni.Data.Empty;
 using NORSATIX.Isor.Web.UI;
 using cz.belletix.isor.Utils;
 

@@ -4,8 +4,6 @@ using cz.belletix.isor.Frame;
 
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Web.UI.Controls;
-using NORSATIX.Isor.Web.Obecne;
-using NORSATIX.Isor.Web.UI.Enums;
 using NORSATIX.Isor.KartaZajisteni.Web.Obecne;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Common;

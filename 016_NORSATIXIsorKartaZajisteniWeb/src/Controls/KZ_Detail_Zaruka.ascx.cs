@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using cz.belletix.isor.Utils;
-using cz.belletix.isor.Web.UI;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {

@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI;
 
 using cz.belletix.isor;
-using cz.belletix.isor.Collections;
 using cz.belletix.isor.Frame;
 using cz.belletix.isor.Utils;
 
@@ -20,9 +19,7 @@ using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls.Obecne;
-using NORSATIX.Isor.KartaZajisteni.Web.Resources;
 
-using NORSATIX.Isor.Common.Lists.Services;
 using cz.belletix.isor.Utils;
 
 using NORSATIX.Isor.KartaZajisteni.Common;
@@ -107,14 +104,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
             if (int.Parse(ddlTypBanky.SelectedValue) == (int)TypBanky.CeskaNarodniBanka)
             {
-                ddlBanka.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_Ceske_Banky>(Db.GetConnectionDB(), optionalParams: CodeLanguage);
+                ddlBanka.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_Ceske_Banky>(Db.GetConnectionDB(), CodeLanguage);
                 ddlBanka.DataValueField = "Id";
                 ddlBanka.DataTextField = "DisplayField";
                 ddlBanka.DataBind();
             }
             else if (int.Parse(ddlTypBanky.SelectedValue) == (int)TypBanky.RBG)
             {
-                ddlBanka.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_Banky_RBG>(Db.GetConnectionDB(), optionalParams: CodeLanguage);
+                ddlBanka.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_Banky_RBG>(Db.GetConnectionDB(), CodeLanguage);
                 ddlBanka.DataValueField = "Id";
                 ddlBanka.DataTextField = "DisplayField";
                 ddlBanka.DataBind();
@@ -147,7 +144,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
             if (e.Partneri.Count>0)
             {
-                Partner item = e.Partneri[0];
+                var item = e.Partneri[0];
                 if (item != null)
                 {
                     txtBankaNazev.Text = item.ToString();
@@ -341,17 +338,17 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         /// </summary>
         public override void BindCiselniky()
         {
-            ddlMena.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_Mena>(Db.GetConnectionDB(), optionalParams: CodeLanguage);
+            ddlMena.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_Mena>(Db.GetConnectionDB(), CodeLanguage);
             ddlMena.DataValueField = "Id";
             ddlMena.DataTextField = "DisplayField";
             ddlMena.DataBind();
 
-            ddlLimitZavazkuVystavujiciBanky.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_AnoNe>(Db.GetConnectionDB(), optionalParams: CodeLanguage);
+            ddlLimitZavazkuVystavujiciBanky.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_AnoNe>(Db.GetConnectionDB(), CodeLanguage);
             ddlLimitZavazkuVystavujiciBanky.DataValueField = "Id";
             ddlLimitZavazkuVystavujiciBanky.DataTextField = "DisplayField";
             ddlLimitZavazkuVystavujiciBanky.DataBind();
 
-            ddlCastkaLimituBankyZeme.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_AnoNe>(Db.GetConnectionDB(), optionalParams: CodeLanguage);
+            ddlCastkaLimituBankyZeme.DataSource = ZajisteniBll.GetCiselnikList<Ciselnik_AnoNe>(Db.GetConnectionDB(), CodeLanguage);
             ddlCastkaLimituBankyZeme.DataValueField = "Id";
             ddlCastkaLimituBankyZeme.DataTextField = "DisplayField";
             ddlCastkaLimituBankyZeme.DataBind();
@@ -401,7 +398,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                     break;
             }
 
-            var ciselnik =  ZajisteniBll.GetCiselnikList<Ciselnik_TypBanky>(Db.GetConnectionDB(), optionalParams: CodeLanguage);
+            var ciselnik =  ZajisteniBll.GetCiselnikList<Ciselnik_TypBanky>(Db.GetConnectionDB(), CodeLanguage);
 
             // pokud neni NaN tak vezmu jen jednu polozku 
             if (TypBanky != TypBanky.ZadnaNeboNeznama)

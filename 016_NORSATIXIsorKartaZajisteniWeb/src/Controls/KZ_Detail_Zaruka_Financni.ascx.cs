@@ -6,20 +6,13 @@ using cz.belletix.isor.Frame;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Common.Lists;
 using cz.belletix.isor.Utils;
 using NORSATIX.Isor.Web.UI;
 using NORSATIX.Isor.Web.UI.Controls;
-using NORSATIX.Isor.Web.UI.Enums;
-using cz.belletix.isor.Controls;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls.Obecne;
 using NORSATIX.Isor.KartaZajisteni.Web.Obecne;
 using Lib = cz.belletix.isor.Frame;
-using Labels = cz.belletix.isor.Labels;
-using Query = cz.belletix.isor.Query;
 using NORSATIX.Isor.KartaZajisteni.Bll;
-using cz.belletix.ESS.Utils;
-using cz.belletix.ESS.ESSAdapters.RegistrDostupnychCizichBankovnichZaruk;
 
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls

@@ -5,17 +5,13 @@ using System.Web.UI.WebControls;
 using cz.belletix.isor.Utils;
 using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
-using NORSATIX.Isor.KartaZajisteni.Common.Messages;
 using NORSATIX.Isor.KartaZajisteni.Data;
-using NORSATIX.Isor.KartaZajisteni.KZ;
 using NORSATIX.Isor.KartaZajisteni.Web.Controls.Obecne;
-using NORSATIX.Isor.KartaZajisteni.Data.Simple;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.Common.Enums;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {
-    public partial class KZ_Detail_Zaruka_Ruceni : KZ.KZ_AppUserControl<Ruceni>
+    public partial class KZ_Detail_Zaruka_Ruceni : KZ_AppUserControl<Ruceni>
     {
         #region Events
 

@@ -8,7 +8,6 @@ using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
-using NORSATIX.Isor.KartaZajisteni.KZ;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {

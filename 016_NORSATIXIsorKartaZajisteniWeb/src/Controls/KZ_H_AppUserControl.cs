@@ -9,7 +9,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
     using System.Web.UI.WebControls;
     using cz.belletix.isor.Frame;
     using NORSATIX.Isor.KartaZajisteni.Bll;
-    using NORSATIX.Isor.KartaZajisteni.Bll.BaselII;
     using NORSATIX.Isor.KartaZajisteni.Common;
     using NORSATIX.Isor.KartaZajisteni.Data;
     using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
@@ -33,6 +32,17 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         /// null.
         /// </summary>
         public abstract void Bind(T actualEntity, T oldEntity);
+
+        /// <summary>
+        /// Historie vaze obe verze pres Bind(actual, old); jednu entitu nevaze ani nevraci.
+        /// </summary>
+        public override void Bind(T entity)
+        {
+        }
+
+        public override void GetData(ref T entity)
+        {
+        }
 
         public Int64 EntityIdOld
         {

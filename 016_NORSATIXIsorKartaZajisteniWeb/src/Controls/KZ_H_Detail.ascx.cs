@@ -1,13 +1,11 @@
 using System;
 using cz.belletix.isor.Utils;
 using cz.belletix.isor.Frame;
-using cz.belletix.isor.Frame.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using NORSATIX.Isor.KartaZajisteni.Bll;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
-using NORSATIX.Isor.Web.UI.Common;
 using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.Common.Lists;
 

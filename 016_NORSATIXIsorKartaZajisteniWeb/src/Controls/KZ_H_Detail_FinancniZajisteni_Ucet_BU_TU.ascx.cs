@@ -1,7 +1,6 @@
 using cz.belletix.isor.Utils;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Web.Helper;
 using NORSATIX.Isor.Web.UI;
 using System;
 using System.Web;

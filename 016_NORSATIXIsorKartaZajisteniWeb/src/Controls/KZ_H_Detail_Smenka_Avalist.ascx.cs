@@ -8,8 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using NORSATIX.Isor.Web.UI;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Data.Lists;
-using NORSATIX.Isor.Common.Lists.Data;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using cz.belletix.isor.Utils;
 
@@ -17,6 +15,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {
     public partial class KZ_H_Detail_Smenka_Avalist : KZ_H_AppUserControl<Smenka>
     {
+        public override void Bind(Smenka actualEntity, Smenka oldEntity)
+        {
+            Bind(actualEntity);
+        }
+
+
 
         protected void Page_Load(object sender, EventArgs e)
         {

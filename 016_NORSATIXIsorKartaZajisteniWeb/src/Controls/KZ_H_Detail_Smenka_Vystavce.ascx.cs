@@ -1,5 +1,4 @@
 using cz.belletix.isor.Utils;
-using NORSATIX.Isor.Common.Lists.Data;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
 using System;

@@ -6,12 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using NORSATIX.Isor.Web.UI;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Data.Lists;
-using NORSATIX.Isor.Common.Lists.Data;
-using NORSATIX.Isor.KartaZajisteni.Web.Helper;
 using cz.belletix.isor.Utils;
 using NORSATIX.Isor.KartaZajisteni.Common;
-using NORSATIX.Isor.KartaZajisteni.DRAVIDOR;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {

@@ -5,7 +5,6 @@ using NORSATIX.Isor.KartaZajisteni.Data;
 using CommonSkupinyZajisteni = NORSATIX.Isor.KartaZajisteni.Common.SkupinyZajisteni;
 using CommonTypZajisteniId = NORSATIX.Isor.KartaZajisteni.Common.SkupinyZajisteni_Typy;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using BllCiselniky = NORSATIX.Isor.KartaZajisteni.Bll.Ciselniky;
 
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls

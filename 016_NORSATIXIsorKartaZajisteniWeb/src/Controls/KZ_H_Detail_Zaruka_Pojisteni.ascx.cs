@@ -6,10 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using NORSATIX.Isor.Web.UI;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Data.Lists;
-using NORSATIX.Isor.KartaZajisteni.Web.Helper;
 using cz.belletix.isor.Utils;
-using NORSATIX.Isor.Common.Lists.Data;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {

@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using NORSATIX.Isor.Web.UI;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Data.Lists;
-using NORSATIX.Isor.KartaZajisteni.Web.Helper;
 using cz.belletix.isor.Utils;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls

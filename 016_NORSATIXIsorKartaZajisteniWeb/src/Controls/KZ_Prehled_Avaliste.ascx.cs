@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using log4net;
-using NORSATIX.Isor.KartaZajisteni.Bll.Ciselniky;
 using NORSATIX.Isor.KartaZajisteni.Data;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {
     public class KZ_Prehled_Avaliste : KZ_AppUserControl<List<SmenkaDetail>>
     {
+        public override void GetData(ref List<SmenkaDetail> entity)
+        {
+        }
+
+
         readonly private int PanelHeight = 1000;
         readonly private int PanelItemsCount = 20;
 

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using cz.belletix.isor.Bll;
 using cz.belletix.isor.Utils;
-using cz.belletix.isor.Util;
-using cz.belletix.isor.Data;
-using cz.belletix.isor.Common.Constants;
 using NORSATIX.Isor.KartaZajisteni.Data;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls

@@ -2,13 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NORSATIX.Isor.KartaZajisteni.Bll.Ciselniky;
 using NORSATIX.Isor.KartaZajisteni.Data;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {
     public class KZ_Prehled_Nemovitosti : KZ_AppUserControl<List<NemovitostDetail>>
     {
+        public override void GetData(ref List<NemovitostDetail> entity)
+        {
+        }
+
+
         readonly private int PanelHeight = 1000;
         readonly private int PanelItemsCount = 20;
 

@@ -10,6 +10,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {
     public partial class KZ_Trezor_List : KZ_AppUserControl<Zajisteni>
     {
+        public override void GetData(ref Zajisteni entity)
+        {
+        }
+
+
         #region Constants
 
         private readonly int PanelHeight = 1000;  //výška je definovaná v pixelech

@@ -6,26 +6,17 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using Frame.Model.DataManagement;
 
-using DBLib;
 
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.MIDASLib;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.SCGLib;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.PRESENTACELib;
 
 using NORSATIX.Isor.Web.UI;
-using NORSATIX.Isor.Web.UI.Windows;
 using NORSATIX.Isor.Web.UI.Controls;
 using NORSATIX.Isor.KartaZajisteni.Web.Obecne;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Common;
-using cz.belletix.isor.RezimyAplikace.Common;
 using cz.belletix.isor.Utils;
 using NORSATIX.Isor.Common.Services;
-using NORSATIX.Isor.Web.UI.core;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.PROCESCU;
 using NORSATIX.Isor.KartaZajisteni.Web.app.KartaZajisteni.Obecne;
 
 

@@ -2,7 +2,6 @@ using cz.belletix.isor.Utils;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.Simples.Security;
 using NORSATIX.Isor.Web.UI.Controls;
 using System;
 

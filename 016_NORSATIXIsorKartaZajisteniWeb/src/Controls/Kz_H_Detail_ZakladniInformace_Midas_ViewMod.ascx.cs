@@ -2,13 +2,9 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using Frame.Model.DataManagement;
-using DBLib;
 
 using NORSATIX.Isor.KartaZajisteni.Web.Core;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.SCGLib;
 
-using NORSATIX.Isor.KartaZajisteni.Web.db_RbisLib.STAVEBNISPOROLib;
 using NORSATIX.Isor.Web.UI.Controls;
 using System.Drawing.Imaging;
 
@@ -17,7 +13,6 @@ using System.Web;
 using NORSATIX.Isor.KartaZajisteni.Data;
 using NORSATIX.Isor.KartaZajisteni.Common;
 using cz.belletix.isor.Utils;
-using NORSATIX.Isor.KartaZajisteni.Web.Core.Simples.Security;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 {

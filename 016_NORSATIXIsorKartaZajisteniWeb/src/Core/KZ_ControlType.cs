@@ -26,6 +26,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Core
         ZarukaRuceni_StatniZarukaOstatni,
         ZarukaRuceni_Spoludluznik,
         ZarukaRuceni_FinancniZaruka,
-        OstatniZajisteni
+        OstatniZajisteni,
+        EmptyControl
     }
 }

@@ -8,14 +8,14 @@ delete from RM_FOLDER where IDFOLDER between 990001 and 990003;
 delete from RM_DOCUMENT where IDDOCUMENT between 990101 and 990106;
 insert into RM_PARTNER (IDPARTNER, NAME) values (990001, 'Testovací klient a.s.') on conflict do nothing;
 insert into RM_FOLDER (IDFOLDER, CODE, NAME, IDFOLDERTYPE, IDFOLDERSTATETYPE) values
-  (990001, 'UA/TEST/1', 'Zjednodušená analýza', 103, 1),
-  (990002, 'UA/TEST/2', 'Standardní analýza', 104, 1),
-  (990003, 'CT/TEST/1', 'CreditTool klienta', 105, 1);
+  (990001, 'UA/TEST/1', 'Zjednodušená analýza', 103, 3),
+  (990002, 'UA/TEST/2', 'Standardní analýza', 104, 3),
+  (990003, 'CT/TEST/1', 'CreditTool klienta', 105, 3);
 insert into RM_PARTNERFOLDER (IDPARTNER, IDFOLDER) values (990001, 990001), (990001, 990002), (990001, 990003);
 insert into RM_DOCUMENT (IDDOCUMENT, IDDOCUMENTTYPE, IDDOCUMENTSTATETYPE, NAME, VERSION) values
-  (990101, 101, 1, 'UA', 1), (990102, 102, 1, 'Přílohy', 1),
-  (990103, 101, 1, 'UA', 1), (990104, 102, 1, 'Přílohy', 1),
-  (990105, 2001, 1, 'CT', 1);
+  (990101, 101, 3, 'UA', 1), (990102, 102, 3, 'Přílohy', 1),
+  (990103, 101, 3, 'UA', 1), (990104, 102, 3, 'Přílohy', 1),
+  (990105, 2001, 3, 'CT', 1);
 insert into RM_DOCINFOLDER (IDDOCUMENT, IDFOLDER) values (990101, 990001), (990102, 990001), (990103, 990002), (990104, 990002), (990105, 990003);
 insert into RM_FOLDERRELATIONSHIP (IDFOLDERRELATIONSHIP, IDFOLDER1, IDFOLDER2, IDDOCUMENT, IDFOLDERRELATIONSHIPTYPE, CREATEDBY, CREATEDAT)
   values (990001, 990003, 990002, 990105, 5, 'isor', now());

@@ -9,6 +9,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls.Nemo
     protected global::System.Web.UI.WebControls.Button btnAddLv;
     protected global::System.Web.UI.WebControls.Button btnCheckCadastre;
     protected global::NORSATIX.Isor.Web.UI.Controls.ExtendedDatePicker dpFake;
-    protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.Nemo.KZ_Detail_Nemovitost_LVpopup KZ_LV_popup;
+    protected global::NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Detail_Nemovitost_LVpopup KZ_LV_popup;
   }
 }

@@ -1,5 +1,4 @@
 using NORSATIX.Isor.Common.DRAVIDOR;
-using NORSATIX.Isor.Common.Utils.Attributes;
 using NORSATIX.Isor.KartaZajisteni.Web.Properties;
 using System.Data.OleDb;
 using System.Data.SqlClient;

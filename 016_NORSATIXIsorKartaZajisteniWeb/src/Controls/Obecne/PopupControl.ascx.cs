@@ -86,18 +86,23 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls.Obecne
         /// Controls inside the template sit in a child naming container, so they are searched there
         /// too when the normal lookup finds nothing.
         /// </summary>
+        private bool hledaniVSablone;
+
         public override Control FindControl(string id)
         {
             Control ctrl = base.FindControl(id);
 
-            if (ctrl == null && phPopupContent.Controls.Count > 0)
+            // Mono hleda i mimo vlastni naming container, a tak se sem muze vratit z obsahu sablony.
+            if (ctrl == null && !hledaniVSablone && phPopupContent.Controls.Count > 0)
             {
+                hledaniVSablone = true;
                 ctrl = phPopupContent.FindControl(id);
 
                 if (ctrl == null && phPopupContent.Controls.Count > 0)
                 {
                     ctrl = phPopupContent.Controls[0].FindControl(id);
                 }
+                hledaniVSablone = false;
             }
 
             return ctrl;

@@ -63,12 +63,16 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls.Obecne
         /// Falls back to the template container so callers can reach controls declared inside
         /// PopupContent by their plain id.
         /// </summary>
+        private bool hledaniVSablone;
+
         public override Control FindControl(string id)
         {
             Control control = base.FindControl(id);
 
-            if (control == null && phPopupContent.Controls.Count > 0)
+            // Mono hleda i mimo vlastni naming container, a tak se sem muze vratit z obsahu sablony.
+            if (control == null && !hledaniVSablone && phPopupContent.Controls.Count > 0)
             {
+                hledaniVSablone = true;
                 control = phPopupContent.FindControl(id);
 
                 if (control == null)
@@ -77,6 +81,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls.Obecne
                     // searching from the container itself.
                     control = phPopupContent.Controls[0].FindControl(id);
                 }
+                hledaniVSablone = false;
             }
 
             return control;

@@ -1,4 +1,3 @@
-using NORSATIX.Isor.Common.Utils.Attributes;
 
 namespace NORSATIX.Isor.KartaZajisteni.Web.Core.Movitosti
 {
@@ -7,6 +6,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Core.Movitosti
     /// </summary>
     public enum KategorieMovitostiBitmap
     {
+        /// <summary>
+        /// kategorie bez seznamu dokladu
+        /// </summary>
+        None = -1,
+
         /// <summary>
         /// null
         /// </summary>

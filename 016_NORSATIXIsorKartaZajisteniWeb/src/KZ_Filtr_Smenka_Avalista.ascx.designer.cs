@@ -1,0 +1,13 @@
+//------------------------------------------------------------------------------
+// Ovladaci prvky z KZ_Filtr_Smenka_Avalista.ascx.
+//------------------------------------------------------------------------------
+
+namespace NORSATIX.Isor.KartaZajisteni.Web
+{
+    public partial class KZ_Filtr_Smenka_Avalista
+    {
+        protected global::NORSATIX.Isor.Web.UI.Controls.TextBox tbPrijmeni;
+        protected global::NORSATIX.Isor.Web.UI.Controls.TextBox tbJmeno;
+        protected global::NORSATIX.Isor.Web.UI.Controls.TextBox tbRCICO;
+    }
+}

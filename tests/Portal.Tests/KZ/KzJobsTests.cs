@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Portal.Tests.KZ
+{
+    /// <summary>
+    /// The collateral-card application (part 016) in the portal frame: one test per job of issue 8.
+    /// </summary>
+    [Collection("Portal")]
+    public class KzJobsTests
+    {
+        private const string Frame = "app/MainFrame.aspx?IdTab=Rcb&PgUrl=KartaZajisteni/";
+
+        private readonly PortalFixture portal;
+
+        public KzJobsTests(PortalFixture portal)
+        {
+            this.portal = portal;
+        }
+
+        [Fact]
+        public void SearchWithoutCriteriaShowsTheFilterValidation()
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Filtr.ascx&KodUloha=CS");
+            b.Click("btnOK", new Dictionary<string, string> { { "tbNazev", "" }, { "tbKodZajisteni", "" }, { "tbCisloZajisteni", "" }, { "tbIDKZ", "" },
+                { "ucIdentifikaceOsobyDluznika$tbPrijmeni", "" }, { "ucIdentifikaceOsobyDluznika$tbJmeno", "" }, { "ucIdentifikaceOsobyDluznika$tbRC", "" },
+                { "ucIdentifikaceOsobyPoskytovatele$tbPrijmeni", "" }, { "ucIdentifikaceOsobyPoskytovatele$tbJmeno", "" }, { "ucIdentifikaceOsobyPoskytovatele$tbRC", "" } });
+
+            Assert.Equal(200, b.StatusCode);
+            Assert.Contains("Musí být zadány buď Dlužník nebo Poskytovatel nebo Číslo zajištění", b.Text);
+        }
+
+        [Fact]
+        public void SearchByCodeListsTheCard()
+        {
+            string name = "KZ hledani " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string kod = NewCard(name).Value("txtKodZajisteni");
+
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Filtr.ascx&KodUloha=CS");
+            b.Click("btnOK", new Dictionary<string, string> { { "tbKodZajisteni", kod } });
+
+            Assert.Equal(200, b.StatusCode);
+            Assert.Contains(kod, b.Text);
+            Assert.Contains(name, b.Text);
+        }
+
+        [Fact]
+        public void NewCardIsSavedAndReopenedInItsDetail()
+        {
+            string name = "KZ test " + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+            KzBrowser b = NewCard(name);
+
+            Assert.Equal(200, b.StatusCode);
+            Assert.Matches("idZajisteni=\\d+", b.Url);
+            Assert.Equal(name, b.Value("txtNazev"));
+        }
+
+        [Fact]
+        public void HistoryPageShowsTheCardsVersionsSideBySide()
+        {
+            string name = "KZ historie " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string id = CardId(NewCard(name));
+
+            KzBrowser b = new KzBrowser(portal).Get("app/KartaZajisteni/Pages/KZ_Historie.aspx?KartaZajisteniId=" + id + "&SkupinaZajisteni=8&TypZajisteni=2203"
+                + "&KartaZajisteniIdOld=" + id + "&SkupinaZajisteniOld=8&TypZajisteniOld=2203");
+
+            Assert.Equal(200, b.StatusCode);
+            Assert.Contains("kz_historie", b.Body);
+            Assert.Contains(name, b.Text);
+        }
+
+        [Fact]
+        public void BaselIITabOpensOnTheCard()
+        {
+            string id = CardId(NewCard("KZ basel " + Guid.NewGuid().ToString("N").Substring(0, 8)));
+
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + id + "&KZTab=baselii");
+
+            Assert.Equal(200, b.StatusCode);
+            Assert.Contains("kz_basel2", b.Body);
+            Assert.DoesNotContain("Error 500", b.Text);
+        }
+
+        [Fact]
+        public void LimitsAndProvidersTabsOpenOnTheCard()
+        {
+            KzBrowser b = NewCard("KZ zalozky " + Guid.NewGuid().ToString("N").Substring(0, 8));
+
+            foreach (string tab in new[] { "lnkLimityADluznici", "lnkZajisteni", "lnkPoskytovatele" })
+            {
+                b.Link(tab);
+                Assert.Equal(200, b.StatusCode);
+                Assert.DoesNotContain("Error 500", b.Text);
+            }
+            Assert.Contains("cbVcetneZneplatnenych", b.Body);
+        }
+
+        [Fact]
+        public void VaultTabOpensOnTheCard()
+        {
+            // a bill of the issuer type (SM_Vystavce_BS) with the issuer the partner picker would give (partner 1001 of db/40_ca.sql)
+            KzBrowser b = NewCard("KZ trezor " + Guid.NewGuid().ToString("N").Substring(0, 8), "6", "2139",
+                new Dictionary<string, string> { { "txtVystavceNazevPrijmeni", "Klient a.s." }, { "txtIdVystavce", "1001" } });
+
+            b.Link("lnkTrezor");
+
+            Assert.Equal(200, b.StatusCode);
+            Assert.Contains("kz_trezor", b.Body);
+        }
+
+        [Fact]
+        public void DuplicityAndPairingScreensOpenForTheCard()
+        {
+            string id = CardId(NewCard("KZ duplicita " + Guid.NewGuid().ToString("N").Substring(0, 8)));
+
+            KzBrowser duplicity = new KzBrowser(portal).Get(Frame + "KZ_Duplicity.ascx&IdZajisteni=" + id);
+            KzBrowser pairing = new KzBrowser(portal).Get("app/KartaZajisteni/Pages/KZ_Sparovani.aspx?tlacitkoSparuj=1&mode=4&filtrmode=3&KartaZajisteniId=" + id + "&KartaZajisteniName=x");
+
+            Assert.Equal(200, duplicity.StatusCode);
+            Assert.Contains("btnSparovat", duplicity.Body);
+            Assert.Equal(200, pairing.StatusCode);
+            Assert.Contains("kz_sparovani", pairing.Body);
+        }
+
+        [Fact]
+        public void AdminListsTheDiscountRatesOfEveryType()
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Admin_Diskont.ascx");
+
+            Assert.Equal(200, b.StatusCode);
+            Assert.Contains("M BYT", b.Text);
+            Assert.Contains("TextBox_AA", b.Body);
+        }
+
+        /// <summary>New card (default: group Ostatní 8, type 2203) saved from KZ_Zalozky; returns the reopened detail.</summary>
+        private KzBrowser NewCard(string name, string skupina = "8", string typ = "2203", Dictionary<string, string> fields = null)
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No");
+            b.Select("ddlSkupinaZajisteni", skupina);
+            b.Select("ddlTypZajisteni", typ);
+            fields = fields ?? new Dictionary<string, string>();
+            fields["txtNazev"] = name;
+            return b.Click("btnUlozit", fields);
+        }
+
+        private static string CardId(KzBrowser b)
+        {
+            return Regex.Match(b.Url, "idZajisteni=(\\d+)").Groups[1].Value;
+        }
+    }
+}

@@ -1,0 +1,42 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Detail_FinancniZajisteni_Ucet_BU_TU" %>
+<%@ Register TagPrefix="kz" TagName="DatePickerAjax" Src="~/app/KartaZajisteni/Obecne/DatePickerAjax.ascx" %>
+<%@ Register TagPrefix="kz" TagName="KZ_Partner_Vyber" Src="~/app/KartaZajisteni/Controls/KZ_Partner_Vyber.ascx" %>
+<%@ Register TagPrefix="kz" TagName="PopupWindow" Src="~/app/KartaZajisteni/Controls/Obecne/PopupWindow.ascx" %>
+    <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+    <asp:Label ID="lblTypBanky" runat="server" Text="Typ banky" />
+    <asp:PlaceHolder ID="phBankaDropDownLabel" runat="server">
+        <asp:Label ID="lblBanka" runat="server" Text="Banka" />
+    </asp:PlaceHolder>
+    <asp:PlaceHolder ID="phBankaSearchFieldLabel" runat="server">
+        <asp:Label ID="lblBankaNazev" runat="server" Text="Banka nazev" />
+        <asp:Label ID="lblBankaIC" runat="server" Text="Banka ic" />
+    </asp:PlaceHolder>
+    <isor:DropDownList ID="ddlTypBanky" runat="server" OnSelectedIndexChanged="ddlTypBanky_onselectedindexchanged" AutoPostBack="true" /><br />
+    <asp:RequiredFieldValidator ID="rfvTypBanky" runat="server" ControlToValidate="ddlTypBanky" ErrorMessage="*" Display="Dynamic" />
+    <asp:PlaceHolder ID="phBankaDropDown" runat="server">
+        <isor:DropDownList ID="ddlBanka" runat="server" /><br />
+        <asp:RequiredFieldValidator ID="rfvBankaDdl" runat="server" ControlToValidate="ddlBanka" ErrorMessage="*" Display="Dynamic" />
+    </asp:PlaceHolder>
+    <asp:PlaceHolder ID="phBankaSearchField" runat="server">
+        <isor:TextBox ID="txtBankaName" runat="server" /><br />
+        <isor:TextBox ID="txtBankaIC" runat="server" /><br />
+        <asp:RequiredFieldValidator ID="rfvBankaTxt" runat="server" ControlToValidate="txtBankaIC" ErrorMessage="*" Display="Dynamic" />
+        <kz:PopupWindow ID="btnVyhledatBanku" runat="server" OnCancel_Click="OnCancel_Click"><PopupContent><kz:KZ_Partner_Vyber ID="KZ_Partner_Vyber1" runat="server" OnVybratPartnery_Click="VyberPartnera_Done" /></PopupContent></kz:PopupWindow>
+        <isor:TextBox ID="txtBankaId" runat="server" /><br />
+    </asp:PlaceHolder>
+    <asp:Label ID="lblCisloUctu" runat="server" Text="Cislo uctu" />
+    <asp:Label ID="lblCastka" runat="server" Text="Castka" />
+    <asp:Label ID="lblMena" runat="server" Text="Mena" />
+    <asp:Label ID="lblSyndikovaneFinancovani" runat="server" Text="Syndikovane financovani" />
+    <isor:TextBox ID="txtCisloUctu" runat="server" /><br />
+    <asp:RequiredFieldValidator ID="rfvCisloUctu" runat="server" ControlToValidate="txtCisloUctu" ErrorMessage="*" Display="Dynamic" />
+    <isor:ExtendedTextBox ID="txtCastka" runat="server" /><br />
+    <asp:RequiredFieldValidator ID="rfvCastka" runat="server" ControlToValidate="txtCastka" ErrorMessage="*" Display="Dynamic" />
+    <isor:DropDownList ID="ddlMena" runat="server" /><br />
+    <asp:RequiredFieldValidator ID="rfvMena" runat="server" ControlToValidate="ddlMena" ErrorMessage="*" Display="Dynamic" />
+    <isor:DropDownList ID="ddlSyndikovaneFinancovani" runat="server" /><br />
+    <asp:Label ID="lblDatumUzavreniZarucniSmlouvy" runat="server" Text="Datum uzavreni zarucni smlouvy" />
+    <asp:Label ID="lblDatumUkonceniZarucniSmlouvy" runat="server" Text="Datum ukonceni zarucni smlouvy" />
+    <kz:DatePickerAjax ID="dtDatumUzavreniZarucniSmlouvy" runat="server" />
+    <kz:DatePickerAjax ID="dtDatumUkonceniZarucniSmlouvy" runat="server" />
+    <isor:TextBox ID="txtIdBanka" runat="server" /><br />

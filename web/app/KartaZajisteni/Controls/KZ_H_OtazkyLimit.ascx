@@ -1,0 +1,11 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_H_OtazkyLimit" %>
+    <asp:Label ID="lblSeznam" runat="server" Text="Seznam" /> 
+    <asp:Label ID="lblNazev" runat="server" Text="Nazev" /> 
+    <asp:Label ID="lblLimit" runat="server" Text="Limit" /> 
+    <asp:Label ID="lblMaturita" runat="server" Text="Maturita" /> 
+    <isor:HistoryTextBox ID="tbSeznam" runat="server" /><br />
+    <isor:HistoryTextBox ID="tbNazev" runat="server" /><br />
+    <isor:HistoryTextBox ID="tbLimit" runat="server" /><br />
+    <isor:HistoryTextBox ID="tbMaturita" runat="server" /><br />
+    <isor:ControlModeOverrider ID="cmo" runat="server"></isor:ControlModeOverrider>
+    <isor:GridViewExtended ID="gvOtazky" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvOtazky_RowDataBound"><Columns><asp:TemplateField><ItemTemplate><asp:Label ID="lblSkupina" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><asp:Label ID="lblOdpoved" runat="server" /></ItemTemplate></asp:TemplateField></Columns></isor:GridViewExtended>

@@ -1,0 +1,4 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Prehled_Nemovitosti" %>
+    <asp:Label ID="lblTooManyItems" runat="server" Text="Too many items" /> 
+    <asp:Panel ID="pnlScroll" runat="server"></asp:Panel>
+    <asp:GridView ID="gvNemovitosti" runat="server" />

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="NORSATIX.Isor.KartaZajisteni.Web.KZ_Detail_Historie" %>
+    <asp:GridView ID="gvHistorieKartyZajisteni" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvHistorieKartyZajisteni_RowDataBound"><Columns><asp:TemplateField><ItemTemplate><isor:LinkButtonIsor ID="lnkKod" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><isor:LinkButtonIsor ID="lnkPopis" runat="server" /></ItemTemplate></asp:TemplateField></Columns></asp:GridView>

@@ -1,0 +1,6 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="NORSATIX.Isor.KartaZajisteni.Web.KZ_Filtr_Pojisteni" %>
+    <isor:TextBox ID="tbPrijmeni" runat="server" /><br />
+    <isor:TextBox ID="tbJmeno" runat="server" /><br />
+    <isor:TextBox ID="tbRCICO" runat="server" /><br />
+    <isor:TextBox ID="tbCisloPojistky" runat="server" /><br />
+    <isor:DropDownList ID="ddlPojistovna" runat="server" /><br />

@@ -696,3 +696,10 @@ create table if not exists DMS_DOCUMENT (IDDOCUMENT serial primary key, NAME var
 create table if not exists DMS_VERSION (IDVERSION serial primary key, IDDOCUMENT integer not null references DMS_DOCUMENT, VERSIONNR integer not null,
   FILENAME varchar(500), FILETYPE varchar(20), CONTENT bytea, STATE varchar(50), CREATEDBY varchar(100), CREATEDAT timestamp not null default now());
 create table if not exists DMS_UPLOAD (FILENAME varchar(500) primary key, CONTENT bytea not null, CREATEDAT timestamp not null default now());
+
+-- The partner register's first client, so that the screens' partner picker finds one (name "Klient", IČ 27074358).
+insert into SD_SUBJECT (SUBJECTTYPE, NAME) values ('LOCAL_PO', 'Klient a.s.');
+insert into SD_ATTRIBUTE (IDSUBJECT, CODE, VALUE)
+  select s.IDSUBJECT, a.c, a.v from SD_SUBJECT s,
+    (values ('Tradename', 'Klient a.s.'), ('IC', '27074358'), ('LegalForm', '112'), ('CustomerType', '11')) a(c, v)
+  where s.NAME = 'Klient a.s.';

@@ -6,7 +6,7 @@
     <asp:Literal ID="lDocCode" runat="server" />
     <asp:TextBox ID="tbIDKZ" runat="server" /><br />
     <asp:TextBox ID="tbPartner" runat="server" /><br />
-    <asp:DropDownList ID="ddlPartner" runat="server" /><br />
+    <asp:DropDownList ID="ddlPartner" runat="server" DataValueField="IdPartner" DataTextField="DisplayName" /><br />
     <asp:TextBox ID="tbSegment" runat="server" /><br />
     <asp:DropDownList ID="ddlSegment" runat="server" /><br />
     <asp:TextBox ID="tbDocCode" runat="server" /><br />
@@ -26,7 +26,7 @@
     <asp:Button ID="btnBack" runat="server" Text="Back" CausesValidation="false" OnClick="btnBack_Click" />
     <asp:Panel ID="pState" runat="server"></asp:Panel>
     <asp:Literal ID="lState" runat="server" />
-    <asp:DataGrid ID="dgState" runat="server" OnInit="dgState_Init" OnItemDataBound="dgState_ItemDataBound"><Columns><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglDocumentName" runat="server" /><asp:Literal ID="dglAuthor" runat="server" /><asp:Literal ID="dglCreationDate" runat="server" /><asp:Literal ID="dglDocumentState" runat="server" /><asp:HyperLink ID="hlPDF" runat="server" /></ItemTemplate></asp:TemplateColumn></Columns></asp:DataGrid>
+    <asp:DataGrid ID="dgState" runat="server" OnInit="dgState_Init" OnItemDataBound="dgState_ItemDataBound"><Columns><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglDocumentName" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglAuthor" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglDocumentState" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglCreationDate" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:HyperLink ID="hlPDF" runat="server" /></ItemTemplate></asp:TemplateColumn></Columns></asp:DataGrid>
     <asp:Panel ID="pAttachment" runat="server"></asp:Panel>
     <asp:Literal ID="lAttachment" runat="server" />
     <asp:TextBox ID="tbAttachment" runat="server" /><br />

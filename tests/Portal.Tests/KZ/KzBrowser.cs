@@ -55,13 +55,13 @@ namespace Portal.Tests.KZ
             return PostBack(new Dictionary<string, string> { { name, value } }, name, null);
         }
 
-        /// <summary>Clicks a submit button, sending the given fields (by control ID) with the form.</summary>
+        /// <summary>Clicks a submit button, sending the given fields (by control ID, or by their full name) with the form.</summary>
         public KzBrowser Click(string buttonId, Dictionary<string, string> fields = null)
         {
             Dictionary<string, string> values = new Dictionary<string, string>();
             if (fields != null)
                 foreach (KeyValuePair<string, string> f in fields)
-                    values[Name(f.Key)] = f.Value;
+                    values[Body.Contains("name=\"" + f.Key + "\"") ? f.Key : Name(f.Key)] = f.Value;
             values[Name(buttonId)] = "x";
             return PostBack(values, "", null);
         }

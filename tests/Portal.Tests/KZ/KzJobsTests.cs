@@ -73,15 +73,29 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
-        public void BaselIITabOpensOnTheCard()
+        public void BaselIIQuestionsAndLimitAreAnsweredAndPrinted()
         {
-            string id = CardId(NewCard("KZ basel " + Guid.NewGuid().ToString("N").Substring(0, 8)));
-
+            // a receivable (group 4) has the questionnaire; the limit's partner comes from the picker (the register's client of db/25_services.sql)
+            string id = CardId(NewCard("KZ basel2 " + Guid.NewGuid().ToString("N").Substring(0, 8), "4", "2101"));
             KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + id + "&KZTab=baselii");
 
+            b.Click("btnZmenitTvrdeOtazky");
+            b.Click("btnUlozitTvrdeOtazky", Answers(b, "gvTvrdeOtazky"));
+            Assert.Contains("btnZmenitTvrdeOtazky", b.Body);
+            Assert.Contains(">Yes<", b.Body);
+
+            b.Click("btnCreateLimit");
+            b.Click("btnVyhledat", new Dictionary<string, string> { { "tbNazevPrijmeni", "Klient" } });
+            b.Click("btnVybratPartnery", new Dictionary<string, string> { { "selectorRadioButton", "0" } });
+            b.Click("btnSaveLimit", new Dictionary<string, string> { { "tbNazev", "Limit B2" }, { "tbMaturita", "2030" } });
+            b.Link("lbOtazky");
+            b.Click("otazkyLimit$btnUlozit", Answers(b, "gvOtazky"));
+            Assert.Contains("Limit B2", b.Text);
+
+            b.Click("btnPrintLimits", new Dictionary<string, string> { { Regex.Match(b.Body, "name=\"[^\"]*\\$(gvLimity\\$\\w+\\$cbSelected)\"").Groups[1].Value, "on" } });
+
             Assert.Equal(200, b.StatusCode);
-            Assert.Contains("kz_basel2", b.Body);
-            Assert.DoesNotContain("Error 500", b.Text);
+            Assert.StartsWith("%PDF", b.Body);
         }
 
         [Fact]
@@ -99,16 +113,21 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
-        public void VaultTabOpensOnTheCard()
+        public void VaultItemIsSavedAndHandedToTheDms()
         {
-            // a bill of the issuer type (SM_Vystavce_BS) with the issuer the partner picker would give (partner 1001 of db/40_ca.sql)
-            KzBrowser b = NewCard("KZ trezor " + Guid.NewGuid().ToString("N").Substring(0, 8), "6", "2139",
-                new Dictionary<string, string> { { "txtVystavceNazevPrijmeni", "Klient a.s." }, { "txtIdVystavce", "1001" } });
+            string id = CardId(NewBillCard("KZ obalka " + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Trezor_Item.ascx&IdZajisteni=" + id);
 
-            b.Link("lnkTrezor");
+            b.Click("btnSave", new Dictionary<string, string> { { "tbDescr", "Obalka se smenkou" } });
+            Assert.Matches("[?&]Id=\\d+", b.Url);
+            b.Click("btnContinue");
+            string docCode = b.Value("tbDocCode");
+            KzBrowser list = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + id).Link("lnkTrezor");
 
-            Assert.Equal(200, b.StatusCode);
-            Assert.Contains("kz_trezor", b.Body);
+            Assert.Equal("Klient a.s.", b.Value("tbPartner"));
+            Assert.False(string.IsNullOrEmpty(docCode));
+            Assert.Equal(200, list.StatusCode);
+            Assert.Contains(docCode, list.Text);
         }
 
         [Fact]
@@ -144,6 +163,28 @@ namespace Portal.Tests.KZ
             fields = fields ?? new Dictionary<string, string>();
             fields["txtNazev"] = name;
             return b.Click("btnUlozit", fields);
+        }
+
+        /// <summary>A bill of the issuer type (SM_Vystavce_BS) whose provider is picked in the providers tab (the register's client of db/25_services.sql).</summary>
+        private KzBrowser NewBillCard(string name)
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No");
+            b.Select("ddlSkupinaZajisteni", "6");
+            b.Select("ddlTypZajisteni", "2139");
+            b.Link("lnkPoskytovatele");
+            b.Click("btnVyhledat", new Dictionary<string, string> { { "tbNazevPrijmeni", "Klient" } });
+            b.Click("btnVybratPartnery", new Dictionary<string, string> { { "selectorRadioButton", "0" } });
+            b.Link("lnkZakladniInformace");
+            return b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", name }, { "txtVystavceNazevPrijmeni", "Klient a.s." }, { "txtIdVystavce", "1001" } });
+        }
+
+        /// <summary>Answers "Yes" to every question the grid offers a drop-down for.</summary>
+        private static Dictionary<string, string> Answers(KzBrowser b, string grid)
+        {
+            Dictionary<string, string> answers = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(b.Body, "name=\"[^\"]*\\$(" + grid + "\\$\\w+\\$ddlOdpoved)\""))
+                answers[m.Groups[1].Value] = "1";
+            return answers;
         }
 
         private static string CardId(KzBrowser b)

@@ -8,7 +8,7 @@
     <asp:TextBox ID="tbPartner" runat="server" /><br />
     <asp:DropDownList ID="ddlPartner" runat="server" DataValueField="IdPartner" DataTextField="DisplayName" /><br />
     <asp:TextBox ID="tbSegment" runat="server" /><br />
-    <asp:DropDownList ID="ddlSegment" runat="server" /><br />
+    <asp:DropDownList ID="ddlSegment" runat="server" DataValueField="Key" DataTextField="Value" /><br />
     <asp:TextBox ID="tbDocCode" runat="server" /><br />
     <asp:Literal ID="lDescr" runat="server" />
     <asp:TextBox ID="tbDescr" runat="server" /><br />

@@ -3,7 +3,7 @@
 <%@ Register TagPrefix="kz" TagName="MessageBox" Src="~/app/KartaZajisteni/Obecne/MessageBox.ascx" %>
 <%@ Register TagPrefix="kz" TagName="PopupWindow" Src="~/app/KartaZajisteni/Controls/Obecne/PopupWindow.ascx" %>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-    <asp:GridView ID="gvPoskytovatele" runat="server" AutoGenerateColumns="false" OnRowCreated="gvPoskytovatele_RowCreated"><Columns><asp:TemplateField><ItemTemplate><asp:Literal ID="gvSelector" runat="server" /></ItemTemplate></asp:TemplateField></Columns></asp:GridView>
+    <asp:GridView ID="gvPoskytovatele" runat="server" AutoGenerateColumns="false" DataKeyNames="Uid" OnRowCreated="gvPoskytovatele_RowCreated"><Columns><asp:TemplateField><ItemTemplate><asp:Literal ID="gvSelector" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField HeaderText="Poskytovatel"><ItemTemplate><%# Eval("Partner.NazevPrijmeni") %> <%# Eval("Partner.Jmeno") %></ItemTemplate></asp:TemplateField><asp:TemplateField HeaderText="IČO/RČ"><ItemTemplate><%# Eval("Partner.IcoRc") %></ItemTemplate></asp:TemplateField><asp:BoundField DataField="PlatnostOd" HeaderText="Platnost od" DataFormatString="{0:d}" /><asp:BoundField DataField="PlatnostDo" HeaderText="Platnost do" DataFormatString="{0:d}" /></Columns></asp:GridView>
     <asp:CheckBox ID="cbVcetneZneplatnenych" runat="server" OnCheckedChanged="cbVcetneZneplatnenych_Change" AutoPostBack="true" /><br />
     <asp:PlaceHolder ID="phEditMode" runat="server">
         <asp:Button ID="btnOdebrat" runat="server" Text="Odebrat" CausesValidation="false" OnClick="btnOdebrat_Click" />

@@ -1,3 +1,3 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Trezor_List" %>
     <asp:Panel ID="pnlScroll" runat="server"></asp:Panel>
-    <asp:GridView ID="gvTrezorList" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvTrezorList_RowDataBound"><Columns><asp:TemplateField><ItemTemplate><asp:HyperLink ID="hlItem" runat="server" /></ItemTemplate></asp:TemplateField></Columns></asp:GridView>
+    <asp:GridView ID="gvTrezorList" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvTrezorList_RowDataBound"><Columns><asp:TemplateField><ItemTemplate><asp:HyperLink ID="hlItem" runat="server" /></ItemTemplate></asp:TemplateField><asp:BoundField DataField="KodDokladuDMS" HeaderText="Kód dokladu" /><asp:BoundField DataField="Partner" HeaderText="Partner" /><asp:BoundField DataField="Segment" HeaderText="Segment" /><asp:BoundField DataField="Popis" HeaderText="Popis" /></Columns></asp:GridView>

@@ -1282,3 +1282,9 @@ select v.id, 501, v.code, v.name from (values
 on conflict (IDUSERGROUP) do nothing;
 delete from RM_USERINGROUP where IDUSER = 1 and IDUSERGROUP between 9101 and 9116;
 insert into RM_USERINGROUP (IDUSER, IDUSERGROUP) select 1, IDUSERGROUP from RM_USERGROUP where IDUSERGROUP between 9101 and 9116;
+
+-- New cards are offered only the types whose card class the data layer (Zajisteni.GetTypeOfZajisteni) and the
+-- screens (ControlTypeHelper, by group and type) agree on; the other types stay for searching and loading.
+update CISELNIK set PLATNOST_DO = timestamp '2000-01-02' where CIS_TYP = 'TYP_ZAJISTENI' and not (
+  CIS_ID between 2021 and 2031 or CIS_ID between 2045 and 2053 or CIS_ID between 2058 and 2078 or CIS_ID between 2094 and 2101
+  or CIS_ID between 2121 and 2130 or CIS_ID between 2138 and 2143 or CIS_ID between 2168 and 2185 or CIS_ID between 2195 and 2205);

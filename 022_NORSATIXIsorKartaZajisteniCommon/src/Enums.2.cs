@@ -25,7 +25,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         AvizovanaBanka = Ceske,
         Banka_Ve_Skupine_RBG = RBG,
         RBG_CLEN = RBG,
-        RBPartner = RBG,
+        RBPartner = Ostatni,
         CeskaSporitelnaAS = RBG,
         DomaciCNBPrefer = RBG,
         Retailové_o_banky_skupiny_Makler = RBG,

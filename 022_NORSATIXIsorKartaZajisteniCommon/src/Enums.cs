@@ -73,8 +73,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         Pohledavka = Pohledavky,
         Smenka = Smenky,
         ZarukaRuceni = ZarukyRuceni,
-        Cenne_papiry = FinancniZajisteni,
-        FinZajKUcetStzUvKb = FinancniZajisteni
+        Cenne_papiry = VeciMovite,
+        FinZajKUcetStzUvKb = VeciMovite
     }
 
     /// <summary>

@@ -59,6 +59,58 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
+        public void CardGoesThroughEditVerifyInvalidateReactivateEndAndNewVersion()
+        {
+            KzBrowser b = NewCard("KZ stavy " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            List<string> states = new List<string>();
+
+            // the detail redirects to the card without the task code, so the task (KodUloha=KZ) reopens it each time
+            foreach (string button in new[] { "btnZmenit", "btnOverit", "btnZneplatnit", "btnZnovuAktivovat", "btnUkoncit", "btnVratitMeziAktualni", "btnNovaVerze" })
+            {
+                b.Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&" + Regex.Match(b.Url, "idZajisteni=\\d+").Value);
+                if (button == "btnZmenit")
+                    b.Click(button).Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", "KZ zmeneno" } });
+                else
+                    b.Click(button);
+                states.Add(b.Value("txtStav"));
+            }
+
+            Assert.Equal("KZ zmeneno", b.Value("txtNazev"));
+            Assert.Equal(new[] { "Rozpracovaná", "Ověřená", "Zneplatněná ověřená", "Ověřená", "Ukončená", "Ověřená", "Rozpracovaná" }, states);
+        }
+
+        [Fact]
+        public void MovableCardOffersTheCategoriesOfItsType()
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No&KodUloha=KZ");
+            b.Select("ddlSkupinaZajisteni", "2");
+            b.Select("ddlTypZajisteni", "2053");
+            b.Select("ddlKategorieMovitehoMajetku", "217");
+
+            b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", "KZ movitost" } });
+
+            Assert.Matches("idZajisteni=\\d+", b.Url);
+            // the reopened card lists the documents its category (cars) asks for, not those of ships
+            Assert.Contains("chbTechnickyPrukaz", b.Body);
+            Assert.DoesNotContain("chbLodniOsvedceni", b.Body);
+        }
+
+        [Fact]
+        public void GuaranteeOfAnOtherBankAsksForTheBankFoundInTheRegister()
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No&KodUloha=KZ");
+            b.Select("ddlSkupinaZajisteni", "7");
+            b.Select("ddlTypZajisteni", "2168");
+
+            b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", "KZ zaruka" }, { "ddlTypBanky", "205" } });
+
+            Assert.Equal(200, b.StatusCode);
+            Assert.Contains("Atribut Banka musí být vyplněn", b.Text);
+            Assert.Contains("ctrlKZ_Detail_Zaruka_Banky$txtBankaNazev", b.Body);
+            Assert.DoesNotContain("ctrlKZ_Detail_Zaruka_Banky$ddlBanka\"", b.Body);
+        }
+
+        [Fact]
         public void HistoryPageShowsTheCardsVersionsSideBySide()
         {
             string name = "KZ historie " + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -197,13 +197,17 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
-        public void AdminListsTheDiscountRatesOfEveryType()
+        public void AdminListsAndSavesTheDiscountRatesOfEveryType()
         {
             KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Admin_Diskont.ascx");
+            Assert.Contains("M BYT", b.Text);
+
+            b.Click("btnChange");
+            b.Click("btnSave", new Dictionary<string, string> { { "Repeater_Diskont$ctl00$TextBox_AA", "27" } });
+            KzBrowser reloaded = new KzBrowser(portal).Get(Frame + "KZ_Admin_Diskont.ascx");
 
             Assert.Equal(200, b.StatusCode);
-            Assert.Contains("M BYT", b.Text);
-            Assert.Contains("TextBox_AA", b.Body);
+            Assert.Matches("value=\"27\"[^>]*Repeater_Diskont\\$ctl00\\$TextBox_AA", reloaded.Body);
         }
 
         /// <summary>New card (default: group Ostatní 8, type 2203) saved from KZ_Zalozky; returns the reopened detail.</summary>

@@ -47,6 +47,24 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
+        public void SearchByProviderShowsTheCardsProvidersAndOpensIt()
+        {
+            string name = "KZ poskytovatel " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string kod = NewBillCard(name).Value("txtKodZajisteni");
+
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Filtr.ascx&KodUloha=CS");
+            b.Click("btnOK", new Dictionary<string, string> { { "ucIdentifikaceOsobyPoskytovatele$tbPrijmeni", "Klient" }, { "tbKodZajisteni", kod } });
+            Assert.Contains(name, b.Text);
+            Assert.DoesNotContain("Klient a.s.", b.Text);
+
+            b.Link("lnkName");
+            Assert.Contains("Klient a.s.", b.Text);
+
+            b.Link("lnkKod");
+            Assert.Equal(kod, b.Value("txtKodZajisteni"));
+        }
+
+        [Fact]
         public void NewCardIsSavedAndReopenedInItsDetail()
         {
             string name = "KZ test " + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -61,7 +61,7 @@
         <asp:Button ID="btnZpet" runat="server" Text="Zpet" CausesValidation="false" OnClick="btnZpet_Click" />
     </asp:PlaceHolder>
     <asp:PlaceHolder ID="phPrehled" runat="server">
-        <kz:KZ_Prehled ID="kz_prehled" runat="server" OnBackClicked="kz_prehled_onbackclicked" OnSelectedCard="kz_prehled_SelectedCard" OnNovaClicked="kz_prehled_onnovaclicked" />
+        <kz:KZ_Prehled ID="kz_prehled" runat="server" OnBackClicked="kz_prehled_onbackclicked" OnSelectedCard="kz_prehled_SelectedCard" OnNovaClicked="kz_prehled_onnovaclicked" OnDataNeeded="kz_prehled_DataNeeded" />
         <asp:Label ID="lblMessPrehled" runat="server" Text="Mess prehled" />
     </asp:PlaceHolder>
     <asp:UpdateProgress ID="UpdateProgress_KZ_Filtr" runat="server"><ProgressTemplate>Čekejte, prosím...</ProgressTemplate></asp:UpdateProgress>

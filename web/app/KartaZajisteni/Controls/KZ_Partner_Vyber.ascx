@@ -7,7 +7,7 @@
     <asp:TextBox ID="tbJmeno" runat="server" /><br />
     <asp:TextBox ID="tbIcoRc" runat="server" /><br />
     <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-    <asp:Label ID="lblInfoMessage" runat="server" Text="Info message" /> 
+    <asp:Label ID="lblInfoMessage" runat="server" /> 
     <asp:GridView ID="gvPartneri" runat="server" AutoGenerateColumns="false" DataKeyNames="Id" OnRowCreated="gvPartneri_RowCreated"><Columns><asp:TemplateField><ItemTemplate><asp:Literal ID="gvSelector" runat="server" /></ItemTemplate></asp:TemplateField><asp:BoundField DataField="NazevPrijmeni" HeaderText="Název/Příjmení" /><asp:BoundField DataField="Jmeno" HeaderText="Jméno" /><asp:BoundField DataField="IcoRc" HeaderText="IČO/RČ" /></Columns></asp:GridView>
     <asp:Button ID="btnVybratPartnery" runat="server" Text="VybratPartnery" CausesValidation="false" OnClick="btnVybratPartnery_Click" />
     <asp:Button ID="btnVyhledat" runat="server" Text="Vyhledat" CausesValidation="false" OnClick="btnVyhledat_Click" />

@@ -4,7 +4,7 @@
 <%@ Register TagPrefix="kz" TagName="KZ_Prehled_Nemovitosti" Src="~/app/KartaZajisteni/Controls/KZ_Prehled_Nemovitosti.ascx" %>
 <%@ Register TagPrefix="kz" TagName="KZ_Prehled_Poskytovatel" Src="~/app/KartaZajisteni/Controls/KZ_Prehled_Poskytovatel.ascx" %>
 <%@ Register TagPrefix="kz" TagName="KZ_Prehled_Seznam" Src="~/app/KartaZajisteni/Controls/KZ_Prehled_Seznam.ascx" %>
-    <kz:KZ_Prehled_Seznam ID="kz_prehled_seznam" runat="server" OnSelectedCard="kz_prehled_seznam_OnSelectedCard" />
+    <kz:KZ_Prehled_Seznam ID="kz_prehled_seznam" runat="server" OnSelectedCard="kz_prehled_seznam_OnSelectedCard" OnViewedCard="kz_prehled_seznam_OnViewedCard" OnDataNeeded="kz_prehled_seznam_ondataneeded" />
     <kz:KZ_Prehled_Dluznici ID="kz_prehled_dluznici" runat="server" />
     <kz:KZ_Prehled_Poskytovatel ID="kz_prehled_poskytovatel" runat="server" />
     <kz:KZ_Prehled_Nemovitosti ID="kz_prehled_nemovitosti" runat="server" />

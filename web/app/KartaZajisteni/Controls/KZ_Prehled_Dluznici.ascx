@@ -1,4 +1,4 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Prehled_Dluznici" %>
-    <asp:Label ID="lblTooManyItems" runat="server" Text="Too many items" /> 
+    <asp:Label ID="lblTooManyItems" runat="server" Text="Too many items" Visible="false" /> 
     <asp:Panel ID="pnlScroll" runat="server"></asp:Panel>
     <asp:GridView ID="gvDluznici" runat="server" />

@@ -129,6 +129,21 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
+        public void CoDebtorPickedFromTheRegisterIsSavedOnTheGuarantee()
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No&KodUloha=KZ");
+            b.Select("ddlSkupinaZajisteni", "7");
+            b.Select("ddlTypZajisteni", "2184");
+            b.Click("btnVyhledatSpoludluznika$ctl01$KZ_Partner_Vyber1$btnVyhledat", new Dictionary<string, string> { { "btnVyhledatSpoludluznika$ctl01$KZ_Partner_Vyber1$tbNazevPrijmeni", "Klient" } });
+            b.Click("btnVyhledatSpoludluznika$ctl01$KZ_Partner_Vyber1$btnVybratPartnery", new Dictionary<string, string> { { "selectorRadioButton", "0" } });
+
+            b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", "KZ spoludluznik" } });
+
+            Assert.Matches("idZajisteni=\\d+", b.Url);
+            Assert.Equal("Klient a.s.", b.Value("txtSpoludluznikNazev"));
+        }
+
+        [Fact]
         public void HistoryPageShowsTheCardsVersionsSideBySide()
         {
             string name = "KZ historie " + Guid.NewGuid().ToString("N").Substring(0, 8);

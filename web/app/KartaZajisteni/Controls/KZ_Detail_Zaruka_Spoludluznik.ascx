@@ -8,7 +8,7 @@
     <isor:TextBox ID="txtSpoludluznikNazev" runat="server" /><br />
     <isor:TextBox ID="txtSpoludluznikIC" runat="server" /><br />
     <asp:RequiredFieldValidator ID="rfvSpoludluznikNazev" runat="server" ControlToValidate="txtSpoludluznikNazev" ErrorMessage="*" Display="Dynamic" />
-    <kz:PopupWindow ID="btnVyhledatSpoludluznika" runat="server"><PopupContent><kz:KZ_Partner_Vyber ID="KZ_Partner_Vyber1" runat="server" /></PopupContent></kz:PopupWindow>
+    <kz:PopupWindow ID="btnVyhledatSpoludluznika" runat="server" OnCancel_Click="OnCancel_Click"><PopupContent><kz:KZ_Partner_Vyber ID="KZ_Partner_Vyber1" runat="server" OnVybratPartnery_Click="VyberPartnera_Done" /></PopupContent></kz:PopupWindow>
     <asp:Label ID="lblNumberOfGuaranteeAgreement" runat="server" Text="Number of guarantee agreement" /> 
     <isor:TextBox ID="tbNumberOfGuaranteeAgreement" runat="server" /><br />
     <asp:Label ID="lblDatumUzavreniZarucniSmlouvy" runat="server" Text="Datum uzavreni zarucni smlouvy" /> 

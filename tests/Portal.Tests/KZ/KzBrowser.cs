@@ -21,6 +21,13 @@ namespace Portal.Tests.KZ
             baseUrl = portal.BaseUrl;
         }
 
+        /// <summary>Another window (a dialog) of the same browser session as opener.</summary>
+        public KzBrowser(KzBrowser opener)
+        {
+            baseUrl = opener.baseUrl;
+            cookies = opener.cookies;
+        }
+
         public int StatusCode { get; private set; }
         public string Url { get; private set; }
         public string Body { get; private set; }

@@ -216,17 +216,33 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
-        public void DuplicityAndPairingScreensOpenForTheCard()
+        public void DuplicityScreenAndReportOpenForTheCard()
         {
             string id = CardId(NewCard("KZ duplicita " + Guid.NewGuid().ToString("N").Substring(0, 8)));
 
             KzBrowser duplicity = new KzBrowser(portal).Get(Frame + "KZ_Duplicity.ascx&IdZajisteni=" + id);
-            KzBrowser pairing = new KzBrowser(portal).Get("app/KartaZajisteni/Pages/KZ_Sparovani.aspx?tlacitkoSparuj=1&mode=4&filtrmode=3&KartaZajisteniId=" + id + "&KartaZajisteniName=x");
+            KzBrowser report = new KzBrowser(portal).Get(Frame + "KZ_Duplicity_Report.ascx");
 
             Assert.Equal(200, duplicity.StatusCode);
             Assert.Contains("btnSparovat", duplicity.Body);
-            Assert.Equal(200, pairing.StatusCode);
-            Assert.Contains("kz_sparovani", pairing.Body);
+            Assert.Equal(200, report.StatusCode);
+            Assert.DoesNotContain("Application Exception", report.Body);
+        }
+
+        [Fact]
+        public void PairingJoinsTheCardPickedInItsDialog()
+        {
+            string cancelled = CardId(NewCard("KZ par A " + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            string kod = NewCard("KZ par B " + Guid.NewGuid().ToString("N").Substring(0, 8)).Value("txtKodZajisteni");
+            KzBrowser pairing = new KzBrowser(portal).Get("app/KartaZajisteni/Pages/KZ_Sparovani.aspx?tlacitkoSparuj=1&mode=4&filtrmode=3&KartaZajisteniId=" + cancelled + "&KartaZajisteniName=A");
+
+            // the dialog the pairing page opens: search, open the card, pick it
+            KzBrowser dialog = new KzBrowser(pairing).Get("app/KartaZajisteni/Pages/KZ_Filtr.aspx?inSparovani=1&inDialog=1&mode=2&filtrmode=3&filtrovaneId=" + cancelled);
+            dialog.Click("btnOK", new Dictionary<string, string> { { "tbKodZajisteni", kod } }).Link("lnkKod").Click("btnVybrat");
+            pairing.Click("btnParovanaKarta").Click("pcSparovat$btnPopup").Click("btnSparovatAno");
+            KzBrowser card = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + cancelled);
+
+            Assert.Equal("Spárovaná", card.Value("txtStav"));
         }
 
         [Fact]

@@ -9,10 +9,10 @@
     <asp:Label ID="lblParovanaKarta" runat="server" />
     <isor:TextBox ID="tbParovanaKarta" runat="server" />
     <asp:Button ID="btnParovanaKarta" runat="server" Text="ParovanaKarta" CausesValidation="false" OnClick="btnParovanaKarta_Click" />
-    <kz:PopupControl ID="pcSparovat" runat="server" OnShowButtonClick="pcSparovat_ShowClick"><PopupContent>
+    <kz:PopupControl ID="pcSparovat" runat="server" ButtonText="Spárovat" Title="Spárovat karty?" OnShowButtonClick="pcSparovat_ShowClick"><PopupContent>
         <asp:Button ID="btnSparovatAno" runat="server" Text="Ano" CausesValidation="false" OnClick="btnSparovatAno_Click" />
     </PopupContent></kz:PopupControl>
-    <kz:PopupControl ID="pcNelzeSparovat" runat="server"><PopupContent>
+    <kz:PopupControl ID="pcNelzeSparovat" runat="server" Title="Karty nelze spárovat"><PopupContent>
         <asp:Button ID="btnNelzeSparovatOk" runat="server" Text="OK" CausesValidation="false" OnClick="pcNelzeSparovatOk_Click" />
     </PopupContent></kz:PopupControl>
     <asp:Button ID="btnZpet" runat="server" Text="Zpět" CausesValidation="false" OnClick="btr_Zpet_Click" />

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -144,17 +145,22 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
-        public void HistoryPageShowsTheCardsVersionsSideBySide()
+        public void HistoryTabListsTheVersionsAndItsPageComparesThemSideBySide()
         {
-            string name = "KZ historie " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string id = CardId(NewCard(name));
+            KzBrowser b = NewCard("KZ historie " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string kod = b.Value("txtKodZajisteni");
+            b.Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&idZajisteni=" + CardId(b)).Click("btnOverit");
+            b.Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&idZajisteni=" + CardId(b)).Click("btnZneplatnit");
 
-            KzBrowser b = new KzBrowser(portal).Get("app/KartaZajisteni/Pages/KZ_Historie.aspx?KartaZajisteniId=" + id + "&SkupinaZajisteni=8&TypZajisteni=2203"
-                + "&KartaZajisteniIdOld=" + id + "&SkupinaZajisteniOld=8&TypZajisteniOld=2203");
+            b.Link("lnkHistorie");
+            string dialog = Regex.Match(WebUtility.HtmlDecode(b.Body), "showModalDialog\\('/(app/KartaZajisteni/Pages/KZ_Historie\\.aspx\\?[^']*)'").Groups[1].Value;
+            KzBrowser page = new KzBrowser(portal).Get(dialog);
 
-            Assert.Equal(200, b.StatusCode);
-            Assert.Contains("kz_historie", b.Body);
-            Assert.Contains(name, b.Text);
+            Assert.Contains(kod + " / 2", b.Text);
+            Assert.Contains(kod + " / 1", b.Text);
+            Assert.Equal(200, page.StatusCode);
+            Assert.Contains("value=\"Zneplatněná ověřená\"", page.Text);
+            Assert.Contains("value=\"Ověřená\"", page.Text);
         }
 
         [Fact]
@@ -232,8 +238,10 @@ namespace Portal.Tests.KZ
         [Fact]
         public void PairingJoinsTheCardPickedInItsDialog()
         {
-            string cancelled = CardId(NewCard("KZ par A " + Guid.NewGuid().ToString("N").Substring(0, 8)));
-            string kod = NewCard("KZ par B " + Guid.NewGuid().ToString("N").Substring(0, 8)).Value("txtKodZajisteni");
+            KzBrowser first = NewCard("KZ par A " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string cancelled = CardId(first), kodCancelled = first.Value("txtKodZajisteni");
+            KzBrowser second = NewCard("KZ par B " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string replacement = CardId(second), kod = second.Value("txtKodZajisteni");
             KzBrowser pairing = new KzBrowser(portal).Get("app/KartaZajisteni/Pages/KZ_Sparovani.aspx?tlacitkoSparuj=1&mode=4&filtrmode=3&KartaZajisteniId=" + cancelled + "&KartaZajisteniName=A");
 
             // the dialog the pairing page opens: search, open the card, pick it
@@ -241,8 +249,10 @@ namespace Portal.Tests.KZ
             dialog.Click("btnOK", new Dictionary<string, string> { { "tbKodZajisteni", kod } }).Link("lnkKod").Click("btnVybrat");
             pairing.Click("btnParovanaKarta").Click("pcSparovat$btnPopup").Click("btnSparovatAno");
             KzBrowser card = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + cancelled);
+            KzBrowser replacing = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + replacement);
 
             Assert.Equal("Spárovaná", card.Value("txtStav"));
+            Assert.Contains(kodCancelled, replacing.Text);
         }
 
         [Fact]

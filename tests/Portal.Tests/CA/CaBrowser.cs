@@ -60,7 +60,7 @@ namespace Portal.Tests.CA
         /// <summary>Posts the page back: its fields, changed by values; a field is named by the end of its name.</summary>
         public string PostBack(params string[] nameValue)
         {
-            Dictionary<string, string> f = Fields();
+            Dictionary<string, string> f = PortalPage.Fields(Page);
             for (int i = 0; i < nameValue.Length; i += 2)
                 f[nameValue[i].StartsWith("__") || nameValue[i].StartsWith("ctl") ? nameValue[i] : Name(nameValue[i])] = nameValue[i + 1];
             HttpWebRequest r = Request("POST");
@@ -79,7 +79,7 @@ namespace Portal.Tests.CA
 
         public string Upload(string buttonId, string fileId, string fileName, byte[] content)
         {
-            Dictionary<string, string> f = Fields();
+            Dictionary<string, string> f = PortalPage.Fields(Page);
             f[Name(buttonId)] = "x";
             string boundary = "----ca" + Guid.NewGuid().ToString("N");
             MemoryStream body = new MemoryStream();
@@ -97,9 +97,7 @@ namespace Portal.Tests.CA
         /// <summary>The value of the input whose name ends with id.</summary>
         public string Value(string id)
         {
-            Match m = Regex.Match(Page, "<input[^>]*name=\"[^\"]*\\$" + Regex.Escape(id) + "\"[^>]*>");
-            Match v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
-            return m.Success ? WebUtility.HtmlDecode(v.Groups[1].Value) : null;
+            return PortalPage.Value(Page, id);
         }
 
         public string Name(string id)
@@ -110,28 +108,6 @@ namespace Portal.Tests.CA
             if (!m.Success)
                 throw new InvalidOperationException(id + " is not on the page " + Url);
             return m.Groups[1].Value;
-        }
-
-        private Dictionary<string, string> Fields()
-        {
-            Dictionary<string, string> f = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(Page, "<input[^>]*>"))
-            {
-                string type = Regex.Match(m.Value, "type=\"([^\"]*)\"").Groups[1].Value;
-                Match n = Regex.Match(m.Value, "name=\"([^\"]*)\"");
-                if (!n.Success || type == "submit" || type == "file" || type == "image" || type == "button"
-                    || ((type == "checkbox" || type == "radio") && !m.Value.Contains("checked")))
-                    continue;
-                f[n.Groups[1].Value] = WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
-            }
-            foreach (Match m in Regex.Matches(Page, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-            {
-                Match s = Regex.Match(m.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"|<option[^>]*value=\"([^\"]*)\"[^>]*selected");
-                f[m.Groups[1].Value] = s.Success ? s.Groups[1].Value + s.Groups[2].Value : Regex.Match(m.Groups[2].Value, "value=\"([^\"]*)\"").Groups[1].Value;
-            }
-            foreach (Match m in Regex.Matches(Page, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-                f[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
-            return f;
         }
 
         private static string Encode(Dictionary<string, string> f)

@@ -50,9 +50,7 @@ namespace Portal.Tests.KZ
         /// <summary>Value of the input whose name ends with $id.</summary>
         public string Value(string id)
         {
-            Match m = Regex.Match(Body, "<input[^>]*name=\"[^\"]*\\$" + Regex.Escape(id) + "\"[^>]*>");
-            Match v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
-            return v.Success ? WebUtility.HtmlDecode(v.Groups[1].Value) : null;
+            return PortalPage.Value(Body, id);
         }
 
         /// <summary>Changes a drop-down with AutoPostBack (the postback its onchange makes).</summary>
@@ -84,7 +82,7 @@ namespace Portal.Tests.KZ
 
         private KzBrowser PostBack(Dictionary<string, string> values, string target, string argument)
         {
-            Dictionary<string, string> form = FormFields();
+            Dictionary<string, string> form = PortalPage.Fields(Body);
             foreach (KeyValuePair<string, string> v in values)
                 form[v.Key] = v.Value;
             form["__EVENTTARGET"] = target;
@@ -97,37 +95,6 @@ namespace Portal.Tests.KZ
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             return Send(request, Encoding.UTF8.GetBytes(data.ToString()));
-        }
-
-        private Dictionary<string, string> FormFields()
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(Body, "<input[^>]*>"))
-            {
-                string name = Attr(m.Value, "name");
-                string type = Attr(m.Value, "type") ?? "text";
-                if (name == null || type == "submit" || type == "button" || type == "image")
-                    continue;
-                if ((type == "checkbox" || type == "radio") && !m.Value.Contains("checked"))
-                    continue;
-                form[name] = Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : "");
-            }
-            foreach (Match m in Regex.Matches(Body, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-            {
-                Match selected = Regex.Match(m.Groups[2].Value, "<option[^>]*selected=\"selected\"[^>]*value=\"([^\"]*)\"");
-                if (!selected.Success)
-                    selected = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"");
-                form[WebUtility.HtmlDecode(m.Groups[1].Value)] = selected.Success ? WebUtility.HtmlDecode(selected.Groups[1].Value) : "";
-            }
-            foreach (Match m in Regex.Matches(Body, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-                form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
-            return form;
-        }
-
-        private static string Attr(string tag, string name)
-        {
-            Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
-            return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
         }
 
         private KzBrowser Send(HttpWebRequest request, byte[] data)

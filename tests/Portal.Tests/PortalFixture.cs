@@ -90,19 +90,12 @@ namespace Portal.Tests
             ProcessStartInfo info = new ProcessStartInfo("bash", arguments);
             info.WorkingDirectory = RepoRoot;
             info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            info.RedirectStandardError = true;
             if (skipSetup)
             {
                 info.EnvironmentVariables["ISOR_SKIP_BUILD"] = "1";
                 info.EnvironmentVariables["ISOR_SKIP_DB"] = "1";
             }
-            Process p = Process.Start(info);
-            p.OutputDataReceived += (s, e) => { };
-            p.ErrorDataReceived += (s, e) => { };
-            p.BeginOutputReadLine();
-            p.BeginErrorReadLine();
-            return p;
+            return Process.Start(info);
         }
 
         private static string FindRepoRoot()

@@ -45,7 +45,7 @@ create table ZAJISTENI (
   ZAJISTENI_ID bigint,
   SPAROVANA_S_KOD varchar,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   KOD_ZAJISTENI varchar,
   TYP_ZAJISTENI integer,
   SKUPINA_ZAJISTENI integer,
@@ -91,7 +91,7 @@ create table ZAJISTENI (
 create table ZARUKA_BANKOVNI (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   DATUM_UZAVRENI timestamp,
   DATUM_UKONCENI timestamp,
   PLATNOST_ZARUKY_DO timestamp,
@@ -109,7 +109,7 @@ create table ZARUKA_BANKOVNI (
 create table FIN_ZAJISTENI_CP (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   DATUM_UZAVRENI timestamp,
   DATUM_UKONCENI timestamp,
   DRUH_AKCII integer,
@@ -128,7 +128,7 @@ create table FIN_ZAJISTENI_CP (
 create table ZARUKA_FINANCNI (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   DATUM_UZAVRENI timestamp,
   DATUM_UKONCENI timestamp,
   PLATNOST_ZARUKY_DO timestamp,
@@ -145,7 +145,7 @@ create table ZARUKA_FINANCNI (
 create table FIN_ZAJISTENI_UCET (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   DATUM_UZAVRENI timestamp,
   DATUM_UKONCENI timestamp,
   BANKA_ID bigint,
@@ -161,7 +161,7 @@ create table FIN_ZAJISTENI_UCET (
 create table MOVITOST (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   CEJCHOVNI_PRUKAZ integer,
   CP_K_ZASOBAM integer,
   INVENTARNI_CISLO varchar,
@@ -195,7 +195,7 @@ create table MOVITOST (
 create table NEMOVITOST (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   POCET_BYT_JEDNOTEK integer,
   UZITNA_PLOCHA_CELKEM numeric,
   VYMERA_POZEMKU numeric,
@@ -209,7 +209,7 @@ create table NEMOVITOST (
 create table ZAJISTENI_OSTATNI (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   DATUM_UZAVRENI timestamp,
   DATUM_UKONCENI timestamp,
   PLATNOST_ZARUKY_DO timestamp,
@@ -220,7 +220,7 @@ create table ZAJISTENI_OSTATNI (
 create table POHLEDAVKA (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   ID_ODBERATEL_PARTNER bigint,
   DATUM_UZAVRENI timestamp,
   DATUM_UKONCENI timestamp,
@@ -243,13 +243,13 @@ create table POJISTENI (
   POJISTNE_PLATNOST_DO timestamp,
   POJISTNE_PERIODICITA integer,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table ZARUKA_RUCENI (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   DATUM_UZAVRENI timestamp,
   DATUM_UKONCENI timestamp,
   PLATNOST_ZARUKY_DO timestamp,
@@ -263,7 +263,7 @@ create table ZARUKA_RUCENI (
 create table SMENKA (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   ID_VYSTAVCE_PARTNER bigint,
   POCET_AVALISTU bigint
 );
@@ -271,7 +271,7 @@ create table SMENKA (
 create table ZARUKA_SPOLUDLUZNIK (
   ID_ZAJISTENI bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   DATUM_UZAVRENI timestamp,
   DATUM_UKONCENI timestamp,
   PLATNOST_ZARUKY_DO timestamp,
@@ -295,7 +295,7 @@ create table ZARUKA_STATNI (
   ID_RUCITEL_PARTNER bigint,
   ZAKON varchar,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table LIMITY_DLUZNICI (
@@ -318,7 +318,7 @@ create table LIMITY_DLUZNICI (
   ESS_FOLDER_CODE varchar,
   ID_CLONED_FROM bigint,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table POSKYTOVATEL (
@@ -328,7 +328,7 @@ create table POSKYTOVATEL (
   PLATNOST_OD timestamp,
   PLATNOST_DO timestamp,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table NEMOVITOST_DETAIL (
@@ -344,7 +344,7 @@ create table NEMOVITOST_DETAIL (
   VALIDTO timestamp,
   CREATED timestamp,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table NEMOVITOST_DETAIL_POLOZKA (
@@ -363,7 +363,7 @@ create table NEMOVITOST_DETAIL_POLOZKA (
   VALIDTO timestamp,
   CREATED timestamp,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table SMENKA_DETAIL (
@@ -374,7 +374,7 @@ create table SMENKA_DETAIL (
   LIMIT_ZAVAZKU_AVALISTY integer,
   MENA integer,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table SUPERVIZE (
@@ -392,7 +392,7 @@ create table SUPERVIZE (
   VERZE_KARTY bigint,
   DISKONT_PERC integer,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table REVIEW (
@@ -403,7 +403,7 @@ create table REVIEW (
   DATUM_NASL_SUPERVIZE timestamp,
   ID_UZIVATELE bigint,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table BASEL_II (
@@ -415,7 +415,7 @@ create table BASEL_II (
   ZAJISTENI_PLNI_BASEL_II integer,
   ID_UZIVATELE bigint,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table TREZOR_ITEM (
@@ -439,7 +439,7 @@ create table TREZOR_ITEM (
   LASTLYEDITEDBY varchar(100),
   LASTLYEDITEDAT timestamp,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create table MAP_KAT_TYP (
@@ -447,7 +447,7 @@ create table MAP_KAT_TYP (
   ID_KATMOV bigint,
   KATMOV_KOD varchar,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 
 create or replace view ZARUKA_BANKOVNI_VW as select z.*, s.DATUM_UZAVRENI, s.DATUM_UKONCENI, s.PLATNOST_ZARUKY_DO, s.CUST_RATING_VYSTAV_BANKY, s.CASTKA, s.CASTKA_LIM_VYSTAV_BANKY, s.CASTKA_LIM_ZAV_ZEME_VYS_BANK, s.LIMIT_ZAVAZKU_VYSTAV_BANKY, s.LIMIT_ZAVAZKU_ZEME_VYS_BANK, s.MENA, s.TYP_BANKY, s.VYDAVAJICI_BANKA_ID from ZAJISTENI z join ZARUKA_BANKOVNI s on s.ID_ZAJISTENI = z.ID_ZAJISTENI;
@@ -478,7 +478,7 @@ begin
 end $$;
 create trigger zajisteni_idkz before insert on ZAJISTENI for each row execute function zajisteni_idkz();
 
-create table ZAJISTENI_HISTORIE (ID_HISTORIE bigint primary key, ISACTIVE integer default 1, LASTMODIFIED timestamp default LOCALTIMESTAMP(0));
+create table ZAJISTENI_HISTORIE (ID_HISTORIE bigint primary key, ISACTIVE integer default 1, LASTMODIFIED timestamp default LOCALTIMESTAMP);
 
 -- Basel II questionnaire: limits of a card, their partners, questions and answers
 create table "LIMIT" (
@@ -526,7 +526,7 @@ create table ODPOVED (
   ZAJISTENI_ID bigint not null,
   LIMIT_ID bigint,
   ODPOVED integer,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   MODIFIEDBY varchar,
   ISACTIVE integer default 1
 );
@@ -559,7 +559,7 @@ create table KZLOG (
   DESCRIPTION varchar,
   USER_ID bigint,
   USER_NAME varchar,
-  CREATED timestamp default LOCALTIMESTAMP(0)
+  CREATED timestamp default LOCALTIMESTAMP
 );
 create table DISKONT_SAZBY (
   ID_ZAZNAMU bigint primary key,
@@ -576,7 +576,7 @@ create table DISKONT_SAZBY (
 create table REPORT_DUPLICITY (
   ID_REPORT_DUPLICITY bigint primary key,
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0),
+  LASTMODIFIED timestamp default LOCALTIMESTAMP,
   ZAJISTENI_ID bigint,
   KOD_ZAJISTENI varchar,
   NAZEV_ZAJISTENI varchar,
@@ -607,7 +607,7 @@ create table CISELNIK (
   PLATNOST_OD timestamp default timestamp '2000-01-01',
   PLATNOST_DO timestamp default timestamp '2999-01-01',
   ISACTIVE integer default 1,
-  LASTMODIFIED timestamp default LOCALTIMESTAMP(0)
+  LASTMODIFIED timestamp default LOCALTIMESTAMP
 );
 create or replace view C_ANO_NE_VW as select * from CISELNIK where CIS_TYP = 'ANO_NE';
 create or replace view C_ANO_NE_NA_VW as select * from CISELNIK where CIS_TYP = 'ANO_NE_NA';

@@ -60,7 +60,7 @@ namespace NORSATIX.Isor.Common.ExcelUtility
             {
                 ProcessStartInfo psi = new ProcessStartInfo(
                     System.Configuration.ConfigurationManager.AppSettings["OfficeConverter"] ?? "soffice",
-                    string.Format("--headless --convert-to pdf --outdir \"{0}\" \"{1}\"", lOutDir, source));
+                    string.Format("--headless --convert-to pdf --outdir \"{0}\" \"{1}\"", lOutDir, Path.GetFullPath(source)));
                 psi.UseShellExecute = false;
                 using (Process p = Process.Start(psi))
                     p.WaitForExit();

@@ -59,7 +59,7 @@ namespace NORSATIX.Privivel.Common.WordUtility
 
         /// <summary>
         /// Close(true) saves changes before closing, so disposing always writes the document back.
-        /// COM errors are swallowed so Quit is still attempted.
+        /// COM errors are swallowed so Quit is still attempted. Only COM wrappers are released.
         /// </summary>
         public virtual void Dispose()
         {
@@ -68,7 +68,8 @@ namespace NORSATIX.Privivel.Common.WordUtility
                 if (this.WordDocument != null)
                 {
                     this.WordDocument.Close(true, Missing.Value, Missing.Value);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.WordDocument);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(this.WordDocument))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.WordDocument);
                 }
                 this.WordDocument = null;
                 if (this.WordDocument != null)
@@ -81,7 +82,8 @@ namespace NORSATIX.Privivel.Common.WordUtility
                 if (this.WordApplicationObject != null)
                 {
                     this.WordApplicationObject.Quit(Missing.Value, Missing.Value, Missing.Value);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.WordApplicationObject);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(this.WordApplicationObject))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.WordApplicationObject);
                 }
             }
             catch (System.Runtime.InteropServices.COMException) { }

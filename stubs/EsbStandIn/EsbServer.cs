@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
@@ -15,7 +16,8 @@ namespace EsbStandIn
     /// <summary>
     /// POST {prefix}{system}/{name}/{version} with the request XML; the operation is the request's root element.
     /// Answers: 200 + response XML; 200 + TIF-Warning-Code/Desc headers when the system is down (ESB_STATUS);
-    /// 500 + TIF-Error-Code/Desc/Fatal headers and the details as text for a request it cannot serve.
+    /// 500 + TIF-Error-Code/Desc/Fatal headers for a request it cannot serve, with the operation's response XML holding
+    /// the error (ERROR_CODE, ERROR_DESC), or the details as text when the request could not be read.
     /// </summary>
     public class EsbServer : IDisposable
     {
@@ -77,28 +79,28 @@ namespace EsbStandIn
 
         private void Serve(HttpListenerContext ctx)
         {
+            XElement request = null;
             try
             {
                 // {system}/{name}/{version} after the prefix path
                 string[] path = ctx.Request.Url.AbsolutePath.Substring(new Uri(prefix).AbsolutePath.Length).Split('/');
-                XDocument request;
                 using (StreamReader r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
                 {
-                    request = XDocument.Parse(r.ReadToEnd());
+                    request = XDocument.Parse(r.ReadToEnd()).Root;
                 }
                 using (NpgsqlConnection db = new NpgsqlConnection(connectionString))
                 {
                     db.Open();
-                    Answer(ctx.Response, db, path[0], request.Root);
+                    Answer(ctx.Response, db, path[0], request);
                 }
             }
             catch (EsbException ex)
             {
-                Error(ctx.Response, ex.Code, ex.Message, false, ex.Message);
+                Error(ctx.Response, request, ex.Code, ex.Message, false, ex.Message);
             }
             catch (Exception ex)
             {
-                Error(ctx.Response, "ESB_ERROR", ex.Message, true, ex.ToString());
+                Error(ctx.Response, request, "ESB_ERROR", ex.Message, true, ex.ToString());
             }
         }
 
@@ -285,12 +287,22 @@ namespace EsbStandIn
             resp.OutputStream.Close();
         }
 
-        private static void Error(HttpListenerResponse resp, string code, string desc, bool fatal, string details)
+        // The body is the operation's response ({ns}xyzResponse for {ns}xyzRequest) holding the error, as the callers read it.
+        private static void Error(HttpListenerResponse resp, XElement request, string code, string desc, bool fatal, string details)
         {
             resp.Headers["TIF-Error-Code"] = code;
             resp.Headers["TIF-Error-Desc"] = Uri.EscapeDataString(desc ?? string.Empty);
             resp.Headers["TIF-Error-Fatal"] = fatal ? "true" : "false";
-            Send(resp, 500, "text/plain", details);
+            if (request == null)
+            {
+                Send(resp, 500, "text/plain", details);
+                return;
+            }
+            XNamespace ns = request.Name.Namespace;
+            XElement response = new XElement(ns + Regex.Replace(request.Name.LocalName, "Request$", "Response"),
+                new XElement(ns + "ERROR_CODE", code),
+                new XElement(ns + "ERROR_DESC", desc));
+            Send(resp, 500, "text/xml", new XDeclaration("1.0", "utf-8", null) + Environment.NewLine + response);
         }
 
         #endregion

@@ -11,7 +11,8 @@ namespace TIF.Connector.Net3
     /// <summary>
     /// POSTs the request to {esb url}{system}/{name}/{version}. The ESB answers 200 with the response XML,
     /// optionally with the headers TIF-Warning-Code/TIF-Warning-Desc (descriptions URI-escaped); a backend error comes as an HTTP error
-    /// with the headers TIF-Error-Code, TIF-Error-Desc, TIF-Error-Fatal and the details in the body.
+    /// with the headers TIF-Error-Code, TIF-Error-Desc, TIF-Error-Fatal and the response XML holding the error in the body:
+    /// Invoke throws InvocationBackendException, and the response stays readable with the error kept as the warning.
     /// </summary>
     public class Invocation
     {
@@ -94,7 +95,13 @@ namespace TIF.Connector.Net3
             {
                 using (err)
                 {
-                    throw new InvocationBackendException(err.Headers["TIF-Error-Code"], Header(err, "TIF-Error-Desc"), err.Headers["TIF-Error-Fatal"] == "true", Read(err));
+                    response = Read(err);
+                    InvocationBackendException backend = new InvocationBackendException(err.Headers["TIF-Error-Code"], Header(err, "TIF-Error-Desc"),
+                        err.Headers["TIF-Error-Fatal"] == "true", response);
+                    WarningCode = err.Headers["TIF-Error-Code"];
+                    WarningDesc = backend.Message;
+                    IsWarningIssued = true;
+                    throw backend;
                 }
             }
             catch (WebException ex)

@@ -701,5 +701,5 @@ create table if not exists DMS_UPLOAD (FILENAME varchar(500) primary key, CONTEN
 insert into SD_SUBJECT (SUBJECTTYPE, NAME) values ('LOCAL_PO', 'Klient a.s.');
 insert into SD_ATTRIBUTE (IDSUBJECT, CODE, VALUE)
   select s.IDSUBJECT, a.c, a.v from SD_SUBJECT s,
-    (values ('Tradename', 'Klient a.s.'), ('IC', '27074358'), ('LegalForm', '112'), ('CustomerType', '11')) a(c, v)
+    (values ('Tradename', 'Klient a.s.'), ('IC', '27074358'), ('LegalForm', '112'), ('CustomerType', '11'), ('Rating.RatingModel', 'CO')) a(c, v)
   where s.NAME = 'Klient a.s.';

@@ -343,8 +343,10 @@ begin
         insert into ca_header (folderid, documentid, analysistype, createdby, createdbyid, datecreated, lastmodified, isactive)
         values (anidfolder, aniddocument, ananalysistype, avusername, anuserid, localtimestamp, localtimestamp, true)
         returning idheader into vid;
-        insert into ca_characteristic (idheader, createdby, createdbyid, datecreated, lastmodified, isactive)
-        values (vid, avusername, anuserid, localtimestamp, localtimestamp, true);
+        -- the rating model of the folder's client (the partner register's RATINGMODEL)
+        insert into ca_characteristic (idheader, ratingmodel, createdby, createdbyid, datecreated, lastmodified, isactive)
+        values (vid, (select p.RATINGMODEL from RM_PARTNER p where p.IDPARTNER = (select min(pf.IDPARTNER) from RM_PARTNERFOLDER pf where pf.IDFOLDER = anidfolder)),
+            avusername, anuserid, localtimestamp, localtimestamp, true);
         insert into ca_cutoff (idheader, createdby, createdbyid, datecreated, lastmodified, isactive)
         values (vid, avusername, anuserid, localtimestamp, localtimestamp, true);
         insert into ca_redflag (idheader, createdby, createdbyid, datecreated, lastmodified, isactive)
@@ -1074,7 +1076,7 @@ alter table RM_ATTACHMENT add column if not exists FLAG varchar(1) default 'N';
 insert into RM_FOLDERTYPE (IDFOLDERTYPE, CODE, NAME) values (105, 'CREDITTOOL', 'CreditTool'), (106, 'ANALYSISFILE_CORP', 'Úvěrová analýza'),
   (103, 'SIMPLE', 'Úvěrová analýza - zjednodušená'), (104, 'STANDART', 'Úvěrová analýza - standardní')
 on conflict do nothing;
-insert into RM_PARTNER (IDPARTNER, IDPARTNERTYPE, NAME) values (990201, 1, 'Credit Tool klient s.r.o.') on conflict do nothing;
+insert into RM_PARTNER (IDPARTNER, IDPARTNERTYPE, NAME, RATINGMODEL) values (990201, 1, 'Credit Tool klient s.r.o.', 'CORP') on conflict do nothing;
 insert into RM_FOLDERSTATETYPE (IDFOLDERSTATETYPE, CODE, NAME) values
   (2001, 'AUTHORIZED', 'Autorizovaný'), (2002, 'REJTOCOMP', 'Vrácen k doplnění'), (2003, 'REJTOREVI', 'Vrácen k revizi'),
   (2004, 'SENDTOANA', 'Odeslán na analýzu'), (2005, 'CLOSEWANA', 'Uzavřen s analýzou'), (2006, 'CLOSEWOANA', 'Uzavřen bez analýzy')
@@ -1104,7 +1106,7 @@ on conflict do nothing;
 -- The portal's first analyses: one client with a simple analysis (folder 1001), a standard one (1002) and the
 -- CreditTool folder the standard one belongs to (1003), in process, so that the screens open on a new database and can be changed
 -- (/app/MainFrame.aspx?IdTab=Rcb&PgUrl=CreditAnalysis%2fCA_Analysis.ascx&IdFolder=1001).
-insert into RM_PARTNER (IDPARTNER, NAME) values (1001, 'Klient a.s.') on conflict do nothing;
+insert into RM_PARTNER (IDPARTNER, NAME, RATINGMODEL) values (1001, 'Klient a.s.', 'CORP') on conflict do nothing;
 insert into RM_FOLDER (IDFOLDER, CODE, NAME, IDFOLDERTYPE, IDFOLDERSTATETYPE) values
   (1001, 'UA/2026/1', 'Zjednodušená analýza', 103, 3), (1002, 'UA/2026/2', 'Standardní analýza', 104, 3),
   (1003, 'CT/2026/1', 'CreditTool klienta', 105, 3);

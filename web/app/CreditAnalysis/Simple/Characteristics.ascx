@@ -12,7 +12,7 @@
 <isor:ExtendedTextBox ID="tbPregrading" runat="server" />
 <isor:ExtendedTextBox ID="cmbPregrading" runat="server" />
 <asp:Label ID="lblRating" runat="server" />
-<isor:ExtendedDropDownList ID="ddlRating" runat="server" />
+<isor:ExtendedDropDownList ID="ddlRating" runat="server" DataTextField="" DataValueField="" />
 <isor:ExtendedTextBox ID="cmbRating" runat="server" />
 <asp:Label ID="lblBusinessHistory" runat="server" />
 <isor:ExtendedTextBox ID="tbBusinessHistory" runat="server" />

@@ -1117,6 +1117,9 @@ insert into RM_DOCUMENT (IDDOCUMENT, IDDOCUMENTTYPE, IDDOCUMENTSTATETYPE, NAME, 
 insert into RM_DOCINFOLDER (IDDOCUMENT, IDFOLDER) values (1101, 1001), (1102, 1001), (1103, 1002), (1104, 1002), (1105, 1003);
 insert into RM_FOLDERRELATIONSHIP (IDFOLDERRELATIONSHIP, IDFOLDER1, IDFOLDER2, IDDOCUMENT, IDFOLDERRELATIONSHIPTYPE, CREATEDBY, CREATEDAT)
   values (1001, 1003, 1002, 1105, 5, 'isor', now());
+-- the basic and business information of the client's CreditTool document (the standard analysis' Detail tab reads them)
+insert into CT_BASICINFO (IDDOCUMENT, ISGCC, CREATED, CREATEDBY) values (1105, false, now(), 'isor');
+insert into CT_BUSINESSINFO (IDDOCUMENT, CZKONLY, CREATED, CREATEDBY) values (1105, false, now(), 'isor');
 do $$ begin
   perform ca_pkg.newversion(1001, 1101, 0, 1, 'isor');
   perform ca_pkg.newversion(1002, 1103, 1, 1, 'isor');

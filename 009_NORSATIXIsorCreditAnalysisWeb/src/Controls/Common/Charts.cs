@@ -48,7 +48,9 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.Common
                 g.DrawLine(Pens.Black, Margin, Height - Margin, Width - 10, Height - Margin);
                 g.DrawLine(Pens.Black, Margin, Margin, Margin, Height - Margin);
 
-                int max = Math.Max(1, answers.Select(x => x.Value).DefaultIfEmpty(0).Max());
+                // meritko: nejvyssi body nabizenych odpovedi sablony, ne nejvyssi zvolena odpoved
+                int max = Math.Max(1, qn.Questions.SelectMany(x => x.Templatequestion.Templateanswers)
+                    .Select(x => x.Points.HasValue ? (int)x.Points.Value : x.Answerindex).DefaultIfEmpty(0).Max());
                 int step = (Width - Margin - 20) / Math.Max(1, answers.Count);
                 for (int i = 0; i < answers.Count; i++)
                 {

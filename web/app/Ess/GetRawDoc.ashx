@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="NORSATIX.Isor.CreditAnalysis.Web.App.Ess.GetRawDoc" %>

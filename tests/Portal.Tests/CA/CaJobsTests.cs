@@ -10,7 +10,7 @@ namespace Portal.Tests.CA
     /// <summary>
     /// The jobs of the credit-analysis application (part 009) run from the portal as a user would:
     /// screen ~/app/CreditAnalysis/CA_Analysis.ascx of a seeded analysis folder, the CTInfo pages,
-    /// Charts.ashx, Export.ashx and Ratings.asmx.
+    /// Charts.ashx, Export.ashx, Ratings.asmx and the downloads GetRawDoc.ashx and ShowFile.ashx.
     /// </summary>
     [Collection("Portal")]
     public class CaJobsTests
@@ -39,6 +39,50 @@ namespace Portal.Tests.CA
             Assert.Contains("Konsolidace skupiny", page);
             // reopened in view mode: the drop-down shows the chosen item as read-only text
             Assert.Matches("id=\"[^\"]*ddlGCCLawConsolidation\"[^>]*value=\"Ano\"", reopened.Page);
+        }
+
+        [Fact]
+        public void SimpleAnalysisSavesARatingOfTheClientsRatingModel()
+        {
+            CaBrowser b = new CaBrowser(portal);
+            b.Open(CaBrowser.Screen(990001));
+            b.Click("btnModify");
+            b.PostBack("ddlRating", "R3", b.Name("btnSave"), "x");
+            Assert.Equal(200, b.StatusCode);
+
+            CaBrowser reopened = new CaBrowser(portal);
+            reopened.Open(CaBrowser.Screen(990001));
+            Assert.Matches("id=\"[^\"]*ddlRating\"[^>]*value=\"R3\"", reopened.Page);
+        }
+
+        [Fact]
+        public void SeededStandardAnalysisDetailListsTheClientInformation()
+        {
+            CaBrowser b = new CaBrowser(portal);
+            b.Open(CaBrowser.Screen(1002, "CA_BaseCTInfo"));
+            Assert.Equal(200, b.StatusCode);
+            Assert.Contains("Odběratelé", WebUtility.HtmlDecode(b.Page));
+        }
+
+        [Fact]
+        public void AttachmentAndCreditRequestDownloadAsStored()
+        {
+            byte[] content = new byte[256];
+            for (int i = 0; i < content.Length; i++)
+                content[i] = (byte)i;
+            CaBrowser b = new CaBrowser(portal);
+            b.Open(CaBrowser.Screen(990001));
+            b.Click("lbAttachments");
+            string page = b.Upload("ImageButton_NewAnalysisDoc", "FileUpload_AnalysisDoc", "vykaz.bin", content);
+            b.Open(System.Text.RegularExpressions.Regex.Match(page, "href=\"/([^\"]*GetRawDoc\\.ashx\\?IdAttachment=\\d+)\"[^>]*>vykaz.bin<").Groups[1].Value);
+            Assert.Equal(content, b.Bytes);
+
+            // the Detail tab's "show request" redirects to the request's file in the file store
+            CaBrowser detail = new CaBrowser(portal);
+            detail.Open(CaBrowser.Screen(990002, "CA_BaseCTInfo"));
+            detail.Click("btnRequest");
+            detail.Open(WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(detail.Page, "href=\"/([^\"]*ShowFile\\.ashx[^\"]*)\"").Groups[1].Value));
+            Assert.Equal("<zadost/>", detail.Page);
         }
 
         [Fact]

@@ -1,4 +1,4 @@
--- Test data of the credit-analysis screens: a simple and a standard analysis folder (partner, CA document,
+-- Test data of the credit-analysis screens: a simple and a standard analysis folder (partner with its rating model, CA document,
 -- attachments document) and the CreditTool folder the standard one belongs to. Loaded by CaFixture.
 -- test folders
 delete from RM_DOCINFOLDER where IDFOLDER between 990001 and 990003;
@@ -6,7 +6,7 @@ delete from RM_PARTNERFOLDER where IDFOLDER between 990001 and 990003;
 delete from RM_FOLDERRELATIONSHIP where IDFOLDER2 between 990001 and 990003;
 delete from RM_FOLDER where IDFOLDER between 990001 and 990003;
 delete from RM_DOCUMENT where IDDOCUMENT between 990101 and 990106;
-insert into RM_PARTNER (IDPARTNER, NAME) values (990001, 'Testovací klient a.s.') on conflict do nothing;
+insert into RM_PARTNER (IDPARTNER, NAME, RATINGMODEL) values (990001, 'Testovací klient a.s.', 'CORP') on conflict do nothing;
 insert into RM_FOLDER (IDFOLDER, CODE, NAME, IDFOLDERTYPE, IDFOLDERSTATETYPE) values
   (990001, 'UA/TEST/1', 'Zjednodušená analýza', 103, 3),
   (990002, 'UA/TEST/2', 'Standardní analýza', 104, 3),
@@ -31,3 +31,7 @@ delete from CT_BASICINFO where IDDOCUMENT = 990105;
 delete from CT_BUSINESSINFO where IDDOCUMENT = 990105;
 insert into CT_BASICINFO (IDDOCUMENT, ISGCC, RATING, RATINGTYPE, CREATED, CREATEDBY) values (990105, false, 'R2', 'CORP', now(), 'isor');
 insert into CT_BUSINESSINFO (IDDOCUMENT, CZKONLY, CREATED, CREATEDBY) values (990105, true, now(), 'isor');
+-- the client's credit request in the file store, imported into the CreditTool document
+delete from CT_EXPORTIMPORT where IDDOCUMENT = 990105;
+with f as (insert into FS_FILE (FILENAME, CONTENTTYPE, CONTENTLENGTH, CONTENT) values ('zadost.xml', 'text/xml', 9, convert_to('<zadost/>', 'UTF8')) returning IDFILE)
+insert into CT_EXPORTIMPORT (IDDOCUMENT, IDFILESTORE, TYPDOKUMENTU) select 990105, IDFILE, 1 from f;

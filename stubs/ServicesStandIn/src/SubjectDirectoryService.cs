@@ -62,7 +62,8 @@ namespace ServicesStandIn
 				pars.Add(p.Substring(1)); pars.Add(m.Value.Replace("*", "%"));
 				pars.Add(p.Substring(1) + "c"); pars.Add(maskAttributes.ContainsKey(m.Code) ? maskAttributes[m.Code] : new string[0]);
 			}
-			DataTable ids = Db.Query(sql + " order by s.IDSUBJECT limit " + (maxCount + 1), pars.ToArray());
+			pars.Add("max"); pars.Add(maxCount + 1);
+			DataTable ids = Db.Query(sql + " order by s.IDSUBJECT limit @max", pars.ToArray());
 			subject = ids.Rows.Cast<DataRow>().Take(maxCount).Select(r => LoadSubject(Convert.ToInt32(r[0]))).ToArray();
 			if (ids.Rows.Count > maxCount)
 				return SdStatus.Warning("MAXCOUNT_EXCEEDED", "Nalezeno více než " + maxCount + " subjektů.");

@@ -61,8 +61,8 @@ namespace ServicesStandIn
 		public SgStatus SearchGroup([XmlElement("SearchMask")] SgSearchMask[] searchMask, int maxCount, [XmlElement("Group")] out SgGroup[] group)
 		{
 			SgSearchMask name = (searchMask ?? new SgSearchMask[0]).FirstOrDefault(m => m.Code == "Name");
-			DataTable dt = Db.Query("select IDGROUP from SG_GROUP where upper(NAME) like '%' || upper(@n) || '%' order by NAME, IDGROUP limit " + (maxCount + 1),
-				"n", name == null ? "" : name.Value.Replace("*", "%"));
+			DataTable dt = Db.Query("select IDGROUP from SG_GROUP where upper(NAME) like '%' || upper(@n) || '%' order by NAME, IDGROUP limit @max",
+				"n", name == null ? "" : name.Value.Replace("*", "%"), "max", maxCount + 1);
 			group = dt.Rows.Cast<DataRow>().Take(maxCount).Select(r => Load(Convert.ToInt64(r[0]))).ToArray();
 			if (dt.Rows.Count > maxCount)
 				return new SgStatus { Code = SgStatusCode.WARNING, Message = new[] { new SgMessage { Code = "MAXCOUNT_EXCEEDED", Value = "Nalezeno více než " + maxCount + " skupin." } } };

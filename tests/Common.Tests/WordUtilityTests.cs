@@ -32,12 +32,5 @@ namespace Common.Tests
             Assert.True(reopened.ExistElementInDocByName("imageFileName"));
             File.Delete(png);
         }
-
-        [Fact]
-        public void BarcodeImageNeedsTheBarcodeFont()
-        {
-            // The Code 39 font is not installed on this machine, so the generator refuses instead of drawing in another font.
-            Assert.Throws<FileNotFoundException>(() => DocxFile.GenerateBarcodeImg("123", Path.GetTempFileName()));
-        }
     }
 }

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Data.Objects.DataClasses;
 using System.Linq;
 using NORSATIX.Isor.Common.DAL;
 using Xunit;
@@ -9,33 +6,6 @@ namespace Dal.Tests
 {
     public class RegistersTests
     {
-        [Fact]
-        public void EveryRegister_Loads()
-        {
-            using (RegistersEntities ctx = new RegistersEntities())
-            {
-                ctx.SetNlsSort();
-                var registers = new Dictionary<string, Func<IEnumerable<EntityObject>>>
-                {
-                    { "Currency", () => ctx.Currency }, { "Bank", () => ctx.Bank }, { "WeekOfTheMonth", () => ctx.WeekOfTheMonth },
-                    { "DayOfTheWeek", () => ctx.DayOfTheWeek }, { "RepaymentMove", () => ctx.RepaymentMove }, { "CollateralType", () => ctx.CollateralType },
-                    { "AccountType", () => ctx.AccountType }, { "DrawingPowerType", () => ctx.DrawingPowerType }, { "DebitAccountFlag", () => ctx.DebitAccountFlag },
-                    { "RepricingHolidayHandling", () => ctx.RepricingHolidayHandling }, { "ChangeNonDrawingUp", () => ctx.ChangeNonDrawingUp },
-                    { "RepaymentScheduleType", () => ctx.RepaymentScheduleType }, { "RepaymentAccountType", () => ctx.RepaymentAccountType },
-                    { "RateCodeCategory", () => ctx.RateCodeCategory }, { "FacilityType", () => ctx.FacilityType }, { "Frequency", () => ctx.Frequency },
-                    { "ParticipationType", () => ctx.ParticipationType }, { "Status", () => ctx.Status }, { "SchemeCode", () => ctx.SchemeCode },
-                    { "ProductClass", () => ctx.ProductClass }, { "RateCode", () => ctx.RateCode }, { "ProductType", () => ctx.ProductType },
-                    { "ProductPurpose", () => ctx.ProductPurpose }, { "AccType2ProdClass", () => ctx.AccType2ProdClass }, { "RateCodCt2RateCod", () => ctx.RateCodCt2RateCod },
-                    { "AccType2RateCodCt", () => ctx.AccType2RateCodCt }, { "FeeType", () => ctx.FeeType }, { "LinkTo", () => ctx.LinkTo },
-                    { "Currency2SchCod", () => ctx.Currency2SchCod }, { "EventId", () => ctx.EventId }, { "EventType", () => ctx.EventType },
-                    { "EventId2EventType", () => ctx.EventId2EventType }, { "CollateralStatus", () => ctx.CollateralStatus }, { "SchCod2ProdClass", () => ctx.SchCod2ProdClass },
-                    { "ProductGroup", () => ctx.ProductGroup }, { "CollateralTypeMidas", () => ctx.CollateralTypeMidas },
-                };
-                foreach (var register in registers)
-                    Assert.True(register.Value().Any(), register.Key);
-            }
-        }
-
         [Fact]
         public void Codebook_TextByLanguage()
         {

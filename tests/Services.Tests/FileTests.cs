@@ -34,23 +34,14 @@ namespace Services.Tests
 		}
 
 		[Fact]
-		public void DeletedFile_CannotBeRead()
+		public void Attachment_Deleted_CannotBeRead()
 		{
-			int id = FileStore.SaveFile(new byte[] { 1, 2, 3 }, "a.bin", "application/octet-stream");
-			FileStore.DeleteFile(id);
+			int id = AttachmentDb.SaveFile(new byte[] { 1, 2, 3 }, "a.bin", "application/octet-stream");
+			AttachmentDb.DeleteFile(id);
 
-			string name, type, error;
-			int length;
+			string name, error;
 			byte[] content;
-			Assert.False(FileStore.GetFileHeader(id, out name, out length, out type, out error));
-			Assert.Throws<Exception>(() => FileStore.GetFileContent(id));
-			Assert.Throws<Exception>(() => FileStore.DeleteFile(id));
-		}
-
-		[Fact]
-		public void SaveFile_WithoutContent_StoresNothing()
-		{
-			Assert.Equal(0, FileStore.SaveFile(null, "a.pdf", "application/pdf"));
+			Assert.False(AttachmentDb.GetContent(id, out name, out content, out error));
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
-using System.Configuration;
-using Npgsql;
+using Services.Tests;
 using NORSATIX.Isor.Common.Data;
 using Xunit;
 
@@ -15,7 +14,7 @@ namespace Core.Tests
 
         public DbFixture()
         {
-            Exec(@"
+            Sql.Scalar(@"
                 drop schema if exists core_test_pkg cascade;
                 drop view if exists CORE_TEST_VW;
                 drop table if exists CORE_TEST, CORE_TEST_BASE, CORE_TEST_DERIVED;
@@ -34,19 +33,9 @@ namespace Core.Tests
             Wrapper = DataHelper.GetDbLibWrapper(Modul.KZ);
         }
 
-        public static void Exec(string sql)
-        {
-            using (NpgsqlConnection conn = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["ISOR_KZ"].ConnectionString))
-            {
-                conn.Open();
-                using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn))
-                    cmd.ExecuteNonQuery();
-            }
-        }
-
         public void Dispose()
         {
-            Exec(@"drop schema if exists core_test_pkg cascade; drop view if exists CORE_TEST_VW;
+            Sql.Scalar(@"drop schema if exists core_test_pkg cascade; drop view if exists CORE_TEST_VW;
                    drop table if exists CORE_TEST, CORE_TEST_BASE, CORE_TEST_DERIVED; drop sequence if exists CORE_TEST_SEQ;");
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NORSATIX.Isor.Common.DRAVIDOR;
+using Services.Tests;
 using Xunit;
 
 namespace Ess.Tests
@@ -53,11 +54,11 @@ namespace Ess.Tests
         {
             DataForDealPipeline.SetFolderOwner(EssFixture.Db(), EssFixture.Wf(), 900001, 900101, "test");
 
-            Assert.Equal(900101L, EssFixture.Scalar("select IDUSER from RM_FOLDERUSER where IDFOLDER = 900001 and IDFOLDERUSERTYPE = 1 and localtimestamp between VALIDFROM and VALIDTO"));
+            Assert.Equal(900101L, Sql.Scalar("select IDUSER from RM_FOLDERUSER where IDFOLDER = 900001 and IDFOLDERUSERTYPE = 1 and localtimestamp between VALIDFROM and VALIDTO"));
             // the new owner is an analyst (21002): the folder's analysis role and analyst go to him too
-            Assert.Equal(900101L, EssFixture.Scalar("select IDUSER from RM_FOLDERROLEUSER where IDFOLDER = 900001 and IDUSERGROUP = 21002 and localtimestamp between VALIDFROM and VALIDTO"));
-            Assert.Equal(900101L, EssFixture.Scalar("select IDUSER from RM_FOLDERUSER where IDFOLDER = 900001 and IDFOLDERUSERTYPE = 2 and localtimestamp between VALIDFROM and VALIDTO"));
-            Assert.Equal(900101L, EssFixture.Scalar("select IDOWNER from STEP where IDSTEP = 990001"));
+            Assert.Equal(900101L, Sql.Scalar("select IDUSER from RM_FOLDERROLEUSER where IDFOLDER = 900001 and IDUSERGROUP = 21002 and localtimestamp between VALIDFROM and VALIDTO"));
+            Assert.Equal(900101L, Sql.Scalar("select IDUSER from RM_FOLDERUSER where IDFOLDER = 900001 and IDFOLDERUSERTYPE = 2 and localtimestamp between VALIDFROM and VALIDTO"));
+            Assert.Equal(900101L, Sql.Scalar("select IDOWNER from STEP where IDSTEP = 990001"));
         }
 
         [Fact]

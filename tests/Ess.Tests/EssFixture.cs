@@ -3,7 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Web;
 using cz.belletix.db;
-using Npgsql;
+using Services.Tests;
 using Xunit;
 
 namespace Ess.Tests
@@ -19,13 +19,7 @@ namespace Ess.Tests
 
         public EssFixture()
         {
-            string sql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EssFixture.sql"));
-            using (NpgsqlConnection conn = new NpgsqlConnection(DbSetting.ConnectionString))
-            {
-                conn.Open();
-                using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn))
-                    cmd.ExecuteNonQuery();
-            }
+            Sql.Scalar(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EssFixture.sql")));
         }
 
         public static DBLib Db() { return DBLib.CreateDBLib(DbSetting.ProviderName, "", DbSetting.ConnectionString); }
@@ -45,16 +39,6 @@ namespace Ess.Tests
             AppDomain.CurrentDomain.SetData(".hostingVirtualPath", "/");
             AppDomain.CurrentDomain.SetData(".hostingInstallDir", AppDomain.CurrentDomain.BaseDirectory);
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
-        }
-
-        public static object Scalar(string sql)
-        {
-            using (NpgsqlConnection conn = new NpgsqlConnection(DbSetting.ConnectionString))
-            {
-                conn.Open();
-                using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn))
-                    return cmd.ExecuteScalar();
-            }
         }
     }
 

@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using EsbStandIn;
-using Npgsql;
 using Xunit;
 
 namespace Integration.Tests
@@ -21,20 +19,6 @@ namespace Integration.Tests
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             server = new EsbServer(ConfigurationManager.AppSettings["EsbStandIn_Prefix"], ConfigurationManager.AppSettings["EsbStandIn_ConnectionString"]);
             server.Start();
-        }
-
-        public static int Execute(string sql, Dictionary<string, object> parameters)
-        {
-            using (NpgsqlConnection db = new NpgsqlConnection(ConfigurationManager.AppSettings["EsbStandIn_ConnectionString"]))
-            using (NpgsqlCommand cmd = new NpgsqlCommand(sql, db))
-            {
-                db.Open();
-                foreach (KeyValuePair<string, object> p in parameters)
-                {
-                    cmd.Parameters.AddWithValue(p.Key, p.Value);
-                }
-                return cmd.ExecuteNonQuery();
-            }
         }
 
         public void Dispose()

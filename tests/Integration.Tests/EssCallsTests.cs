@@ -3,6 +3,7 @@ using System.Linq;
 using NORSATIX.Isor.ESS.Integration;
 using NORSATIX.Isor.Integration.ESB.PELNOTEC_00011;
 using NORSATIX.Isor.Integration.TIFCommunication;
+using Services.Tests;
 using Xunit;
 
 namespace Integration.Tests
@@ -58,8 +59,8 @@ namespace Integration.Tests
             };
 
             Assert.True(P11125_Calls.PELNOTEC_00011_UploadApplication("cs-CZ", request, out string result, out string id), result);
-            Assert.Equal(1, EsbFixture.Execute("delete from ESB_APPLICATION where RBAPPLICATIONID = @id and PARTYID = 1001 and RBOPPORTUNITYID = 'OPP-1001-2'",
-                new Dictionary<string, object> { { "id", long.Parse(id) } }));
+            Assert.Equal(1, Sql.Long("with d as (delete from ESB_APPLICATION where RBAPPLICATIONID = @id and PARTYID = 1001 and RBOPPORTUNITYID = 'OPP-1001-2' returning 1) select count(*) from d",
+                "id", long.Parse(id)));
         }
 
         [Fact]
@@ -75,8 +76,8 @@ namespace Integration.Tests
         [Fact]
         public void SystemDownAnswersWithAWarningThatComesBackTranslated()
         {
-            EsbFixture.Execute("update ESB_STATUS set STATUS_CODE = 1, STATUS_DESC = 'Unavailable', ERROR_CODE = 'CRM8000', ERROR_DESC = @desc where SYSTEM = 'ESS'",
-                new Dictionary<string, object> { { "desc", "CRM backend not available" } });
+            Sql.Scalar("update ESB_STATUS set STATUS_CODE = 1, STATUS_DESC = 'Unavailable', ERROR_CODE = 'CRM8000', ERROR_DESC = @desc where SYSTEM = 'ESS'",
+                "desc", "CRM backend not available");
             try
             {
                 Assert.False(P11583_Calls.PELNOTEC_00012_AccountPlanGetDetailedList_ClientPotential("cs-CZ", 1001, out string result, out var potential));
@@ -90,8 +91,7 @@ namespace Integration.Tests
             }
             finally
             {
-                EsbFixture.Execute("update ESB_STATUS set STATUS_CODE = 0, STATUS_DESC = 'Running', ERROR_CODE = null, ERROR_DESC = null where SYSTEM = 'ESS'",
-                    new Dictionary<string, object>());
+                Sql.Scalar("update ESB_STATUS set STATUS_CODE = 0, STATUS_DESC = 'Running', ERROR_CODE = null, ERROR_DESC = null where SYSTEM = 'ESS'");
             }
         }
 

@@ -7,9 +7,12 @@ namespace Services.Tests
 	/// <summary>Test data written straight into the database (the stand-in servers' tables, codebooks).</summary>
 	internal static class Sql
 	{
+		// Read on first use, before a test sets HttpContext.Current (Mono then reads web configuration instead).
+		private static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["DB"].ConnectionString;
+
 		public static object Scalar(string sql, params object[] pars)
 		{
-			using (NpgsqlConnection conn = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["DB"].ConnectionString))
+			using (NpgsqlConnection conn = new NpgsqlConnection(ConnectionString))
 			using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn))
 			{
 				for (int i = 0; i < pars.Length; i += 2)

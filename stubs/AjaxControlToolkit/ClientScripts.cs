@@ -66,15 +66,12 @@ var actStub = window.actStub || {
       bg.style.display = 'block';
       p.style.display = 'block'; p.style.visibility = 'visible';
       p.style.position = 'fixed'; p.style.zIndex = '10001';
-      if (o.shadow) p.style.boxShadow = '5px 5px 5px rgba(0,0,0,0.5)';
       p.style.left = Math.max(0, (window.innerWidth - p.offsetWidth) / 2) + 'px';
       p.style.top = Math.max(0, (window.innerHeight - p.offsetHeight) / 2) + 'px';
     };
     var hide = function () { bg.style.display = 'none'; p.style.display = 'none'; };
     var mark = '_actMpe' + o.popup;
     actStub.hook(o.target, mark, show);
-    actStub.hook(o.ok, mark, function () { hide(); if (o.onOk) eval(o.onOk); });
-    actStub.hook(o.cancel, mark, function () { hide(); if (o.onCancel) eval(o.onCancel); });
     if (o.show === 1) show();
     else if (o.show === 0 || !p._actMpe) hide();
     p._actMpe = true;

@@ -5,37 +5,22 @@ namespace DevExpress.Web.ASPxClasses
     {
         CloseButton,
         OuterMouseClick,
-        MouseOut,
-        None
+        MouseOut
     }
 
     public enum PopupAction
     {
-        None,
         LeftMouseClick,
-        RightMouseClick,
         MouseOver
     }
 
     public enum PopupHorizontalAlign
     {
-        NotSet,
-        LeftSides,
-        Center,
-        RightSides,
-        OutsideLeft,
-        OutsideRight,
-        WindowCenter
+        Center
     }
 
     public enum PopupVerticalAlign
     {
-        NotSet,
-        Above,
-        TopSides,
-        Middle,
-        BottomSides,
-        Below,
-        WindowCenter
+        Above
     }
 }

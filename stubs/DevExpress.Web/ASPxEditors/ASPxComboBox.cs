@@ -175,7 +175,6 @@ namespace DevExpress.Web.ASPxEditors
 
         protected override void RaiseValueChanged()
         {
-            base.RaiseValueChanged();
             if (SelectedIndexChanged != null)
                 SelectedIndexChanged(this, EventArgs.Empty);
         }
@@ -370,7 +369,6 @@ namespace DevExpress.Web.ASPxEditors
 
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
-            OnValueChanged(EventArgs.Empty);
             if (SelectedIndexChanged != null)
                 SelectedIndexChanged(this, EventArgs.Empty);
         }

@@ -133,15 +133,6 @@ namespace DevExpress.Web.ASPxEditors
 
         public string ErrorText { get; set; }
 
-        /// <summary>Raised after a postback changed the value.</summary>
-        public event EventHandler ValueChanged;
-
-        protected void OnValueChanged(EventArgs e)
-        {
-            if (ValueChanged != null)
-                ValueChanged(this, e);
-        }
-
         /// <summary>Text checked by Validate().</summary>
         protected virtual string ValidationText
         {

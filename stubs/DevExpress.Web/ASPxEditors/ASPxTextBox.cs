@@ -33,7 +33,6 @@ namespace DevExpress.Web.ASPxEditors
 
         protected virtual void RaiseValueChanged()
         {
-            OnValueChanged(EventArgs.Empty);
         }
 
         protected void AddEditAttributes(HtmlTextWriter writer)
@@ -121,13 +120,6 @@ namespace DevExpress.Web.ASPxEditors
             set { Value = value; }
         }
 
-        [DefaultValue(true)]
-        public bool EncodeHtml
-        {
-            get { return ViewState["EncodeHtml"] == null || (bool)ViewState["EncodeHtml"]; }
-            set { ViewState["EncodeHtml"] = value; }
-        }
-
         protected override string DefaultCssClass
         {
             get { return "dxeBase"; }
@@ -135,10 +127,7 @@ namespace DevExpress.Web.ASPxEditors
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            if (EncodeHtml)
-                writer.WriteEncodedText(Text);
-            else
-                writer.Write(Text);
+            writer.WriteEncodedText(Text);
         }
     }
 

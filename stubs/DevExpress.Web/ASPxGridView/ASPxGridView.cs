@@ -227,7 +227,7 @@ namespace DevExpress.Web.ASPxGridView
                     GridViewDataColumn dataColumn = column as GridViewDataColumn;
                     if (dataColumn != null && dataColumn.DataItemTemplate != null)
                     {
-                        GridViewDataItemTemplateContainer container = new GridViewDataItemTemplateContainer(this, dataColumn, i, items == null ? null : items[i]);
+                        GridViewDataItemTemplateContainer container = new GridViewDataItemTemplateContainer(this, i, items == null ? null : items[i]);
                         cell.Controls.Add(container);
                         dataColumn.DataItemTemplate.InstantiateIn(container);
                         if (items != null)
@@ -326,7 +326,7 @@ namespace DevExpress.Web.ASPxGridView
                         writer.AddAttribute(HtmlTextWriterAttribute.Colspan, LeafCount(band).ToString());
                     else if (depth - level > 1)
                         writer.AddAttribute(HtmlTextWriterAttribute.Rowspan, (depth - level).ToString());
-                    styles.Header.AddTo(writer, c.HeaderStyle.CssClass);
+                    styles.Header.AddTo(writer, null);
                     if (!c.Width.IsEmpty)
                         writer.AddStyleAttribute(HtmlTextWriterStyle.Width, c.Width.ToString());
                     writer.RenderBeginTag(HtmlTextWriterTag.Th);
@@ -354,7 +354,7 @@ namespace DevExpress.Web.ASPxGridView
                 int shown = 0;
                 foreach (GridViewColumn c in leaves)
                     if (IsShown(c)) shown++;
-                styles.EmptyDataRow.AddTo(writer, "dxgvEmptyDataRow");
+                writer.AddAttribute(HtmlTextWriterAttribute.Class, "dxgvEmptyDataRow");
                 writer.RenderBeginTag(HtmlTextWriterTag.Tr);
                 writer.AddAttribute(HtmlTextWriterAttribute.Colspan, Math.Max(1, shown).ToString());
                 writer.RenderBeginTag(HtmlTextWriterTag.Td);
@@ -376,9 +376,6 @@ namespace DevExpress.Web.ASPxGridView
                     TableCell cell = row.Cells[i];
                     GridViewColumn column = leaves[i];
                     cell.Visible = IsShown(column);
-                    cell.CssClass = ((styles.Cell.CssClass ?? "") + " " + (column.CellStyle.CssClass ?? "")).Trim();
-                    if (column.CellStyle.HorizontalAlign != HorizontalAlign.NotSet)
-                        cell.HorizontalAlign = column.CellStyle.HorizontalAlign;
                     GridViewDataColumn dataColumn = column as GridViewDataColumn;
                     if (dataColumn != null && dataColumn.DataItemTemplate == null)
                         cell.Text = dataColumn.GetCellHtml(GetRowValues(row.VisibleIndex, dataColumn.FieldName));

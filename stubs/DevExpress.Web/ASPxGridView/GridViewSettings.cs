@@ -9,8 +9,7 @@ namespace DevExpress.Web.ASPxGridView
 {
     public enum GridViewPagerMode
     {
-        ShowAllRecords,
-        ShowPager
+        ShowAllRecords
     }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]
@@ -39,16 +38,12 @@ namespace DevExpress.Web.ASPxGridView
         private readonly AppearanceStyle header = new AppearanceStyle();
         private readonly AppearanceStyle row = new AppearanceStyle();
         private readonly AppearanceStyle alternatingRow = new AppearanceStyle();
-        private readonly AppearanceStyle cell = new AppearanceStyle();
-        private readonly AppearanceStyle emptyDataRow = new AppearanceStyle();
 
         public bool EnableDefaultAppearance { get; set; } = true;
 
         [PersistenceMode(PersistenceMode.InnerProperty)] public AppearanceStyle Header { get { return header; } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public AppearanceStyle Row { get { return row; } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public AppearanceStyle AlternatingRow { get { return alternatingRow; } }
-        [PersistenceMode(PersistenceMode.InnerProperty)] public AppearanceStyle Cell { get { return cell; } }
-        [PersistenceMode(PersistenceMode.InnerProperty)] public AppearanceStyle EmptyDataRow { get { return emptyDataRow; } }
     }
 
     /// <summary>One data row of the grid (a table row that finds the controls of its template cells by id).</summary>
@@ -94,11 +89,6 @@ namespace DevExpress.Web.ASPxGridView
             get { return ((GridViewTableDataRow)Row).VisibleIndex; }
         }
 
-        public object KeyValue
-        {
-            get { return grid.GetRowKey(VisibleIndex); }
-        }
-
         /// <summary>The row's value of a data field (null for a field the grid did not keep).</summary>
         public object GetValue(string fieldName)
         {
@@ -111,33 +101,20 @@ namespace DevExpress.Web.ASPxGridView
     /// <summary>Holds a DataItemTemplate of one cell; Container in the template's binding expressions.</summary>
     public class GridViewDataItemTemplateContainer : Control, INamingContainer, IDataItemContainer
     {
-        internal GridViewDataItemTemplateContainer(ASPxGridView grid, GridViewDataColumn column, int visibleIndex, object dataItem)
+        internal GridViewDataItemTemplateContainer(ASPxGridView grid, int visibleIndex, object dataItem)
         {
             Grid = grid;
-            Column = column;
             VisibleIndex = visibleIndex;
             DataItem = dataItem;
         }
 
         public ASPxGridView Grid { get; private set; }
-        public GridViewDataColumn Column { get; private set; }
         public int VisibleIndex { get; private set; }
         public object DataItem { get; private set; }
-
-        public int ItemIndex
-        {
-            get { return VisibleIndex; }
-        }
 
         public object KeyValue
         {
             get { return Grid.GetRowKey(VisibleIndex); }
-        }
-
-        /// <summary>The cell's value as the column shows it.</summary>
-        public string Text
-        {
-            get { return DevExpress.Web.ASPxEditors.ASPxTextEdit.FormatValue(Grid.GetRowValues(VisibleIndex, Column.FieldName), Column.DisplayFormat); }
         }
 
         int IDataItemContainer.DataItemIndex

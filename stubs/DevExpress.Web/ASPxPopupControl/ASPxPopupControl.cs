@@ -52,13 +52,6 @@ namespace DevExpress.Web.ASPxPopupControl
             set { ViewState["ShowHeader"] = value; }
         }
 
-        [DefaultValue(false)]
-        public bool ShowOnPageLoad
-        {
-            get { return ViewState["ShowOnPageLoad"] != null && (bool)ViewState["ShowOnPageLoad"]; }
-            set { ViewState["ShowOnPageLoad"] = value; }
-        }
-
         public bool Modal { get; set; }
         public CloseAction CloseAction { get; set; } = CloseAction.OuterMouseClick;
         public PopupAction PopupAction { get; set; } = PopupAction.LeftMouseClick;
@@ -101,9 +94,9 @@ namespace DevExpress.Web.ASPxPopupControl
             base.OnPreRender(e);
             RegisterStartupScript(string.Format("dxStub.popup({{id:'{0}',names:[{1},'{0}'],modal:{2},elem:{3},action:'{4}',close:'{5}',show:{6}}});",
                 ClientID, DxScripts.Js(ClientInstanceName), Modal ? "true" : "false", DxScripts.Js(PopupElementClientID),
-                PopupAction == PopupAction.MouseOver ? "over" : PopupAction == PopupAction.LeftMouseClick ? "click" : "none",
+                PopupAction == PopupAction.MouseOver ? "over" : "click",
                 CloseAction == CloseAction.MouseOut ? "out" : CloseAction == CloseAction.OuterMouseClick ? "outer" : "button",
-                ShowOnPageLoad || showAfterCallback ? "true" : "false"));
+                showAfterCallback ? "true" : "false"));
         }
 
         protected override void Render(HtmlTextWriter writer)

@@ -32,9 +32,6 @@ namespace EntityFramework.PostgreSQL
         public override DbConnection CreateConnection() { return NpgsqlFactory.Instance.CreateConnection(); }
         public override DbCommand CreateCommand() { return NpgsqlFactory.Instance.CreateCommand(); }
         public override DbParameter CreateParameter() { return NpgsqlFactory.Instance.CreateParameter(); }
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder() { return NpgsqlFactory.Instance.CreateConnectionStringBuilder(); }
-        public override DbCommandBuilder CreateCommandBuilder() { return NpgsqlFactory.Instance.CreateCommandBuilder(); }
-        public override DbDataAdapter CreateDataAdapter() { return NpgsqlFactory.Instance.CreateDataAdapter(); }
 
         public object GetService(Type serviceType)
         {

@@ -89,12 +89,10 @@ namespace Microsoft.Web.Services3.Security.Tokens
 		{
 			Username = username;
 			Password = password;
-			PasswordOption = passwordOption;
 		}
 
 		public string Username { get; private set; }
 		public string Password { get; private set; }
-		public PasswordOption PasswordOption { get; private set; }
 	}
 }
 

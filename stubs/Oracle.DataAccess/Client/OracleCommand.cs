@@ -16,10 +16,6 @@ namespace Oracle.DataAccess.Client
 		private OracleConnection connection;
 		private readonly OracleParameterCollection parameters = new OracleParameterCollection();
 
-		public OracleCommand() { }
-
-		public OracleCommand(string commandText) { CommandText = commandText; }
-
 		public OracleCommand(string commandText, OracleConnection connection)
 		{
 			CommandText = commandText;

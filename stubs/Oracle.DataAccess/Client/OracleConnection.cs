@@ -10,8 +10,6 @@ namespace Oracle.DataAccess.Client
 		internal readonly NpgsqlConnection Inner;
 		internal OracleTransaction Transaction;
 
-		public OracleConnection() : this(null) { }
-
 		public OracleConnection(string connectionString)
 		{
 			Inner = new NpgsqlConnection(connectionString);

@@ -9,8 +9,6 @@ namespace Oracle.DataAccess.Client
 {
 	public class OracleDataAdapter : DbDataAdapter
 	{
-		public OracleDataAdapter() { }
-
 		public OracleDataAdapter(OracleCommand selectCommand) { SelectCommand = selectCommand; }
 
 		public OracleDataAdapter(string selectCommandText, OracleConnection connection)

@@ -5,6 +5,7 @@ using System.Data.Objects;
 using System.Linq;
 using cz.belletix.db;
 using NORSATIX.Isor.CreditAnalysis.DAL;
+using NORSATIX.Isor.CreditTool.Data;
 
 namespace NORSATIX.Isor.CreditAnalysis.Bll
 {
@@ -99,15 +100,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Bll
         /// </summary>
         public static long GetActiveCTIdDocument(DBLib db, long idFolderCT)
         {
-            string query = @"SELECT DF.IDDOCUMENT 
-                            FROM RM_DOCINFOLDER DF 
-                            JOIN RM_DOCUMENT D ON (DF.IDDOCUMENT = D.IDDOCUMENT) 
-                            JOIN RM_DOCUMENTTYPE DT ON (D.IDDOCUMENTTYPE = DT.IDDOCUMENTTYPE) 
-                            JOIN RM_DOCUMENTSTATETYPE DS ON (D.IDDOCUMENTSTATETYPE = DS.IDDOCUMENTSTATETYPE) 
-                            WHERE DF.IDFOLDER = @ID AND DT.CODE = 'CREDITTOOL' AND DS.CODE <> 'CANCELED'";
-            ParameterCollection pc = new ParameterCollection(db);
-            pc.AddLong("ID", idFolderCT);
-            return db.GetLongResult(query, pc);
+            return new CT_Folder(idFolderCT).IdDocument;
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="NORSATIX.Isor.KartaZajisteni.Web.Controls.KZ_Detail_Nemovitost" %>
 <%@ Register TagPrefix="kz" TagName="KZ_Detail_Nemovitost_List" Src="~/app/KartaZajisteni/Controls/Nemo/KZ_Detail_Nemovitost_List.ascx" %>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-    <kz:KZ_Detail_Nemovitost_List ID="KZ_NemovitostList" runat="server" />
+    <kz:KZ_Detail_Nemovitost_List ID="KZ_NemovitostList" runat="server" IsRcb="true" />
     <asp:Label ID="lblUzitnaPlochCelkem" runat="server" Text="Uzitna ploch celkem" /> 
     <asp:Label ID="lblVymeraPozemku" runat="server" Text="Vymera pozemku" /> 
     <asp:Label ID="lblPocetBytovychJednotiek" runat="server" Text="Pocet bytovych jednotiek" /> 

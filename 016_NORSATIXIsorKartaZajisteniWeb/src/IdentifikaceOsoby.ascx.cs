@@ -19,7 +19,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
         {
         }
 
-
         protected Label lblPrijmeni;
         protected Label lblJmeno;
         protected Label lblRC;

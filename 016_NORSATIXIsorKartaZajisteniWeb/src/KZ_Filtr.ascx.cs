@@ -22,10 +22,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 {
   public partial class KZ_Filtr : Controls.KZ_Filtr_AppUserControl<KZ_ZakladniEntita>
   {
-        public override void GetData(ref KZ_ZakladniEntita entity)
-        {
-        }
-
+    public override void GetData(ref KZ_ZakladniEntita entity)
+    {
+    }
 
     #region Properties
 

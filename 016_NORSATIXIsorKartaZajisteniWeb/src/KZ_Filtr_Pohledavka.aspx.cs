@@ -10,10 +10,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 {
 	public partial class KZ_Filtr_Pohledavka : KZ_Filtr_AppUserControl<Pohledavka>
 	{
-        public override void GetData(ref Pohledavka entity)
-        {
-        }
-
+		public override void GetData(ref Pohledavka entity)
+		{
+		}
 
 		#region Events
 

@@ -14,10 +14,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 {
 	public partial class KZ_Filtr_VecMovita : KZ_Filtr_AppUserControl<Movitost>
 	{
-        public override void GetData(ref Movitost entity)
-        {
-        }
-
+		public override void GetData(ref Movitost entity)
+		{
+		}
 
 		#region Events
 		protected void ddlKategorie_onselectedindexchanged(object sender, EventArgs e)

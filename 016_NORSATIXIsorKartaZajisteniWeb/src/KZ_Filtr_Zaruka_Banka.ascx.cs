@@ -21,7 +21,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
         {
         }
 
-
         protected System.Web.UI.WebControls.Label lblTypBanky;
         protected System.Web.UI.WebControls.PlaceHolder phBankaDropDownLabel;
         protected System.Web.UI.WebControls.Label lblBanka;

@@ -16,7 +16,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
         {
         }
 
-
         protected System.Web.UI.WebControls.Label lblPrijmeni;
         protected System.Web.UI.WebControls.Label lblJmeno;
         protected System.Web.UI.WebControls.Label lblRCICO;

@@ -21,7 +21,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
         }
 
-
         #region Fields
         #region Properties
 

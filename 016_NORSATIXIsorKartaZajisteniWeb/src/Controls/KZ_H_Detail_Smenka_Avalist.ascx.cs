@@ -20,8 +20,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             Bind(actualEntity);
         }
 
-
-
         protected void Page_Load(object sender, EventArgs e)
         {
             SetScreenMode();

@@ -12,7 +12,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
         }
 
-
         readonly private int PanelHeight = 1000;
         readonly private int PanelItemsCount = 20;
 

@@ -14,7 +14,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
         }
 
-
         #region Constants
 
         private readonly int PanelHeight = 1000;  //výška je definovaná v pixelech

@@ -82,12 +82,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls.Obecne
             _popupWindow.Initialize();
         }
 
+        private bool hledaniVSablone;
+
         /// <summary>
         /// Controls inside the template sit in a child naming container, so they are searched there
         /// too when the normal lookup finds nothing.
         /// </summary>
-        private bool hledaniVSablone;
-
         public override Control FindControl(string id)
         {
             Control ctrl = base.FindControl(id);

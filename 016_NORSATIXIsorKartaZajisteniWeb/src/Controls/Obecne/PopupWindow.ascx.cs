@@ -59,12 +59,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls.Obecne
             popupExtender.Hide();
         }
 
+        private bool hledaniVSablone;
+
         /// <summary>
         /// Falls back to the template container so callers can reach controls declared inside
         /// PopupContent by their plain id.
         /// </summary>
-        private bool hledaniVSablone;
-
         public override Control FindControl(string id)
         {
             Control control = base.FindControl(id);

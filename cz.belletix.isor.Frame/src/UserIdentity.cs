@@ -18,8 +18,9 @@ namespace cz.belletix.isor.Frame
         public string ShortName { get; set; }
         /// <summary>Prihlasovaci jmeno, jak je v RM_USER.AUTHNAME.</summary>
         public string AuthName { get; set; }
-        /// <summary>Jmeno a prijmeni.</summary>
+        /// <summary>Prijmeni a jmeno (tak je cte TrezorItem.Continue a vraci UserDb.GetUserName).</summary>
         public string Name { get; set; }
+        /// <summary>Jmeno a prijmeni (zahlavi portalu).</summary>
         public string DisplayName { get; set; }
         /// <summary>Kod jazyka uzivatele (RM_LANGUAGE.MSLANGCODE), napr. "cs-CZ".</summary>
         public string LangCode { get; set; }
@@ -73,8 +74,8 @@ namespace cz.belletix.isor.Frame
             user.IdUser = Convert.ToInt32(dr["IdUser"]);
             user.AuthName = dr["AuthName"].ToString();
             user.ShortName = authName;
-            user.Name = (dr["FirstName"].ToString() + " " + dr["Surname"].ToString()).Trim();
-            user.DisplayName = user.Name;
+            user.Name = (dr["Surname"].ToString() + " " + dr["FirstName"].ToString()).Trim();
+            user.DisplayName = (dr["FirstName"].ToString() + " " + dr["Surname"].ToString()).Trim();
             user.LangCode = dr["MsLangCode"].ToString();
             return user;
         }

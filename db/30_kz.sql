@@ -1282,6 +1282,12 @@ select v.id, 501, v.code, v.name from (values
 on conflict (IDUSERGROUP) do nothing;
 delete from RM_USERINGROUP where IDUSER = 1 and IDUSERGROUP between 9101 and 9116;
 insert into RM_USERINGROUP (IDUSER, IDUSERGROUP) select 1, IDUSERGROUP from RM_USERGROUP where IDUSERGROUP between 9101 and 9116;
+-- a second portal user, a loan administrator: the approver a vault envelope is sent on to (TrezorItem.GetNextUsers leaves out the sender)
+insert into RM_USER (IDUSER, AUTHNAME, FIRSTNAME, SURNAME, EMAIL, AUTHBYPASSWORD, IDLANGUAGE)
+values (2, 'schvalovatel', 'Jan', 'Schvalovatel', 'schvalovatel@localhost', 'N', 1)
+on conflict do nothing;
+delete from RM_USERINGROUP where IDUSER = 2 and IDUSERGROUP = 9103;
+insert into RM_USERINGROUP (IDUSER, IDUSERGROUP) values (2, 9103);
 
 -- New cards are offered only the types whose card class the data layer (Zajisteni.GetTypeOfZajisteni) and the
 -- screens (ControlTypeHelper, by group and type) agree on; the other types stay for searching and loading.

@@ -26,7 +26,7 @@
     <asp:Button ID="btnBack" runat="server" Text="Back" CausesValidation="false" OnClick="btnBack_Click" />
     <asp:Panel ID="pState" runat="server"></asp:Panel>
     <asp:Literal ID="lState" runat="server" />
-    <asp:DataGrid ID="dgState" runat="server" OnInit="dgState_Init" OnItemDataBound="dgState_ItemDataBound"><Columns><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglDocumentName" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglAuthor" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglDocumentState" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglCreationDate" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:HyperLink ID="hlPDF" runat="server" /></ItemTemplate></asp:TemplateColumn></Columns></asp:DataGrid>
+    <asp:DataGrid ID="dgState" runat="server" AutoGenerateColumns="False" OnInit="dgState_Init" OnItemDataBound="dgState_ItemDataBound"><Columns><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglDocumentName" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglAuthor" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglDocumentState" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:Literal ID="dglCreationDate" runat="server" /></ItemTemplate></asp:TemplateColumn><asp:TemplateColumn><ItemTemplate><asp:HyperLink ID="hlPDF" runat="server" /></ItemTemplate></asp:TemplateColumn></Columns></asp:DataGrid>
     <asp:Panel ID="pAttachment" runat="server"></asp:Panel>
     <asp:Literal ID="lAttachment" runat="server" />
     <asp:TextBox ID="tbAttachment" runat="server" /><br />
@@ -34,10 +34,12 @@
     <asp:FileUpload ID="fuAttachment" runat="server" /><br />
     <asp:Button ID="btnSaveAttachment" runat="server" Text="SaveAttachment" CausesValidation="false" OnClick="btnSaveAttachment_Click" />
     <asp:Button ID="btnCancelAttachment" runat="server" Text="CancelAttachment" CausesValidation="false" OnClick="btnCancelAttachment_Click" />
-    <asp:Panel ID="pSelectNextUser" runat="server"></asp:Panel>
-    <asp:UpdatePanel ID="upSelectNextUser" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-    <asp:DropDownList ID="ddlNextUser" runat="server" /><br />
-    <asp:Button ID="btnSendNextOk" runat="server" Text="SendNextOk" CausesValidation="false" OnClick="btnSendNextOk_Click" />
-    <asp:UpdateProgress ID="prSelectNextUser" runat="server"><ProgressTemplate>Čekejte, prosím...</ProgressTemplate></asp:UpdateProgress>
+    <asp:Panel ID="pSelectNextUser" runat="server" CssClass="kz-popup" style="display: none">
+        <asp:UpdatePanel ID="upSelectNextUser" runat="server" UpdateMode="Conditional"><ContentTemplate>
+            <asp:DropDownList ID="ddlNextUser" runat="server" DataValueField="Id" DataTextField="Name" /><br />
+            <asp:Button ID="btnSendNextOk" runat="server" Text="SendNextOk" CausesValidation="false" OnClick="btnSendNextOk_Click" />
+        </ContentTemplate></asp:UpdatePanel>
+        <asp:UpdateProgress ID="prSelectNextUser" runat="server"><ProgressTemplate>Čekejte, prosím...</ProgressTemplate></asp:UpdateProgress>
+    </asp:Panel>
     <input type="button" id="dummyOk" runat="server" style="display:none" />
-    <ajaxToolkit:ModalPopupExtender ID="exSelectNextUser" runat="server" TargetControlID="dummyOk" PopupControlID="" />
+    <ajaxToolkit:ModalPopupExtender ID="exSelectNextUser" runat="server" TargetControlID="dummyOk" PopupControlID="pSelectNextUser" BackgroundCssClass="kz-popup-bg" />

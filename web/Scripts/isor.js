@@ -37,9 +37,14 @@ function textboxRegExp(tb, expression) {
     return new RegExp(expression).test(tb.value + ch);
 }
 
-// onfocusout: a whole non-negative number of at most maxLength digits.
+// onfocusout: keeps the box to a whole non-negative number of at most maxLength digits; other characters are dropped.
 function onlyNumbersTextBox2(tb, maxLength) {
-    return isorCheck(tb, new RegExp('^\\d{1,' + (maxLength > 0 ? maxLength : '') + '}$'), 'Zadejte celé kladné číslo.');
+    var value = tb.value.replace(/\D/g, '');
+    if (maxLength > 0) value = value.substring(0, maxLength);
+    if (value == tb.value) return true;
+    tb.value = value;
+    alert('Zadejte celé kladné číslo.');
+    return false;
 }
 
 // onfocusout: a whole number, optionally negative.

@@ -8,7 +8,7 @@
     <isor:ExtendedTextBox ID="tbLimit" runat="server" /><br />
     <isor:ExtendedTextBox ID="tbMaturita" runat="server" /><br />
     <isor:ControlModeOverrider ID="cmo" runat="server">
-    <isor:GridViewExtended ID="gvOtazky" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvOtazky_RowDataBound" OnDataBound="gvOtazky_DataBound"><Columns><asp:TemplateField><ItemTemplate><asp:Label ID="lblSkupina" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><asp:Label ID="lblOdpoved" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><isor:ExtendedDropDownList ID="ddlOdpoved" runat="server" /></ItemTemplate></asp:TemplateField></Columns></isor:GridViewExtended>
+    <isor:GridViewExtended ID="gvOtazky" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvOtazky_RowDataBound" OnDataBound="gvOtazky_DataBound"><Columns><asp:BoundField HeaderText="Otázka" DataField="OtazkaHtml" HtmlEncode="false" /><asp:TemplateField><ItemTemplate><asp:Label ID="lblSkupina" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><asp:Label ID="lblOdpoved" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><isor:ExtendedDropDownList ID="ddlOdpoved" runat="server" /></ItemTemplate></asp:TemplateField></Columns></isor:GridViewExtended>
     </isor:ControlModeOverrider>
     <isor:IsorButton ID="btnUlozit" runat="server" Text="Ulozit" CausesValidation="false" OnClick="btnUlozit_Click" />
     <asp:HiddenField ID="hfIdLimit" runat="server" /><br />

@@ -21,7 +21,7 @@
     <asp:UpdatePanel ID="UpdatePanel_KZ_Filtr" runat="server" UpdateMode="Conditional"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
     <div id="div_kz_page" runat="server"></div>
     <asp:PlaceHolder ID="phFilter" runat="server">
-        <asp:Label ID="lblTitulek" runat="server" Text="Titulek" />
+        <asp:Label ID="lblTitulek" runat="server" />
         <asp:Label ID="lblDluznik" runat="server" Text="Dluznik" />
         <kz:IdentifikaceOsoby ID="ucIdentifikaceOsobyDluznika" runat="server" />
         <asp:Label ID="lblPoskytovatel" runat="server" Text="Poskytovatel" />
@@ -55,13 +55,13 @@
         <kz:KZ_Filtr_Zaruka_Financni ID="ucFiltrZarukaFinancni" runat="server" />
         <kz:KZ_Filtr_Zaruka_Statni ID="ucFiltrZarukaStatni" runat="server" />
         <kz:KZ_Filtr_Zaruka_StatniInstituce ID="ucFiltrZarukaStatniInstituce" runat="server" />
-        <asp:Label ID="lblMess" runat="server" Text="Mess" />
+        <asp:Label ID="lblMess" runat="server" />
         <asp:Button ID="btnOK" runat="server" Text="OK" CausesValidation="false" OnClick="btnOK_Click" />
         <asp:Button ID="btnNova" runat="server" Text="Nova" CausesValidation="false" OnClick="btnNova_Click" />
         <asp:Button ID="btnZpet" runat="server" Text="Zpet" CausesValidation="false" OnClick="btnZpet_Click" />
     </asp:PlaceHolder>
     <asp:PlaceHolder ID="phPrehled" runat="server">
         <kz:KZ_Prehled ID="kz_prehled" runat="server" OnBackClicked="kz_prehled_onbackclicked" OnSelectedCard="kz_prehled_SelectedCard" OnNovaClicked="kz_prehled_onnovaclicked" OnDataNeeded="kz_prehled_DataNeeded" />
-        <asp:Label ID="lblMessPrehled" runat="server" Text="Mess prehled" />
+        <asp:Label ID="lblMessPrehled" runat="server" />
     </asp:PlaceHolder>
     <asp:UpdateProgress ID="UpdateProgress_KZ_Filtr" runat="server"><ProgressTemplate>Čekejte, prosím...</ProgressTemplate></asp:UpdateProgress>

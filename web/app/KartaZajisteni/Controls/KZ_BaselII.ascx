@@ -12,7 +12,7 @@
             <asp:Label ID="lblTvrdeOtazky" runat="server" Text="Tvrde otazky" />
             <isor:ControlModeOverrider ID="cmoTvrdeOtazky" runat="server"></isor:ControlModeOverrider>
             <isor:GridViewExtended ID="gvTvrdeOtazky" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvTvrdeOtazky_RowDataBound" OnDataBound="gvTvrdeOtazky_DataBound"><Columns><asp:BoundField HeaderText="Otázka" DataField="OtazkaHtml" HtmlEncode="false" /><asp:TemplateField><ItemTemplate><asp:Label ID="lblSkupina" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><asp:Label ID="lblOdpoved" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><isor:ExtendedDropDownList ID="ddlOdpoved" runat="server" /></ItemTemplate></asp:TemplateField></Columns></isor:GridViewExtended>
-            <asp:Label ID="lblTORes" runat="server" Text="Tores" />
+            <asp:Label ID="lblTORes" runat="server" />
             <isor:IsorButton ID="btnUlozitTvrdeOtazky" runat="server" Text="UlozitTvrdeOtazky" CausesValidation="false" OnClick="btnUlozitTvrdeOtazky_Click" />
             <isor:IsorButton ID="btnZmenitTvrdeOtazky" runat="server" Text="ZmenitTvrdeOtazky" CausesValidation="false" OnClick="btnZmenitTvrdeOtazky_Click" />
             <isor:IsorButton ID="btnZpetTvrdeOtazky" runat="server" Text="ZpetTvrdeOtazky" CausesValidation="false" OnClick="btnZpetTvrdeOtazky_Click" />

@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
+using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Portal.Tests.KZ
 {
     /// <summary>
-    /// The collateral-card application (part 016) in the portal frame: one test per job of issue 8.
+    /// The collateral-card application (part 016) in the portal frame: one test per job of issues 8 and 16.
     /// </summary>
     [Collection("Portal")]
     public class KzJobsTests
@@ -269,6 +272,52 @@ namespace Portal.Tests.KZ
             Assert.Matches("value=\"27\"[^>]*Repeater_Diskont\\$ctl00\\$TextBox_AA", reloaded.Body);
         }
 
+        [Fact]
+        public void RealEstateCardKeepsItsSheetAndParcelAndTheDuplicityScreenFindsASecondCardOnIt()
+        {
+            KzBrowser first = NewRealEstateCard("KZ nemovitost A " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            KzBrowser second = NewRealEstateCard("KZ nemovitost B " + Guid.NewGuid().ToString("N").Substring(0, 8));
+
+            KzBrowser duplicity = new KzBrowser(portal).Get(Frame + "KZ_Duplicity.ascx&IdZajisteni=" + CardId(second));
+
+            Assert.Matches("lblLv_0\">123<", first.Body);
+            Assert.Matches("lblParcela_0\">123/4<", first.Body);
+            Assert.Equal(200, duplicity.StatusCode);
+            Assert.Contains(first.Value("txtKodZajisteni"), duplicity.Text);
+        }
+
+        [Fact]
+        public void VaultItemIsSentOnToTheApproverWithItsPdfAsTheDmsDocumentsVersion()
+        {
+            string id = CardId(NewBillCard("KZ obalka dal " + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Trezor_Item.ascx&IdZajisteni=" + id);
+            b.Click("btnSave", new Dictionary<string, string> { { "tbDescr", "Obalka k odeslani" } }).Click("btnContinue");
+            Upload(b, "btnSaveAttachment", "fuAttachment", "obalka.pdf", Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"));
+            b.Get(b.Url.Substring(portal.BaseUrl.Length));
+
+            // the popup lists the other users of the vault roles: the seeded loan administrator (db/30_kz.sql), who may then complete it
+            b.Click("btnSendNext").Click("btnSendNextOk");
+            Match pdf = Regex.Match(b.Body, "href=\"https?://[^/\"]+/([^\"]*versionId=\\d+)\"");
+
+            Assert.Contains("btnComplete", portal.Get(b.Url.Substring(portal.BaseUrl.Length), "schvalovatel").Body);
+            Assert.True(pdf.Success, "no DMS version");
+            Assert.StartsWith("%PDF", portal.Get(WebUtility.HtmlDecode(pdf.Groups[1].Value)).Body);
+        }
+
+        [Fact]
+        public void SupervisionTabListsTheCardsSupervisionLinkedToItsProtocol()
+        {
+            string id = CardId(NewRealEstateCard("KZ supervize " + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            // supervisions come from the valuation system (KartaZajisteniServices.SetSupervise), written here as it writes them
+            Psql("insert into SUPERVIZE (ID_SUPERVIZE, ZAJISTENI_ID, DATUM, KOD_DOKLADU, ID_DOKLADU, OBVYKLA_CENA, OBVYKLA_CENA_BUDOUCI, OBVYKLA_CENA_BUDOUCI_MIN,"
+                + " PODMINKY_PLATNOSTI_CENY, VHODNOST_ZASTAVY, VERZE_KARTY, DISKONT_PERC, ISACTIVE) values (nextval('KZ_RAW_SEQ'), :id, now(), 'SUP/' || :id, 4711,"
+                + " 2500000, 2600000, 2400000, 'bez podminek', 0, 1, 20, 1);", id);
+
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + id).Link("lnkSupervize");
+
+            Assert.Matches("IdDocument=4711&amp;PgUrl=Mimemex/ValuationSupervisionProtocolView.ascx\">SUP/" + id + "<", b.Body);
+        }
+
         /// <summary>New card (default: group Ostatní 8, type 2203) saved from KZ_Zalozky; returns the reopened detail.</summary>
         private KzBrowser NewCard(string name, string skupina = "8", string typ = "2203", Dictionary<string, string> fields = null)
         {
@@ -291,6 +340,65 @@ namespace Portal.Tests.KZ
             b.Click("btnVybratPartnery", new Dictionary<string, string> { { "selectorRadioButton", "0" } });
             b.Link("lnkZakladniInformace");
             return b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", name }, { "txtVystavceNazevPrijmeni", "Klient a.s." }, { "txtIdVystavce", "1001" } });
+        }
+
+        /// <summary>A real-estate card (group 3, flat 2060) with title-deed sheet 123 in Nové Město (db/30_kz.sql) and parcel 123/4 on it; returns the reopened detail.</summary>
+        private KzBrowser NewRealEstateCard(string name)
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No");
+            b.Select("ddlSkupinaZajisteni", "3");
+            b.Select("ddlTypZajisteni", "2060");
+            b.Click("btnAddLv").Select("ddlKraj", "2501").Select("ddlOkres", "2511").Select("ddlObec", "2521");
+            b.Click("KZ_LV_popup$btnSave", new Dictionary<string, string> { { "ddlKatastr", "2531" }, { "tbLv", "123" } });
+            // the sheet's new-parcel row: the type posts back, the typed number and register go with the next posts, then Add
+            b.Select("ddlTyp", "P").Select("tbParcela", "123/4").Select("ddlEvidence", "PK").Link("lbInsert");
+            return b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", name } });
+        }
+
+        /// <summary>Clicks buttonId with a file chosen in the upload field fileId, posted as a browser posts a form with a file (multipart/form-data).</summary>
+        private static void Upload(KzBrowser b, string buttonId, string fileId, string fileName, byte[] content)
+        {
+            Dictionary<string, string> form = PortalPage.Fields(b.Body);
+            form[b.Name(buttonId)] = "x";
+            form["__EVENTTARGET"] = form["__EVENTARGUMENT"] = "";
+            string boundary = "kz" + Guid.NewGuid().ToString("N");
+            StringBuilder head = new StringBuilder();
+            foreach (KeyValuePair<string, string> f in form)
+                head.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+            head.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + b.Name(fileId) + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/pdf\r\n\r\n");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(b.Url);
+            request.Method = "POST";
+            request.ContentType = "multipart/form-data; boundary=" + boundary;
+            using (Stream s = request.GetRequestStream())
+            {
+                byte[] part = Encoding.UTF8.GetBytes(head.ToString());
+                s.Write(part, 0, part.Length);
+                s.Write(content, 0, content.Length);
+                part = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
+                s.Write(part, 0, part.Length);
+            }
+            using (request.GetResponse())
+            {
+            }
+        }
+
+        /// <summary>Runs SQL in the portal's database as CaBrowser.Seed loads its seed (psql), with :id the given id.</summary>
+        private static void Psql(string sql, string id)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("psql", "-h localhost -U isor -d isor -q -v ON_ERROR_STOP=1 -v id=" + long.Parse(id));
+            info.EnvironmentVariables["PGPASSWORD"] = "isor";
+            info.UseShellExecute = false;
+            info.RedirectStandardInput = true;
+            info.RedirectStandardError = true;
+            using (Process p = Process.Start(info))
+            {
+                p.StandardInput.WriteLine(sql);
+                p.StandardInput.Close();
+                string error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new InvalidOperationException(error);
+            }
         }
 
         /// <summary>Answers "Yes" to every question the grid offers a drop-down for.</summary>

@@ -1294,14 +1294,3 @@ insert into RM_USERINGROUP (IDUSER, IDUSERGROUP) values (2, 9103);
 update CISELNIK set PLATNOST_DO = timestamp '2000-01-02' where CIS_TYP = 'TYP_ZAJISTENI' and not (
   CIS_ID between 2021 and 2031 or CIS_ID between 2045 and 2053 or CIS_ID between 2058 and 2078 or CIS_ID between 2094 and 2101
   or CIS_ID between 2121 and 2130 or CIS_ID between 2138 and 2143 or CIS_ID between 2168 and 2185 or CIS_ID between 2195 and 2205);
-
--- A card's version validity is an Oracle DATE (whole seconds): the code compares it with to_date literals of the
--- value it read back (DataHelper.GetDBDateTimeFormated), so it is stored truncated to the second as there.
-create or replace function ZAJISTENI_HISTORIE_SECONDS() returns trigger as $$
-begin
-  new.HISTORIE_PLATNOST_OD := date_trunc('second', new.HISTORIE_PLATNOST_OD);
-  new.HISTORIE_PLATNOST_DO := date_trunc('second', new.HISTORIE_PLATNOST_DO);
-  return new;
-end $$ language plpgsql;
-create trigger ZAJISTENI_HISTORIE_SECONDS before insert or update on ZAJISTENI
-  for each row execute function ZAJISTENI_HISTORIE_SECONDS();

@@ -128,7 +128,7 @@ http {{
 	{
 		public int IdUser { get { return 1; } }
 		public string ShortName { get { return "isor"; } }
-		public string Name { get { return "Portál Uživatel"; } }
+		public string Name { get { return "Uživatel Portál"; } }
 
 		private static readonly object webInit = InitWeb();
 

@@ -100,7 +100,7 @@ namespace Portal.Tests
 
         private static string FindRepoRoot()
         {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(typeof(PortalFixture).Assembly.Location));
             while (dir != null && !File.Exists(Path.Combine(dir.FullName, "start")))
                 dir = dir.Parent;
             if (dir == null)

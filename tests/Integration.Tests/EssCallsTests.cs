@@ -46,19 +46,7 @@ namespace Integration.Tests
         [Fact]
         public void UploadedApplicationGetsTheIdTheEsbStored()
         {
-            uploadApplicationRequest request = new uploadApplicationRequest
-            {
-                Customer = new uploadApplicationRequestCustomer
-                {
-                    PartyID = "1001",
-                    ApplicationContainer = new uploadApplicationRequestCustomerApplicationContainer
-                    {
-                        Application = new uploadApplicationRequestCustomerApplicationContainerApplication { RBOpportunityID = "OPP-1001-2", Name = "Overdraft 2027" }
-                    }
-                }
-            };
-
-            Assert.True(P11125_Calls.PELNOTEC_00011_UploadApplication("cs-CZ", request, out string result, out string id), result);
+            Assert.True(P11125_Calls.PELNOTEC_00011_UploadApplication("cs-CZ", Application("OPP-1001-2", "Overdraft 2027"), out string result, out string id), result);
             Assert.Equal(1, Sql.Long("with d as (delete from ESB_APPLICATION where RBAPPLICATIONID = @id and PARTYID = 1001 and RBOPPORTUNITYID = 'OPP-1001-2' returning 1) select count(*) from d",
                 "id", long.Parse(id)));
         }
@@ -66,21 +54,25 @@ namespace Integration.Tests
         [Fact]
         public void UploadForAnUnknownOpportunityComesBackWithTheEsbsCodeAndText()
         {
-            uploadApplicationRequest request = new uploadApplicationRequest
+            Assert.False(P11125_Calls.PELNOTEC_00011_UploadApplication("cs-CZ", Application("OPP-1001-9", "Unknown"), out string result, out string id));
+            Assert.Equal("ESB_BAD_REQUEST: Opportunity 'OPP-1001-9' of party 1001 not found", result);
+            Assert.Equal(string.Empty, id);
+        }
+
+        /// <summary>An application of party 1001 for the opportunity given.</summary>
+        private static uploadApplicationRequest Application(string opportunityId, string name)
+        {
+            return new uploadApplicationRequest
             {
                 Customer = new uploadApplicationRequestCustomer
                 {
                     PartyID = "1001",
                     ApplicationContainer = new uploadApplicationRequestCustomerApplicationContainer
                     {
-                        Application = new uploadApplicationRequestCustomerApplicationContainerApplication { RBOpportunityID = "OPP-1001-9", Name = "Unknown" }
+                        Application = new uploadApplicationRequestCustomerApplicationContainerApplication { RBOpportunityID = opportunityId, Name = name }
                     }
                 }
             };
-
-            Assert.False(P11125_Calls.PELNOTEC_00011_UploadApplication("cs-CZ", request, out string result, out string id));
-            Assert.Equal("ESB_BAD_REQUEST: Opportunity 'OPP-1001-9' of party 1001 not found", result);
-            Assert.Equal(string.Empty, id);
         }
 
         [Fact]

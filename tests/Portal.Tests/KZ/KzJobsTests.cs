@@ -104,9 +104,7 @@ namespace Portal.Tests.KZ
         [Fact]
         public void MovableCardOffersTheCategoriesOfItsType()
         {
-            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No&KodUloha=KZ");
-            b.Select("ddlSkupinaZajisteni", "2");
-            b.Select("ddlTypZajisteni", "2053");
+            KzBrowser b = NewCardForm("2", "2053", "KZ");
             b.Select("ddlKategorieMovitehoMajetku", "217");
 
             b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", "KZ movitost" } });
@@ -120,9 +118,7 @@ namespace Portal.Tests.KZ
         [Fact]
         public void GuaranteeOfAnOtherBankAsksForTheBankFoundInTheRegister()
         {
-            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No&KodUloha=KZ");
-            b.Select("ddlSkupinaZajisteni", "7");
-            b.Select("ddlTypZajisteni", "2168");
+            KzBrowser b = NewCardForm("7", "2168", "KZ");
 
             b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", "KZ zaruka" }, { "ddlTypBanky", "205" } });
 
@@ -135,9 +131,7 @@ namespace Portal.Tests.KZ
         [Fact]
         public void CoDebtorPickedFromTheRegisterIsSavedOnTheGuarantee()
         {
-            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No&KodUloha=KZ");
-            b.Select("ddlSkupinaZajisteni", "7");
-            b.Select("ddlTypZajisteni", "2184");
+            KzBrowser b = NewCardForm("7", "2184", "KZ");
             b.Click("btnVyhledatSpoludluznika$ctl01$KZ_Partner_Vyber1$btnVyhledat", new Dictionary<string, string> { { "btnVyhledatSpoludluznika$ctl01$KZ_Partner_Vyber1$tbNazevPrijmeni", "Klient" } });
             b.Click("btnVyhledatSpoludluznika$ctl01$KZ_Partner_Vyber1$btnVybratPartnery", new Dictionary<string, string> { { "selectorRadioButton", "0" } });
 
@@ -318,12 +312,18 @@ namespace Portal.Tests.KZ
             Assert.Matches("IdDocument=4711&amp;PgUrl=Mimemex/ValuationSupervisionProtocolView.ascx\">SUP/" + id + "<", b.Body);
         }
 
+        /// <summary>The new-card form of KZ_Zalozky with group skupina and type typ chosen, opened under the task kodUloha where one is given.</summary>
+        private KzBrowser NewCardForm(string skupina, string typ, string kodUloha = null)
+        {
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No" + (kodUloha == null ? "" : "&KodUloha=" + kodUloha));
+            b.Select("ddlSkupinaZajisteni", skupina);
+            return b.Select("ddlTypZajisteni", typ);
+        }
+
         /// <summary>New card (default: group Ostatní 8, type 2203) saved from KZ_Zalozky; returns the reopened detail.</summary>
         private KzBrowser NewCard(string name, string skupina = "8", string typ = "2203", Dictionary<string, string> fields = null)
         {
-            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No");
-            b.Select("ddlSkupinaZajisteni", skupina);
-            b.Select("ddlTypZajisteni", typ);
+            KzBrowser b = NewCardForm(skupina, typ);
             fields = fields ?? new Dictionary<string, string>();
             fields["txtNazev"] = name;
             return b.Click("btnUlozit", fields);
@@ -332,9 +332,7 @@ namespace Portal.Tests.KZ
         /// <summary>A bill of the issuer type (SM_Vystavce_BS) whose provider is picked in the providers tab (the register's client of db/25_services.sql).</summary>
         private KzBrowser NewBillCard(string name)
         {
-            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No");
-            b.Select("ddlSkupinaZajisteni", "6");
-            b.Select("ddlTypZajisteni", "2139");
+            KzBrowser b = NewCardForm("6", "2139");
             b.Link("lnkPoskytovatele");
             b.Click("btnVyhledat", new Dictionary<string, string> { { "tbNazevPrijmeni", "Klient" } });
             b.Click("btnVybratPartnery", new Dictionary<string, string> { { "selectorRadioButton", "0" } });
@@ -345,9 +343,7 @@ namespace Portal.Tests.KZ
         /// <summary>A real-estate card (group 3, flat 2060) with title-deed sheet 123 in Nové Město (db/30_kz.sql) and parcel 123/4 on it; returns the reopened detail.</summary>
         private KzBrowser NewRealEstateCard(string name)
         {
-            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&mode=1&n=1&InvokedFromMenu=No");
-            b.Select("ddlSkupinaZajisteni", "3");
-            b.Select("ddlTypZajisteni", "2060");
+            KzBrowser b = NewCardForm("3", "2060");
             b.Click("btnAddLv").Select("ddlKraj", "2501").Select("ddlOkres", "2511").Select("ddlObec", "2521");
             b.Click("KZ_LV_popup$btnSave", new Dictionary<string, string> { { "ddlKatastr", "2531" }, { "tbLv", "123" } });
             // the sheet's new-parcel row: the type posts back, the typed number and register go with the next posts, then Add

@@ -356,9 +356,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
 
                 // zajdi suma HrlCZK a přepiš ji do zajištění
                 List<LimitDluznik> limityDlusniciNow = zajisteni.DejLimityADluzniky(zajisteni.Id, now, codeLanguage);
-                // When no rows are valid at now, HrlCZK keeps its previous value instead of
-                // becoming zero. Sum over nullable values skips nulls.
-                if (!Object.ReferenceEquals(limityDlusniciNow, null) && limityDlusniciNow.Count > 0)
+                // Sum over nullable values skips nulls, and no valid rows give zero.
+                if (!Object.ReferenceEquals(limityDlusniciNow, null))
                 {
                     zajisteni.HrlCZK = limityDlusniciNow.Sum(ld => ld.HrlCzk);
                 }
@@ -450,9 +449,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     // Unknown or non-positive ids are skipped without an error.
                     if (limitDluznik != null)
                     {
-                        // Removal only ends validity at now, so the row stays in history. It then
-                        // drops out of DejLimityADluzniky at now, assuming that check is inclusive
-                        // of PLATNOST_DO.
+                        // Removal only ends validity at now, so the row stays in history. The HRL
+                        // sum below looks one second ahead, past PLATNOST_DO = now.
                         limitDluznik.PlatnostDo = now;
                         if (limitDluznik.HodnotaCZK != null)
                         {
@@ -469,8 +467,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 }
 
                 // zajdi suma HrlCZK a přepiš ji do zajištění
-                List<LimitDluznik> limityDlusniciNow = zajisteni.DejLimityADluzniky(zajisteni.Id, now, codeLanguage);
-                if (!Object.ReferenceEquals(limityDlusniciNow, null) && limityDlusniciNow.Count > 0)
+                List<LimitDluznik> limityDlusniciNow = zajisteni.DejLimityADluzniky(zajisteni.Id, now.AddSeconds(1), codeLanguage);
+                if (!Object.ReferenceEquals(limityDlusniciNow, null))
                 {
                     zajisteni.HrlCZK = limityDlusniciNow.Sum(ld => ld.HrlCzk);
                 }

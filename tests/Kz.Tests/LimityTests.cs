@@ -69,7 +69,10 @@ namespace Kz.Tests
                 new List<CollLimitsZajisteniLimityDluzniciSimple> { new CollLimitsZajisteniLimityDluzniciSimple { IdZajisteni = id, LimityDluznici = new List<long> { limity[0].Id } } }, "CZ");
 
             Assert.Null(ret.ReturnValue);
-            Assert.Empty(LimitDluznikBll.GetLimityDluzniciByIdZajisteni(Karta.Db, ret.seznamAktualnichIdZajisteni.Single(), false, "CZ"));
+            var bezLimitu = ObjectFactory.GetZajisteni(Karta.Db, ret.seznamAktualnichIdZajisteni.Single(), "CZ");
+            Assert.Equal(0m, bezLimitu.HrlCZK);
+            Assert.Equal(1000000m, bezLimitu.ArvCZK);
+            Assert.Empty(LimitDluznikBll.GetLimityDluzniciByIdZajisteni(Karta.Db, bezLimitu.Id, false, "CZ"));
             Assert.NotNull(Assert.Single(LimitDluznikBll.GetLimityDluzniciByIdZajisteni(Karta.Db, id, true, "CZ")).PlatnostDo);
         }
 

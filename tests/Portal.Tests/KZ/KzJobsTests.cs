@@ -144,20 +144,29 @@ namespace Portal.Tests.KZ
         [Fact]
         public void HistoryTabListsTheVersionsAndItsPageComparesThemSideBySide()
         {
-            KzBrowser b = NewCard("KZ historie " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            // a receivable (group 4) has the Basel II questions: answered Yes, verified, then No in its new version
+            KzBrowser b = NewCard("KZ historie " + Guid.NewGuid().ToString("N").Substring(0, 8), "4", "2101");
             string kod = b.Value("txtKodZajisteni");
+            b.Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + CardId(b) + "&KZTab=baselii").Click("btnZmenitTvrdeOtazky");
+            b.Click("btnUlozitTvrdeOtazky", Answers(b, "gvTvrdeOtazky", "1"));
             b.Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&idZajisteni=" + CardId(b)).Click("btnOverit");
-            b.Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&idZajisteni=" + CardId(b)).Click("btnZneplatnit");
+            b.Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&idZajisteni=" + CardId(b)).Click("btnNovaVerze");
+            b.Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + CardId(b) + "&KZTab=baselii").Click("btnZmenitTvrdeOtazky");
+            b.Click("btnUlozitTvrdeOtazky", Answers(b, "gvTvrdeOtazky", "0"));
 
-            b.Link("lnkHistorie");
+            b.Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + CardId(b)).Link("lnkHistorie");
             string dialog = Regex.Match(WebUtility.HtmlDecode(b.Body), "showModalDialog\\('/(app/KartaZajisteni/Pages/KZ_Historie\\.aspx\\?[^']*)'").Groups[1].Value;
             KzBrowser page = new KzBrowser(portal).Get(dialog);
+            string detail = page.Text;
+            page.Link("lnkBasel2");
 
             Assert.Contains(kod + " / 2", b.Text);
             Assert.Contains(kod + " / 1", b.Text);
+            Assert.Contains("value=\"Rozpracovaná\"", detail);
+            Assert.Contains("value=\"Ověřená\"", detail);
             Assert.Equal(200, page.StatusCode);
-            Assert.Contains("value=\"Zneplatněná ověřená\"", page.Text);
-            Assert.Contains("value=\"Ověřená\"", page.Text);
+            // the question, its new answer and its old one, marked as changed
+            Assert.Matches("Je zástavní právo právně vymahatelné\\?</td><td>[^<]*</td><td>[^<]*</td><td[^>]*>No</td><td style=\"background-color:#FFDAB9;\">Yes<", page.Text);
         }
 
         [Fact]
@@ -397,12 +406,12 @@ namespace Portal.Tests.KZ
             }
         }
 
-        /// <summary>Answers "Yes" to every question the grid offers a drop-down for.</summary>
-        private static Dictionary<string, string> Answers(KzBrowser b, string grid)
+        /// <summary>Answers "Yes" (answer "1"; "0": "No") to every question the grid offers a drop-down for.</summary>
+        private static Dictionary<string, string> Answers(KzBrowser b, string grid, string answer = "1")
         {
             Dictionary<string, string> answers = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(b.Body, "name=\"[^\"]*\\$(" + grid + "\\$\\w+\\$ddlOdpoved)\""))
-                answers[m.Groups[1].Value] = "1";
+                answers[m.Groups[1].Value] = answer;
             return answers;
         }
 

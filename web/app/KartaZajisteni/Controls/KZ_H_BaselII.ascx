@@ -6,11 +6,11 @@
     <asp:PlaceHolder ID="phBaselII" runat="server">
         <asp:Panel ID="panTvrdeOtazky" runat="server">
             <asp:Label ID="lblTvrdeOtazky" runat="server" Text="Tvrde otazky" />
-            <isor:GridViewExtended ID="gvTvrdeOtazky" runat="server" OnRowDataBound="gvTvrdeOtazky_RowDataBound" />
+            <isor:GridViewExtended ID="gvTvrdeOtazky" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvTvrdeOtazky_RowDataBound"><Columns><asp:BoundField HeaderText="Otázka" DataField="OtazkaHtml" HtmlEncode="false" /><asp:BoundField HeaderText="Zdroj" DataField="Zdroj" /><asp:BoundField HeaderText="Odpovědnost" DataField="Odpovednost" /><asp:BoundField HeaderText="Odpověď" DataField="OdpovedNew" /><asp:BoundField HeaderText="Původní odpověď" DataField="OdpovedOld" /></Columns></isor:GridViewExtended>
         </asp:Panel>
         <asp:Panel ID="panLimity" runat="server">
             <asp:Label ID="lblLimity" runat="server" Text="Limity" />
-            <isor:GridViewExtended ID="gvLimity" runat="server" AutoGenerateColumns="false" OnRowCommand="gvLimity_RowCommand" OnRowDataBound="gvLimity_RowDataBound"><Columns><asp:TemplateField><ItemTemplate><isor:LinkButtonIsor ID="lbOtazky" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><asp:Label ID="lblSeznam" runat="server" /></ItemTemplate></asp:TemplateField></Columns></isor:GridViewExtended>
+            <isor:GridViewExtended ID="gvLimity" runat="server" AutoGenerateColumns="false" OnRowCommand="gvLimity_RowCommand" OnRowDataBound="gvLimity_RowDataBound"><Columns><asp:TemplateField><ItemTemplate><isor:LinkButtonIsor ID="lbOtazky" runat="server" CommandName="otazky" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><asp:Label ID="lblSeznam" runat="server" /></ItemTemplate></asp:TemplateField></Columns></isor:GridViewExtended>
         </asp:Panel>
     </asp:PlaceHolder>
     <ajaxToolkit:ToolkitScriptManager ID="ToolkitScriptManager1" runat="server" /><br />

@@ -8,4 +8,4 @@
     <isor:HistoryTextBox ID="tbLimit" runat="server" /><br />
     <isor:HistoryTextBox ID="tbMaturita" runat="server" /><br />
     <isor:ControlModeOverrider ID="cmo" runat="server"></isor:ControlModeOverrider>
-    <isor:GridViewExtended ID="gvOtazky" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvOtazky_RowDataBound"><Columns><asp:TemplateField><ItemTemplate><asp:Label ID="lblSkupina" runat="server" /></ItemTemplate></asp:TemplateField><asp:TemplateField><ItemTemplate><asp:Label ID="lblOdpoved" runat="server" /></ItemTemplate></asp:TemplateField></Columns></isor:GridViewExtended>
+    <isor:GridViewExtended ID="gvOtazky" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvOtazky_RowDataBound"><Columns><asp:BoundField HeaderText="Otázka" DataField="OtazkaHtml" HtmlEncode="false" /><asp:BoundField HeaderText="Zdroj" DataField="Zdroj" /><asp:BoundField HeaderText="Odpovědnost" DataField="Odpovednost" /><asp:BoundField HeaderText="Odpověď" DataField="OdpovedNew" /><asp:BoundField HeaderText="Původní odpověď" DataField="OdpovedOld" /></Columns></isor:GridViewExtended>

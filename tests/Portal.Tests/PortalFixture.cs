@@ -66,6 +66,25 @@ namespace Portal.Tests
             }
         }
 
+        /// <summary>Runs sql in the portal's database with psql; options are psql's (e.g. "-v id=5" for :id, "-f file").</summary>
+        public static void Psql(string sql, string options)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("psql", "-h localhost -U isor -d isor -q -v ON_ERROR_STOP=1 " + options);
+            info.EnvironmentVariables["PGPASSWORD"] = "isor";
+            info.UseShellExecute = false;
+            info.RedirectStandardInput = true;
+            info.RedirectStandardError = true;
+            using (Process p = Process.Start(info))
+            {
+                p.StandardInput.WriteLine(sql);
+                p.StandardInput.Close();
+                string error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new InvalidOperationException(error);
+            }
+        }
+
         public void Dispose()
         {
             Start("start stop", false).WaitForExit(30000);

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace Portal.Tests
@@ -35,6 +38,27 @@ namespace Portal.Tests
             foreach (Match m in Regex.Matches(page, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
                 form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
             return form;
+        }
+
+        /// <summary>
+        /// The body a browser posts for a form with a file (multipart/form-data): the fields, then the file chosen in the
+        /// upload field fileField; contentType is the request's Content-Type with its boundary.
+        /// </summary>
+        public static byte[] Multipart(Dictionary<string, string> fields, string fileField, string fileName, byte[] content, out string contentType)
+        {
+            string boundary = "----isor" + Guid.NewGuid().ToString("N");
+            StringBuilder head = new StringBuilder();
+            foreach (KeyValuePair<string, string> f in fields)
+                head.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+            head.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            MemoryStream body = new MemoryStream();
+            byte[] part = Encoding.UTF8.GetBytes(head.ToString());
+            body.Write(part, 0, part.Length);
+            body.Write(content, 0, content.Length);
+            part = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
+            body.Write(part, 0, part.Length);
+            contentType = "multipart/form-data; boundary=" + boundary;
+            return body.ToArray();
         }
 
         /// <summary>Value of the input whose name ends with $id; null when there is no such input.</summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -25,19 +24,7 @@ namespace Portal.Tests.CA
 
         public static void Seed(PortalFixture portal)
         {
-            ProcessStartInfo info = new ProcessStartInfo("psql", "-h localhost -U isor -d isor -q -v ON_ERROR_STOP=1 -f " + Path.Combine(portal.RepoRoot, "tests/Portal.Tests/CA/ca_seed.sql"));
-            info.EnvironmentVariables["PGPASSWORD"] = "isor";
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            info.RedirectStandardError = true;
-            using (Process p = Process.Start(info))
-            {
-                string error = p.StandardError.ReadToEnd();
-                p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                if (p.ExitCode != 0)
-                    throw new InvalidOperationException("ca_seed.sql: " + error);
-            }
+            PortalFixture.Psql("", "-f " + Path.Combine(portal.RepoRoot, "tests/Portal.Tests/CA/ca_seed.sql"));
         }
 
         public static string Screen(long idFolder, string tab = null)
@@ -81,16 +68,11 @@ namespace Portal.Tests.CA
         {
             Dictionary<string, string> f = PortalPage.Fields(Page);
             f[Name(buttonId)] = "x";
-            string boundary = "----ca" + Guid.NewGuid().ToString("N");
-            MemoryStream body = new MemoryStream();
-            foreach (var kv in f)
-                Append(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
-            Append(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Name(fileId) + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            body.Write(content, 0, content.Length);
-            Append(body, "\r\n--" + boundary + "--\r\n");
+            string contentType;
+            byte[] body = PortalPage.Multipart(f, Name(fileId), fileName, content, out contentType);
             HttpWebRequest r = Request("POST");
-            r.ContentType = "multipart/form-data; boundary=" + boundary;
-            Write(r, body.ToArray());
+            r.ContentType = contentType;
+            Write(r, body);
             return Send(r);
         }
 
@@ -133,12 +115,6 @@ namespace Portal.Tests.CA
             r.ContentLength = data.Length;
             using (Stream s = r.GetRequestStream())
                 s.Write(data, 0, data.Length);
-        }
-
-        private static void Append(MemoryStream s, string text)
-        {
-            byte[] b = Encoding.UTF8.GetBytes(text);
-            s.Write(b, 0, b.Length);
         }
 
         private string Send(HttpWebRequest r)

@@ -80,6 +80,19 @@ namespace Portal.Tests.KZ
             return PostBack(new Dictionary<string, string>(), m.Groups[1].Value, null);
         }
 
+        /// <summary>Clicks buttonId with a file chosen in the upload field fileId (a form with a file, multipart/form-data).</summary>
+        public KzBrowser Upload(string buttonId, string fileId, string fileName, byte[] content)
+        {
+            Dictionary<string, string> form = PortalPage.Fields(Body);
+            form[Name(buttonId)] = "x";
+            string contentType;
+            byte[] data = PortalPage.Multipart(form, Name(fileId), fileName, content, out contentType);
+            HttpWebRequest request = WebRequest.Create(Url) as HttpWebRequest;
+            request.Method = "POST";
+            request.ContentType = contentType;
+            return Send(request, data);
+        }
+
         private KzBrowser PostBack(Dictionary<string, string> values, string target, string argument)
         {
             Dictionary<string, string> form = PortalPage.Fields(Body);

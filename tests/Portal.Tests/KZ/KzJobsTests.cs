@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -295,7 +293,7 @@ namespace Portal.Tests.KZ
             string id = CardId(NewBillCard("KZ obalka dal " + Guid.NewGuid().ToString("N").Substring(0, 8)));
             KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Trezor_Item.ascx&IdZajisteni=" + id);
             b.Click("btnSave", new Dictionary<string, string> { { "tbDescr", "Obalka k odeslani" } }).Click("btnContinue");
-            Upload(b, "btnSaveAttachment", "fuAttachment", "obalka.pdf", Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"));
+            b.Upload("btnSaveAttachment", "fuAttachment", "obalka.pdf", Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"));
             b.Get(b.Url.Substring(portal.BaseUrl.Length));
 
             // the popup lists the other users of the vault roles: the seeded loan administrator (db/30_kz.sql), who may then complete it
@@ -312,9 +310,9 @@ namespace Portal.Tests.KZ
         {
             string id = CardId(NewRealEstateCard("KZ supervize " + Guid.NewGuid().ToString("N").Substring(0, 8)));
             // supervisions come from the valuation system (KartaZajisteniServices.SetSupervise), written here as it writes them
-            Psql("insert into SUPERVIZE (ID_SUPERVIZE, ZAJISTENI_ID, DATUM, KOD_DOKLADU, ID_DOKLADU, OBVYKLA_CENA, OBVYKLA_CENA_BUDOUCI, OBVYKLA_CENA_BUDOUCI_MIN,"
+            PortalFixture.Psql("insert into SUPERVIZE (ID_SUPERVIZE, ZAJISTENI_ID, DATUM, KOD_DOKLADU, ID_DOKLADU, OBVYKLA_CENA, OBVYKLA_CENA_BUDOUCI, OBVYKLA_CENA_BUDOUCI_MIN,"
                 + " PODMINKY_PLATNOSTI_CENY, VHODNOST_ZASTAVY, VERZE_KARTY, DISKONT_PERC, ISACTIVE) values (nextval('KZ_RAW_SEQ'), :id, now(), 'SUP/' || :id, 4711,"
-                + " 2500000, 2600000, 2400000, 'bez podminek', 0, 1, 20, 1);", id);
+                + " 2500000, 2600000, 2400000, 'bez podminek', 0, 1, 20, 1);", "-v id=" + long.Parse(id));
 
             KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + id).Link("lnkSupervize");
 
@@ -358,52 +356,6 @@ namespace Portal.Tests.KZ
             // the sheet's new-parcel row: the type posts back, the typed number and register go with the next posts, then Add
             b.Select("ddlTyp", "P").Select("tbParcela", "123/4").Select("ddlEvidence", "PK").Link("lbInsert");
             return b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", name } });
-        }
-
-        /// <summary>Clicks buttonId with a file chosen in the upload field fileId, posted as a browser posts a form with a file (multipart/form-data).</summary>
-        private static void Upload(KzBrowser b, string buttonId, string fileId, string fileName, byte[] content)
-        {
-            Dictionary<string, string> form = PortalPage.Fields(b.Body);
-            form[b.Name(buttonId)] = "x";
-            form["__EVENTTARGET"] = form["__EVENTARGUMENT"] = "";
-            string boundary = "kz" + Guid.NewGuid().ToString("N");
-            StringBuilder head = new StringBuilder();
-            foreach (KeyValuePair<string, string> f in form)
-                head.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-            head.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + b.Name(fileId) + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/pdf\r\n\r\n");
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(b.Url);
-            request.Method = "POST";
-            request.ContentType = "multipart/form-data; boundary=" + boundary;
-            using (Stream s = request.GetRequestStream())
-            {
-                byte[] part = Encoding.UTF8.GetBytes(head.ToString());
-                s.Write(part, 0, part.Length);
-                s.Write(content, 0, content.Length);
-                part = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
-                s.Write(part, 0, part.Length);
-            }
-            using (request.GetResponse())
-            {
-            }
-        }
-
-        /// <summary>Runs SQL in the portal's database as CaBrowser.Seed loads its seed (psql), with :id the given id.</summary>
-        private static void Psql(string sql, string id)
-        {
-            ProcessStartInfo info = new ProcessStartInfo("psql", "-h localhost -U isor -d isor -q -v ON_ERROR_STOP=1 -v id=" + long.Parse(id));
-            info.EnvironmentVariables["PGPASSWORD"] = "isor";
-            info.UseShellExecute = false;
-            info.RedirectStandardInput = true;
-            info.RedirectStandardError = true;
-            using (Process p = Process.Start(info))
-            {
-                p.StandardInput.WriteLine(sql);
-                p.StandardInput.Close();
-                string error = p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                if (p.ExitCode != 0)
-                    throw new InvalidOperationException(error);
-            }
         }
 
         /// <summary>Answers "Yes" (answer "1"; "0": "No") to every question the grid offers a drop-down for.</summary>

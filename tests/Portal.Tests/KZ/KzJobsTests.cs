@@ -280,11 +280,17 @@ namespace Portal.Tests.KZ
             KzBrowser second = NewRealEstateCard("KZ nemovitost B " + Guid.NewGuid().ToString("N").Substring(0, 8));
 
             KzBrowser duplicity = new KzBrowser(portal).Get(Frame + "KZ_Duplicity.ascx&IdZajisteni=" + CardId(second));
+            string listed = duplicity.Text, kod = Regex.Match(duplicity.Body, "lbCode_0\"[^>]*>([^<]*)<").Groups[1].Value;
+            // the row's name link shows that card's sheets and parcels below, its code link opens the card
+            string sheets = new KzBrowser(portal).Get(Frame + "KZ_Duplicity.ascx&IdZajisteni=" + CardId(second)).Link("lbName").Body;
+            duplicity.Link("lbCode");
 
             Assert.Matches("lblLv_0\">123<", first.Body);
             Assert.Matches("lblParcela_0\">123/4<", first.Body);
-            Assert.Equal(200, duplicity.StatusCode);
-            Assert.Contains(first.Value("txtKodZajisteni"), duplicity.Text);
+            Assert.Contains(first.Value("txtKodZajisteni"), listed);
+            Assert.Matches("gvListy\"[\\s\\S]*<td>123</td><td>123/4</td>", sheets);
+            Assert.Contains("KZ_Zalozky.ascx", duplicity.Url);
+            Assert.Equal(kod, duplicity.Value("txtKodZajisteni"));
         }
 
         [Fact]
@@ -308,15 +314,22 @@ namespace Portal.Tests.KZ
         [Fact]
         public void SupervisionTabListsTheCardsSupervisionLinkedToItsProtocol()
         {
-            string id = CardId(NewRealEstateCard("KZ supervize " + Guid.NewGuid().ToString("N").Substring(0, 8)));
-            // supervisions come from the valuation system (KartaZajisteniServices.SetSupervise), written here as it writes them
+            KzBrowser card = NewRealEstateCard("KZ supervize " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string first = CardId(card);
+            card.Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&idZajisteni=" + first).Click("btnOverit");
+            string id = CardId(card.Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&idZajisteni=" + first).Click("btnNovaVerze"));
+            // a supervision of version 1 on version 2; supervisions come from the valuation system (KartaZajisteniServices.SetSupervise), written here as it writes them
             PortalFixture.Psql("insert into SUPERVIZE (ID_SUPERVIZE, ZAJISTENI_ID, DATUM, KOD_DOKLADU, ID_DOKLADU, OBVYKLA_CENA, OBVYKLA_CENA_BUDOUCI, OBVYKLA_CENA_BUDOUCI_MIN,"
                 + " PODMINKY_PLATNOSTI_CENY, VHODNOST_ZASTAVY, VERZE_KARTY, DISKONT_PERC, ISACTIVE) values (nextval('KZ_RAW_SEQ'), :id, now(), 'SUP/' || :id, 4711,"
                 + " 2500000, 2600000, 2400000, 'bez podminek', 0, 1, 20, 1);", "-v id=" + long.Parse(id));
 
             KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + id).Link("lnkSupervize");
+            string tab = b.Body;
+            b.Link("lbVerzeKarty");
 
-            Assert.Matches("IdDocument=4711&amp;PgUrl=Mimemex/ValuationSupervisionProtocolView.ascx\">SUP/" + id + "<", b.Body);
+            Assert.Matches("IdDocument=4711&amp;PgUrl=Mimemex/ValuationSupervisionProtocolView.ascx\">SUP/" + id + "<", tab);
+            Assert.Equal(first, CardId(b));
+            Assert.Equal("1", b.Value("txtVerze"));
         }
 
         /// <summary>The new-card form of KZ_Zalozky with group skupina and type typ chosen, opened under the task kodUloha where one is given.</summary>

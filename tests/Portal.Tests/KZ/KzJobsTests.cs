@@ -282,7 +282,7 @@ namespace Portal.Tests.KZ
             KzBrowser duplicity = new KzBrowser(portal).Get(Frame + "KZ_Duplicity.ascx&IdZajisteni=" + CardId(second));
             string listed = duplicity.Text, kod = Regex.Match(duplicity.Body, "lbCode_0\"[^>]*>([^<]*)<").Groups[1].Value;
             // the row's name link shows that card's sheets and parcels below, its code link opens the card
-            string sheets = new KzBrowser(portal).Get(Frame + "KZ_Duplicity.ascx&IdZajisteni=" + CardId(second)).Link("lbName").Body;
+            string sheets = duplicity.Link("lbName").Body;
             duplicity.Link("lbCode");
 
             Assert.Matches("lblLv_0\">123<", first.Body);

@@ -253,8 +253,18 @@ namespace NORSATIX.Isor.Checklist.BL
 			// on this object closes every live exception unless the caller fills Exceptions first.
 			mExceptions = new List<long>();
 
-			// Load sets neither the check fields nor mIdConditionTemplate, so they stay null after
-			// loading.
+			// The check fields and mIdConditionTemplate stay null when their columns are NULL.
+			mIdConditionTemplate = row["IDCONDITIONTEMPLATE"] == DBNull.Value ? (long?)null : Convert.ToInt64(row["IDCONDITIONTEMPLATE"]);
+			mFirstCheckIdUser = row["FIRSTCHECKIDUSER"] == DBNull.Value ? (long?)null : Convert.ToInt64(row["FIRSTCHECKIDUSER"]);
+			mFirstCheckUser = row["FIRSTCHECKIDUSER"] == DBNull.Value ? null : row["FIRSTCHECKUSER"].ToString();
+			mFirstCheckIdResult = row["FIRSTCHECKIDRESULT"] == DBNull.Value ? (long?)null : Convert.ToInt64(row["FIRSTCHECKIDRESULT"]);
+			mFirstCheckResult = row["FIRSTCHECKIDRESULT"] == DBNull.Value ? null : row["FIRSTCHECKRESULT"].ToString();
+			mFirstCheckDate = row["FIRSTCHECKDATE"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(row["FIRSTCHECKDATE"]);
+			mSecondCheckIdUser = row["SECONDCHECKIDUSER"] == DBNull.Value ? (long?)null : Convert.ToInt64(row["SECONDCHECKIDUSER"]);
+			mSecondCheckUser = row["SECONDCHECKIDUSER"] == DBNull.Value ? null : row["SECONDCHECKUSER"].ToString();
+			mSecondCheckIdResult = row["SECONDCHECKIDRESULT"] == DBNull.Value ? (long?)null : Convert.ToInt64(row["SECONDCHECKIDRESULT"]);
+			mSecondCheckResult = row["SECONDCHECKIDRESULT"] == DBNull.Value ? null : row["SECONDCHECKRESULT"].ToString();
+			mSecondCheckDate = row["SECONDCHECKDATE"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(row["SECONDCHECKDATE"]);
 			mResultList = clList.GetCachedList(aDB, Convert.ToInt64(row["IDRESULTLISTGROUP"]));
 		}
 

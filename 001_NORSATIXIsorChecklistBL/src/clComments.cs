@@ -176,7 +176,7 @@ namespace NORSATIX.Isor.Checklist.BL
 			{
 				foreach (DataRow row in result.Rows)
 				{
-					html += row["PARTNER"].ToString() + "<br/>";
+					html += System.Net.WebUtility.HtmlEncode(row["PARTNER"].ToString()) + "<br/>";
 				}
 			}
 			else
@@ -204,7 +204,7 @@ namespace NORSATIX.Isor.Checklist.BL
 			{
 				foreach (DataRow row in result.Rows)
 				{
-					html += row["LIMITNAME"].ToString() + "<br/>";
+					html += System.Net.WebUtility.HtmlEncode(row["LIMITNAME"].ToString()) + "<br/>";
 				}
 			}
 			else

@@ -163,10 +163,11 @@ namespace NORSATIX.Isor.Checklist.BL
         public static DataTable GetUsersInGroup(DBLib aDb, string aUserGroupCode)
         {
             DataTable dtUsers = new DataTable();
-            // Filters on UG.CODE of the membership table, not on the group's code. DISPLAYNAME is
+            // Filters on the group's code through RM_USERGROUP. DISPLAYNAME is
             // surname, a space, then first name.
             string sql = @"SELECT UG.IDUSER, U.SURNAME || ' ' || U.FIRSTNAME DISPLAYNAME FROM RM_USERINGROUP UG 
-                                    JOIN RM_USER U ON(UG.IDUSER = U.IDUSER) WHERE UG.CODE = @UG
+                                    JOIN RM_USER U ON(UG.IDUSER = U.IDUSER)
+                                    JOIN RM_USERGROUP G ON(UG.IDUSERGROUP = G.IDUSERGROUP) WHERE G.CODE = @UG
                                     AND SYSDATE BETWEEN UG.VALIDFROM AND UG.VALIDTO";
 
             ParameterCollection pars = new ParameterCollection(aDb);

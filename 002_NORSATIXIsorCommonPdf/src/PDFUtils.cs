@@ -161,9 +161,9 @@ namespace NORSATIX.Isor.Common.Pdf
 			// The trailing backslash is required because WriteBytesToTemp drops the last character
 			// to get the folder.
 			string lTempPath = Path.Combine(GetAppDirPath(), "temp\\");
-			// The name comes from the tick count, and the output shares the base name, e.g.
-			// TMP_<ticks>.docx becomes TMP_<ticks>.pdf.
-			string lFileName = "TMP_" + DateTime.Now.Ticks + ".docx";
+			// The name comes from the tick count and a GUID, and the output shares the base name, e.g.
+			// TMP_<ticks>_<guid>.docx becomes TMP_<ticks>_<guid>.pdf.
+			string lFileName = "TMP_" + DateTime.Now.Ticks + "_" + Guid.NewGuid().ToString("N") + ".docx";
 			WriteBytesToTemp(aFile, lTempPath, lFileName);
 			string lFullName = Path.Combine(lTempPath, lFileName);
 			string lReturnFullName = Path.ChangeExtension(lFullName, ".pdf");
@@ -197,7 +197,7 @@ namespace NORSATIX.Isor.Common.Pdf
 			#region Prepare
 			bool lDeleteTemps = true; // Pouze z duvodu kolizi na disku, ktere pocas behu kontroluju.
 			string lTempPath = Path.Combine(PdfUtils.GetAppDirPath(), "temp\\");
-			string lFileName = "TMP_" + DateTime.Now.Ticks + ".xlsx";
+			string lFileName = "TMP_" + DateTime.Now.Ticks + "_" + Guid.NewGuid().ToString("N") + ".xlsx";
 			PdfUtils.WriteBytesToTemp(aFile, lTempPath, lFileName);
 			string lFullName = Path.Combine(lTempPath, lFileName);
 			string lReturnFullName = Path.ChangeExtension(lFullName, ".pdf");
@@ -230,7 +230,7 @@ namespace NORSATIX.Isor.Common.Pdf
 			#region Prepare
 			bool lDeleteTemps = true; // Pouze z duvodu kolizi na disku, ktere pocas behu kontroluju.
 			string lTempPath = Path.Combine(PdfUtils.GetAppDirPath(), "temp\\");
-			string lFileName = "TMP_" + DateTime.Now.Ticks + ".xlsx";
+			string lFileName = "TMP_" + DateTime.Now.Ticks + "_" + Guid.NewGuid().ToString("N") + ".xlsx";
 			PdfUtils.WriteBytesToTemp(aFile, lTempPath, lFileName);
 			string lFullName = Path.Combine(lTempPath, lFileName);
 			string lReturnFullName = Path.ChangeExtension(lFullName, ".pdf");

@@ -527,9 +527,9 @@ namespace NORSATIX.Isor.Common.Pdf
                         else
                         {
                             string cislo = CisloOdstavce(cisl5, 4, cnt5);
-                            // The last character of the single-level label, its trailing space, is
-                            // cut off. For example "(b) " becomes "(b)" before it is prepended.
-                            plneCislovani = cislo.Substring(0, cislo.Length - 1) + plneCislovani;
+                            // The trailing space of the single-level label, if any, is trimmed
+                            // off. For example "(b) " becomes "(b)" before it is prepended.
+                            plneCislovani = cislo.TrimEnd(' ') + plneCislovani;
                         }
                     }
                     if (!(cnt4 == 0 || cisl4 == CislovaniOdstavce.Zadne || cisl4 == CislovaniOdstavce.Ctverec || cisl4 == CislovaniOdstavce.PrazdnyCtverec))
@@ -545,7 +545,7 @@ namespace NORSATIX.Isor.Common.Pdf
                         else
                         {
                             string cislo = CisloOdstavce(cisl4, 3, cnt4);
-                            plneCislovani = cislo.Substring(0, cislo.Length - 1) + plneCislovani;
+                            plneCislovani = cislo.TrimEnd(' ') + plneCislovani;
                         }
                     }
                     if (!(cnt3 == 0 || cisl3 == CislovaniOdstavce.Zadne || cisl3 == CislovaniOdstavce.Ctverec || cisl3 == CislovaniOdstavce.PrazdnyCtverec))
@@ -561,7 +561,7 @@ namespace NORSATIX.Isor.Common.Pdf
                         else
                         {
                             string cislo = CisloOdstavce(cisl3, 2, cnt3);
-                            plneCislovani = cislo.Substring(0, cislo.Length - 1) + plneCislovani;
+                            plneCislovani = cislo.TrimEnd(' ') + plneCislovani;
                         }
                     }
                     if (!(cnt2 == 0 || cisl2 == CislovaniOdstavce.Zadne || cisl2 == CislovaniOdstavce.Ctverec || cisl2 == CislovaniOdstavce.PrazdnyCtverec))
@@ -577,7 +577,7 @@ namespace NORSATIX.Isor.Common.Pdf
                         else
                         {
                             string cislo = CisloOdstavce(cisl2, 1, cnt2);
-                            plneCislovani = cislo.Substring(0, cislo.Length - 1) + plneCislovani;
+                            plneCislovani = cislo.TrimEnd(' ') + plneCislovani;
                         }
                     }
                     if (!(cnt1 == 0 || cisl1 == CislovaniOdstavce.Zadne || cisl1 == CislovaniOdstavce.Ctverec || cisl1 == CislovaniOdstavce.PrazdnyCtverec))
@@ -593,7 +593,7 @@ namespace NORSATIX.Isor.Common.Pdf
                         else
                         {
                             string cislo = CisloOdstavce(cisl1, 0, cnt1);
-                            plneCislovani = cislo.Substring(0, cislo.Length - 1) + plneCislovani;
+                            plneCislovani = cislo.TrimEnd(' ') + plneCislovani;
                         }
                     }
 

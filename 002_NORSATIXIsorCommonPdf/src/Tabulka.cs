@@ -358,10 +358,9 @@ namespace NORSATIX.Isor.Common.Pdf
                                 break;
                             case "border":
                                 c.BorderColor = BaseColor.Black;
-                                // The combined "border" value is parsed with the culture of the
-                                // thread, unlike the side borders, so "0.5" depends on the system
-                                // locale.
-                                c.BorderWidthBottom = c.BorderWidthTop = c.BorderWidthLeft = c.BorderWidthRight = Convert.ToSingle(atr.Value);
+                                // The combined "border" value is parsed with a dot separator, like
+                                // the side borders.
+                                c.BorderWidthBottom = c.BorderWidthTop = c.BorderWidthLeft = c.BorderWidthRight = Convert.ToSingle(atr.Value, numberFormat);
                                 break;
                             case "height":
                                 // Heights and paddings are parsed as Int16, so fractional values

@@ -783,15 +783,16 @@ namespace NORSATIX.Isor.Common.Services
             long iddi = db.GetLongResult(sql, pars);
 
 
-            // The LEFT JOIN does not filter, so the count is the number of currently valid type-2
-            // relations of the item, whether or not a signed detail row exists. The result is true
-            // whenever that count is above 0.
+            // The count is the number of currently valid type-2 relations of the item that have
+            // no currently valid signed detail row. The result is true whenever that count is
+            // above 0.
             sql = @"SELECT COUNT(1)
 								  FROM ID_CORPLIMITPARTNERREL R 
 								  LEFT JOIN RM_PARTNERDETAIL PD ON (PD.IDPARTNER = R.IDPARTNER AND @NOW BETWEEN PD.VALIDFROM AND PD.VALIDTO AND PD.REGISTR_SMLUV = 'Y') 
 								  WHERE R.IDDOCUMENTITEM = @IDDI 
 										AND R.IDCORPLIMITPARTNERRELTYPE = 2 
-										AND @NOW BETWEEN R.VALIDFROM AND R.VALIDTO ";
+										AND @NOW BETWEEN R.VALIDFROM AND R.VALIDTO 
+										AND PD.IDPARTNER IS NULL";
 
 
             pars = new ParameterCollection(db);

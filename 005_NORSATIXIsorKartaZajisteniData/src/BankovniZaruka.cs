@@ -194,9 +194,13 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
     public long? VydavajiciBankaId
     {
       get { return vydavajiciBankaId; }
-      // This setter does not touch mIsChanged, so changing only the issuing bank does not mark the
+      // This setter updates mIsChanged, so changing only the issuing bank marks the
       // record as changed.
-      set { vydavajiciBankaId = value; }
+      set
+      {
+        mIsChanged = mIsChanged || value != vydavajiciBankaId;
+        vydavajiciBankaId = value;
+      }
     }
 
     public NORSATIX.Isor.KartaZajisteni.Common.Partner VydavajiciBankaPartner

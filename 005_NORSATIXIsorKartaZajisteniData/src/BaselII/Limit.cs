@@ -747,6 +747,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 				// New limits are valid from the database's current time until 2099-12-31, which
 				// acts as an open end.
 				DateTime datum = new DateTime(2099, 12, 31);
+				platnostDo = datum;
 
 				pc.AddDateTime("PDO", datum);
 

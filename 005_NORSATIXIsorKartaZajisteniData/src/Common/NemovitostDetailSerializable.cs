@@ -39,15 +39,15 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Common
             IdZajisteni = nd.IdZajisteni;
             ListVlastnictvi = nd.ListVlastnictvi;
             KatastralniUzemiId = nd.KatastralniUzemiId;
-            // KatastralniUzemi, Kraj, Okres and Obec are dereferenced without a null check and
-            // must all be loaded, even when their ids are nullable.
-            KatastralniUzemi = nd.KatastralniUzemi.DisplayField;
+            // KatastralniUzemi, Kraj, Okres and Obec may be null when their ids are unset;
+            // the text field is then left null.
+            KatastralniUzemi = nd.KatastralniUzemi != null ? nd.KatastralniUzemi.DisplayField : null;
             KrajId = nd.KrajId;
-            Kraj = nd.Kraj.Popis;
+            Kraj = nd.Kraj != null ? nd.Kraj.Popis : null;
             OkresId = nd.OkresId;
-            Okres = nd.Okres.Popis;
+            Okres = nd.Okres != null ? nd.Okres.Popis : null;
             ObecId = nd.ObecId;
-            Obec = nd.Obec.Popis;
+            Obec = nd.Obec != null ? nd.Obec.Popis : null;
             // A null item list throws; an empty one gives an empty list.
             MapPolozky(nd.Polozky);
         }

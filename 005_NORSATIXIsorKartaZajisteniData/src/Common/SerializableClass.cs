@@ -204,8 +204,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Common
             this.VystavceId = obj.VystavceId;
             // VystavcePartner is a lazy getter on FinancniZaruka that may call the subject
             // directory, so building this snapshot can cost a lookup; it returns null when
-            // VystavceId is unset, which makes this line throw.
-            this.Vystavce_Nazev = obj.VystavcePartner.NazevPrijmeni;
+            // VystavceId is unset, which leaves Vystavce_Nazev null.
+            var vystavcePartner = obj.VystavcePartner;
+            if (vystavcePartner != null) { this.Vystavce_Nazev = vystavcePartner.NazevPrijmeni; }
         }
     }
 

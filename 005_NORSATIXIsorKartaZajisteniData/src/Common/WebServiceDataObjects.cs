@@ -58,8 +58,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Common
       ObvyklaCenaBudouciMin = obj.ObvyklaCenaBudouciMin;
       PodminkyPlatnostiCeny = obj.PodminkyPlatnostiCeny;
       VhodnostZastavyId = obj.VhodnostZastavyId;
-      // obj.VhodnostZastavy must be set before mapping, because its Kod is read here directly.
-      VhodnostZastavy_Kod = obj.VhodnostZastavy.Kod;
+      // When obj.VhodnostZastavy is not set, the Kod stays null.
+      VhodnostZastavy_Kod = obj.VhodnostZastavy?.Kod;
       VerzeKarty = obj.VerzeKarty;
       Diskont = obj.Diskont;
     }

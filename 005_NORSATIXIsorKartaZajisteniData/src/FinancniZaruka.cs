@@ -176,8 +176,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         public long? VystavceId
         {
             get { return vystavceId; }
-            // Unlike the other setters, this does not raise the change flag.
-            set { vystavceId = value; }
+            // Like the other setters, this raises the change flag when the value differs.
+            set { this.mIsChanged |= (value != vystavceId); vystavceId = value; }
         }
 
         public Partner VystavcePartner

@@ -251,9 +251,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         }
         public LimitDluznik Clone(long idPlace)
         {
-            // This overload always keeps the Id. IdPlace is taken from this instance.
+            // This overload always keeps the Id. IdPlace is taken from the idPlace argument.
             LimitDluznik clone = new LimitDluznik(this, true);
-            clone.IdPlace = this.IdPlace;
+            clone.IdPlace = idPlace;
             return clone;
         }
         public LimitDluznik Clone(DBLib_Wrapper dbLibWrapper, bool withId)

@@ -247,7 +247,19 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             }
 
             // Load saved properties and compare i.e. save new or edit old and delete old if not in this.listProperties
-            List<NemovitostDetail> savedLVs = this.GetSavedLVs(this.Id) ?? new List<NemovitostDetail>();
+            List<NemovitostDetail> savedLVs;
+            try
+            {
+                savedLVs = this.GetSavedLVs(this.Id) ?? new List<NemovitostDetail>();
+            }
+            catch
+            {
+                if (originalOpen)
+                {
+                    this.DB.RollbackTransaction();
+                }
+                throw;
+            }
             foreach(NemovitostDetail nDetail in this.ListyVlastnictvi)
             {
                 try

@@ -309,6 +309,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 				}
 			}
 
+			try
+			{
 			// For a new version every item is inserted again with a fresh row id, but an existing
 			// UID is kept, so an item keeps its identity across versions.
 			if (newVersion)
@@ -367,6 +369,15 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 			if (startedTransaction)
 			{
 				db.CommitTransaction();
+			}
+			}
+			catch
+			{
+				if (startedTransaction)
+				{
+					db.RollbackTransaction();
+				}
+				throw;
 			}
 		}
 

@@ -37,9 +37,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 			get { return castkaPojisteni; }
 			set
 			{
-				// Like the state-guarantee amounts, only a positive comparer result marks the
-				// record changed.
-				this.mIsChanged = this.mIsChanged || HelperCommon.PorovnejDecimalNullable(value, castkaPojisteni) > 0;
+				// Any non-zero comparer result marks the record changed.
+				this.mIsChanged = this.mIsChanged || HelperCommon.PorovnejDecimalNullable(value, castkaPojisteni) != 0;
 				castkaPojisteni = value;
 			}
 		}

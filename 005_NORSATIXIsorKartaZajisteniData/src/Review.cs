@@ -97,6 +97,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         /// </summary>
         private void copyProperties(Review from)
         {
+            kodZajisteni = from.kodZajisteni;
             idDokladu = from.idDokladu;
             datumSupervize = from.datumSupervize;
             DatumNasledujiciSupervize = from.DatumNasledujiciSupervize;

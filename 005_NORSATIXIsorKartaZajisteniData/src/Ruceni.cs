@@ -153,9 +153,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             }
             set
             {
-                // Only a positive comparison result counts as a change here, unlike the date
-                // setters which test for any non-zero result.
-                mIsChanged = mIsChanged || HelperCommon.PorovnejDecimalNullable(value, castka) > 0;
+                // Any non-zero comparison result counts as a change here, as in the date
+                // setters.
+                mIsChanged = mIsChanged || HelperCommon.PorovnejDecimalNullable(value, castka) != 0;
                 castka = value;
             }
         }

@@ -442,9 +442,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     }
                     else
                     {
-                        // This cast assumes oldValue holds an id. Here the guarantor has not
+                        // The cast is made only when oldValue holds an id. Here the guarantor has not
                         // changed, so its current name is shown on the heading line.
-                        avalistaNazev = String.Format("{0} - {1} : {2}", Environment.NewLine, "Avalista", DejStringHodnotuPartnera((Int64)oldValue));
+                        avalistaNazev = String.Format("{0} - {1} : {2}", Environment.NewLine, "Avalista", oldValue == null ? typOperace : DejStringHodnotuPartnera((Int64)oldValue));
                     }
                 }
                 else

@@ -80,10 +80,10 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 			get { return castkaLimituPoskytujiciZeme; }
 			set
 			{
-				// The change test here is "> 0", not "!= 0" as in the date setters, so a change is
-				// recorded only when the comparer returns a positive result for the new value
-				// against the old one.
-				this.mIsChanged = this.mIsChanged || HelperCommon.PorovnejDecimalNullable(value, castkaLimituPoskytujiciZeme) > 0;
+				// The change test here is "!= 0", as in the date setters, so a change is
+				// recorded whenever the comparer reports a difference between the new value
+				// and the old one.
+				this.mIsChanged = this.mIsChanged || HelperCommon.PorovnejDecimalNullable(value, castkaLimituPoskytujiciZeme) != 0;
 				castkaLimituPoskytujiciZeme = value;
 			}
 		}
@@ -97,9 +97,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 			get { return castkaLimituStatemPodporovaneInstituce; }
 			set
 			{
-				// Same "> 0" test as CastkaLimituPoskytujiciZeme, so only a positive comparer
-				// result marks the record changed.
-				this.mIsChanged = this.mIsChanged || HelperCommon.PorovnejDecimalNullable(value, castkaLimituStatemPodporovaneInstituce) > 0;
+				// Same "!= 0" test as CastkaLimituPoskytujiciZeme, so any comparer difference
+				// marks the record changed.
+				this.mIsChanged = this.mIsChanged || HelperCommon.PorovnejDecimalNullable(value, castkaLimituStatemPodporovaneInstituce) != 0;
 				castkaLimituStatemPodporovaneInstituce = value;
 			}
 		}
@@ -253,9 +253,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 		public Nullable<Int64> StatemPodporovanaInstituceId
 		{
 			get { return statemPodporovanaInstituceId; }
-			// Unlike the other id setters, this one does not touch mIsChanged, so changing only
-			// this id does not mark the record changed.
-			set { statemPodporovanaInstituceId = value; }
+			// Like the other id setters, this one marks the record changed when the id differs.
+			set
+			{
+				this.mIsChanged = this.mIsChanged || value != statemPodporovanaInstituceId;
+				statemPodporovanaInstituceId = value;
+			}
 		}
 
 		private KartaZajisteni.Common.Partner statemPodporovanaInstituce;
@@ -528,6 +531,18 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 					mLastError = new Exception(string.Format("Mena (Id={0}) is not loaded.", menaId.Value));
 					mIsLoaded = false;
 				}
+			}
+
+			// Ciselnik Mena limitu statem podporovane instituce
+			if (menaLimituStatamPodporovaneInstituceId != null)
+			{
+				menaLimituStatamPodporovaneInstituce = NactiCiselnikovouHodnotu<Ciselnik_Mena>((long?)menaLimituStatamPodporovaneInstituceId, "MenaLimituStatamPodporovaneInstituce");
+			}
+
+			// Ciselnik TypRucitele
+			if (typRuciteleId != null)
+			{
+				typRucitele = NactiCiselnikovouHodnotu<Ciselnik_TypRucitele>((long?)typRuciteleId, "TypRucitele");
 			}
 		}
 

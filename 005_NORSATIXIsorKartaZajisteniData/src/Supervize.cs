@@ -174,6 +174,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         /// </summary>
         private void copyProperties(Supervize from)
         {
+            zajisteniId = from.zajisteniId;
             datumOvereni = from.datumOvereni;
             kodDokladu = from.kodDokladu;
             idDokladu = from.idDokladu;

@@ -306,7 +306,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 ParameterCollection pc = new ParameterCollection(DbLibWrapper.DBLib);
                 pc.AddString("MSL", this.KodDokladuDMS);
                 pc.AddString("DMSID", this.DmsDocumentId);
-                pc.AddString("U", user);
+                pc.AddString("U", user.ShortName);
                 pc.AddDateTime("NOW", DateTime.Now);
                 pc.AddLong("ID", this.IdTrezorItem);
 

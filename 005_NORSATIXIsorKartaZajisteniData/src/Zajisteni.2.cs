@@ -448,7 +448,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                             // Only columns marked as saveable are copied; each listed name must
                             // match such a column exactly (invariant culture), otherwise nothing
                             // is written and an exception is thrown.
-                            DbLibWrapper.MapProperty(zajisteniPure, prop, prop.GetValue(zajisteniPure, null));
+                            DbLibWrapper.MapProperty(zajisteniPure, prop, prop.GetValue(this, null));
                         }
                     }
 

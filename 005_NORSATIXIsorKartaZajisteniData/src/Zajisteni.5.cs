@@ -868,7 +868,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 // version, and locking is refused.
                 if (objektPureDao.Id == this.Id)
                 {
-                    // If the reload or SetLocked fails, mID is still returned as success. Callers
+                    // If the reload or SetLocked fails, null is returned. Callers
                     // check only for null or a value of 0 or less.
                     if (this.Load(typeof(Zajisteni), this.Id))
                     {
@@ -884,9 +884,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                             // transaction.
                             if (Save(true, typeof(Zajisteni), true, userId) <= 0)
                                 throw LastError;
+                            result = this.mID;
                         }
                     }
-                    result = this.mID;
                 }
                 else
                 {

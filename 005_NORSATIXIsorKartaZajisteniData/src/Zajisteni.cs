@@ -369,16 +369,16 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         public decimal? ArvCZK
         {
             get { return arvCZK; }
-            // The change flag is set only when PorovnejDecimalNullable returns a positive result
+            // The change flag is set whenever PorovnejDecimalNullable returns a non-zero result
             // for (new, old). The same rule applies to all the CZK and EUR amounts below.
-            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, arvCZK) > 0); arvCZK = value; }
+            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, arvCZK) != 0); arvCZK = value; }
         }
 
         [MapColumn("ARV_EUR")]
         public decimal? ArvEUR
         {
             get { return arvEUR; }
-            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, arvEUR) > 0); arvEUR = value; }
+            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, arvEUR) != 0); arvEUR = value; }
         }
 
         [MapColumn("ARV_MENA")]
@@ -422,14 +422,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         public decimal? NcvCZK
         {
             get { return ncvCZK; }
-            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, ncvCZK) > 0); ncvCZK = value; }
+            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, ncvCZK) != 0); ncvCZK = value; }
         }
 
         [MapColumn("NCV_EUR")]
         public decimal? NcvEUR
         {
             get { return ncvEUR; }
-            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, ncvEUR) > 0); ncvEUR = value; }
+            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, ncvEUR) != 0); ncvEUR = value; }
         }
 
         [MapColumn("NCV_MENA")]
@@ -451,14 +451,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         public decimal? HrlCZK
         {
             get { return hrlCZK; }
-            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, hrlCZK) > 0); hrlCZK = value; }
+            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, hrlCZK) != 0); hrlCZK = value; }
         }
 
         [MapColumn("HRL_EUR")]
         public decimal? HrlEUR
         {
             get { return hrlEUR; }
-            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, hrlEUR) > 0); hrlEUR = value; }
+            set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDecimalNullable(value, hrlEUR) != 0); hrlEUR = value; }
         }
 
         [MapColumn("HRL_MENA")]
@@ -543,7 +543,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         {
             get { return datumZacatkuAktualizace; }
             // Internal setter with tracking, so setting the start of an update marks the record
-            // changed under the same positive-compare rule as the amounts.
+            // changed when PorovnejDateTimeNullable returns a positive result for (new, old).
             internal set { mIsChanged = mIsChanged || (HelperCommon.PorovnejDateTimeNullable(value, datumZacatkuAktualizace)) > 0; datumZacatkuAktualizace = value; }
         }
 

@@ -85,7 +85,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         }
 
         /// <summary>
-        /// Setting this does not raise mIsChanged.
+        /// Setting a different value raises mIsChanged.
         /// </summary>
         [MandatoryProperty()]
         [MapColumnAttribute("BANKA_ID")]
@@ -94,6 +94,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             get { return vydavajiciBankaId; }
             set
             {
+                mIsChanged = mIsChanged || !(value == vydavajiciBankaId);
                 vydavajiciBankaId = value;
             }
         }

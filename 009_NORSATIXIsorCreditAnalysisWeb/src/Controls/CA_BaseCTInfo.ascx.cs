@@ -252,7 +252,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
                     // The ESSK structure row appears only when Isgcc is true (null counts as
                     // false) and the limit is not FX-only.
-                    if (bzInfo.Isgcc.GetValueOrDefault() && !onlyFX)
+                    if (bzInfo != null && bzInfo.Isgcc.GetValueOrDefault() && !onlyFX)
                     {
                         phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                            albg ? "gridaltitem" : "griditem",
@@ -538,7 +538,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
                             // An empty season means no accounting period has been chosen, so a
                             // fixed message is shown instead of the list of statements.
-                            if (String.IsNullOrEmpty(bInfo.Season))
+                            if (bInfo == null || String.IsNullOrEmpty(bInfo.Season))
                             {
                                 this.lblUcetniData_Stav.Text = GetLocalizedString("BaseCTInfo_UcetniDataNevybrana");
                             }

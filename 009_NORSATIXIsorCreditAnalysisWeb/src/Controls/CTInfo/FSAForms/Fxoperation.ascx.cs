@@ -57,8 +57,8 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.CTInfo.FSAForms
                 SetTitle();
 
                 tbCurrencycode.Value = data.Currencycode;
-                // Price.Value throws if the price is null.
-                tbPrice.Value = data.Price.Value;
+                // An empty price is passed on as null and shows blank.
+                tbPrice.Value = data.Price;
                 mbCommentary.Text = data.Commentary;
                 ucRCI.SetData(data.Createdby, data.Created, data.Modifyby, data.Modifydate);
                 

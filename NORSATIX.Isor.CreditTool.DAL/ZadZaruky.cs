@@ -17,6 +17,7 @@ namespace NORSATIX.Isor.CreditTool.DAL
         public string NazevRucitelRuceny { get; set; }
         public string NazevVeritelBeneficient { get; set; }
         public DateTime? PlatnostDo { get; set; }
+        public string Komentar { get; set; }
         public DateTime? Created { get; set; }
         public string CreatedBy { get; set; }
         public DateTime? Modified { get; set; }

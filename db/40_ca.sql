@@ -679,6 +679,7 @@ create table if not exists CT_ZADZARUKY (
   NAZEVRUCITELRUCENY varchar(4000),
   NAZEVVERITELBENEFICIENT varchar(4000),
   PLATNOSTDO timestamp,
+  KOMENTAR varchar(4000),
   CREATED timestamp,
   CREATEDBY varchar(4000),
   MODIFIED timestamp,

@@ -34,9 +34,10 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.CTInfo.FSAForms {
 		public void Bind(long id) {
 			var p = ZadZarukyBll.GetById(id);
 			if (p != null) {
-				// Only the amount, currency, validity date and the identifiers and names of both
-				// parties are bound here; nothing in this method fills the comment memo box.
+				// The amount, currency, validity date, the identifiers and names of both
+				// parties and the comment memo box are bound here.
 				tbCastka.Value = p.Castka;
+				mbKomentar.Text = p.Komentar;
 				tbIcoRcVeritelBeneficient.Value = p.IcoRcVeritelBeneficient;
 				tbIcRcRucitelRuceny.Value = p.IcRcRucitelRuceny;
 				tbMena.Value = p.Mena;

@@ -65,8 +65,8 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.CTInfo
             gvLeas.Columns[9].Caption = GetLocalizedString("FinSituationActual_gvLeas_SplatnostDalsiRoky");
             gvLeas.Columns[10].Caption = GetLocalizedString("FinSituationActual_gvLeas_Zajisteni");
 
-            lblPoskytnuteZarukyTitle.Text = GetLocalizedString("FinSituationActual_lblPrijateZarukyTitle");
-            lblPrijateZarukyTitle.Text = GetLocalizedString("FinSituationActual_lblPoskytnuteZarukyTitle");
+            lblPoskytnuteZarukyTitle.Text = GetLocalizedString("FinSituationActual_lblPoskytnuteZarukyTitle");
+            lblPrijateZarukyTitle.Text = GetLocalizedString("FinSituationActual_lblPrijateZarukyTitle");
             // Columns 1 and 3 to 7 share captions across both guarantee grids. Columns 0 and 2 get
             // their own captions below because their meaning differs by direction.
             gvPrijateZaruky.Columns[1].Caption = gvPoskytnuteZaruky.Columns[1].Caption = GetLocalizedString("FinSituationActual_gvZaruky_IcRcRucitelRuceny");

@@ -129,6 +129,9 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.Simple
             Instance.ClientStartUpNote = tbClientStartupNote.Text;
             Instance.FinancingRequest = ddlFinancingRequest.SelectedBoolValueNullable;
             Instance.FinancingRequestNote = tbFinancingRequestNote.Text;
+            Instance.RegionalFcNote = tbRegionalFCNote.Text;
+            Instance.ActivityFacilityNote = tbActivityAndFacilityNote.Text;
+            Instance.EquipmentNote = tbEquipmentNote.Text;
             base.UpdateData();
         }
 

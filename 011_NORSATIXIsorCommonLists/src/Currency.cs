@@ -190,7 +190,7 @@ namespace NORSATIX.Isor.Common.Lists
                 // returns long.MinValue, as GetIdCurrency does.
                 string preparedQuery = @"SELECT IDCURRENCY FROM RM_CURRENCY WHERE CODE = @C";
                 ParameterCollection preparedParams = new ParameterCollection(aDb);
-                preparedParams.AddLong("C", aCurrencyCode);
+                preparedParams.AddString("C", aCurrencyCode);
                 return aDb.GetLongResult(preparedQuery, preparedParams);
             }
             catch (Exception)

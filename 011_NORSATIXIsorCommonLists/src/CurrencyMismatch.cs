@@ -206,15 +206,16 @@ namespace NORSATIX.Isor.Common.Lists
                 preparedParams.AddString("U", aUser);
                 aDb.ExecuteNonQuery(preparedQuery, preparedParams);
 
-                // An existing row keeps CREATEDBY and CREATEDAT, and only the dates and edit audit
-                // columns are written.
+                // An existing row keeps CREATEDBY and CREATEDAT, and only the percentage, dates and
+                // edit audit columns are written.
                 if (this.Id != null)
                 {
-                    preparedQuery = @"UPDATE RM_CURRENCYMISMATCH SET VALIDFROM = @VFROM, VALIDTO = @VTO, LASTLYEDITEDBY = @U, LASTLYEDITEDAT = @NOW
+                    preparedQuery = @"UPDATE RM_CURRENCYMISMATCH SET PERCENTCM = @PCM, VALIDFROM = @VFROM, VALIDTO = @VTO, LASTLYEDITEDBY = @U, LASTLYEDITEDAT = @NOW
 									WHERE IDCURRENCYMISMATCH = @ID";
 
                     preparedParams = new ParameterCollection(aDb);
                     preparedParams.AddLong("ID", (long)this.Id);
+                    preparedParams.AddDecimal("PCM", this.PercentCM);
                     preparedParams.AddDateTime("VFROM", this.ValidFrom);
                     preparedParams.AddDateTime("VTO", this.ValidTo);
                     preparedParams.AddDateTime("NOW", now);

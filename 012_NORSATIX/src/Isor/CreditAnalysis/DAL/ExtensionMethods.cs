@@ -53,8 +53,18 @@ namespace NORSATIX.Isor.CreditAnalysis.DAL
                     // Single throws if the compared entity lacks a property with this name, so
                     // both entities are expected to be of the same shape.
                     PropertyInfo collectProperty = comparedEntityProperties.Single(pi => pi.Name == newProperty.Name);
-                    EntityKeyMember[] oldValues = ((EntityObject)collectProperty.GetValue(comparedEntity, null)).EntityKey.EntityKeyValues;
-                    EntityKeyMember[] newValues = ((EntityObject)newProperty.GetValue(entity, null)).EntityKey.EntityKeyValues;
+                    EntityObject oldEntity = (EntityObject)collectProperty.GetValue(comparedEntity, null);
+                    EntityObject newEntity = (EntityObject)newProperty.GetValue(entity, null);
+                    if (oldEntity == null || newEntity == null)
+                    {
+                        if (oldEntity != newEntity)
+                        {
+                            return false;
+                        }
+                        continue;
+                    }
+                    EntityKeyMember[] oldValues = oldEntity.EntityKey.EntityKeyValues;
+                    EntityKeyMember[] newValues = newEntity.EntityKey.EntityKeyValues;
                     for (int j = 0; j < newValues.Length; j++)
                     {
                         EntityKeyMember newValue = newValues[j];

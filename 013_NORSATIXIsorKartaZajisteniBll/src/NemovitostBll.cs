@@ -5,6 +5,7 @@ using NORSATIX.Isor.KartaZajisteni.Data;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace NORSATIX.Isor.KartaZajisteni.Bll
 {
@@ -38,7 +39,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                                 // For example, "st. 123/4" splits into ["st", " 123", "4"], so k
                                 // is 1, ciparc is "123", domdil is "4" and dil is empty. "123/4
                                 // díl 5" gives ciparc "123", domdil "4" and dil "5".
-                                var arrParce = cislo.Split(new string[] { ".", "/", "díl" }, StringSplitOptions.None);
+                                var arrParce = Regex.Split(cislo, @"\.|/|díl", RegexOptions.IgnoreCase);
 
                                 // pokud je vstup ve tvaru st_číslo/číslo 
                                 var k = arrParce[0].ToUpper().Trim() == "ST" ? 1 : 0;

@@ -304,11 +304,10 @@ z.{3} = (SELECT zax.{3} from {2} zax WHERE zax.{1} = {4}))
                 supervize.KodDokladu = row["KOD_DOKLADU"].ToString();
                 supervize.IdDokladu = Convert.ToInt64(row["ID_DOKLADU"]);
                 supervize.DatumOvereni = Convert.ToDateTime(row["DATUM"].ToString());
-                // Convert.ToInt64 throws on DBNull, so a NULL in any of these numeric columns
-                // aborts the whole list.
-                supervize.ObvyklaCena = Convert.ToInt64(row["OBVYKLA_CENA"]);
-                supervize.ObvyklaCenaBudouci = Convert.ToInt64(row["OBVYKLA_CENA_BUDOUCI"]);
-                supervize.ObvyklaCenaBudouciMin = Convert.ToInt64(row["OBVYKLA_CENA_BUDOUCI_MIN"]);
+                // An empty price column leaves the matching price null.
+                supervize.ObvyklaCena = row.IsNull("OBVYKLA_CENA") ? (long?)null : Convert.ToInt64(row["OBVYKLA_CENA"]);
+                supervize.ObvyklaCenaBudouci = row.IsNull("OBVYKLA_CENA_BUDOUCI") ? (long?)null : Convert.ToInt64(row["OBVYKLA_CENA_BUDOUCI"]);
+                supervize.ObvyklaCenaBudouciMin = row.IsNull("OBVYKLA_CENA_BUDOUCI_MIN") ? (long?)null : Convert.ToInt64(row["OBVYKLA_CENA_BUDOUCI_MIN"]);
                 supervize.Diskont = Convert.ToInt32(row["DISKONT_PERC"]);
                 supervize.PodminkyPlatnostiCeny = row["PODMINKY_PLATNOSTI_CENY"].ToString();
                 supervize.VhodnostZastavyId = Convert.ToInt32(row["VHODNOST_ZASTAVY"]);

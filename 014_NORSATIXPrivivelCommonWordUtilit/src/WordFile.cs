@@ -108,21 +108,29 @@ namespace NORSATIX.Privivel.Common.WordUtility
 
             if (File.Exists(SourceFileName))
             {
-                //Create an instance of Word.exe
-                this.WordApplicationObject = new Word.Application();
-                // With alerts off, prompts cannot block an unattended process.
-                this.WordApplicationObject.DisplayAlerts = Word.WdAlertLevel.wdAlertsNone;
-                this.WordDocuments = this.WordApplicationObject.Documents;
-                object missing = System.Reflection.Missing.Value;
-                object fileName = SourceFileName;
-                // The document is opened writable so Save can write back to the same file.
-                object readOnly = false;
-                this.WordDocument = this.WordDocuments.Open(
-                    ref fileName, ref missing, ref readOnly, ref missing, ref missing,
-                    ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
-                    ref missing, ref missing, ref missing, ref missing, ref missing);
+                try
+                {
+                    //Create an instance of Word.exe
+                    this.WordApplicationObject = new Word.Application();
+                    // With alerts off, prompts cannot block an unattended process.
+                    this.WordApplicationObject.DisplayAlerts = Word.WdAlertLevel.wdAlertsNone;
+                    this.WordDocuments = this.WordApplicationObject.Documents;
+                    object missing = System.Reflection.Missing.Value;
+                    object fileName = SourceFileName;
+                    // The document is opened writable so Save can write back to the same file.
+                    object readOnly = false;
+                    this.WordDocument = this.WordDocuments.Open(
+                        ref fileName, ref missing, ref readOnly, ref missing, ref missing,
+                        ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
+                        ref missing, ref missing, ref missing, ref missing, ref missing);
 
-                this.WordDocument.Activate();
+                    this.WordDocument.Activate();
+                }
+                catch
+                {
+                    this.Dispose();
+                    throw;
+                }
                 // Set only after Open succeeds, so a failed open leaves the object uninitialized.
                 this.IsInit = true;
             }

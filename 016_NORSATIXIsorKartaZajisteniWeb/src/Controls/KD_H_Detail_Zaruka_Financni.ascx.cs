@@ -44,16 +44,16 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
       }
       txtCustomerRating.ActualValue = actualEntity.CustomerRatingVystavce.ToString();
 
-      ddlLimitZavazkuVystavce.ActualValue = actualEntity.LimitZavazkuVystavce.Value.ToString() ?? "";
+      ddlLimitZavazkuVystavce.ActualValue = actualEntity.LimitZavazkuVystavce?.ToString() ?? "";
       txtCastkaLimitu.ActualValue = actualEntity.CastkaLimituVystavce.ToString();
 
-      ddlCastkaLimitu_Mena.ActualValue = actualEntity.Mena.ToString();
+      ddlCastkaLimitu_Mena.ActualValue = actualEntity.Mena?.ToString() ?? "";
 
 
 
-      ddlLimitZavazkuZemeVystavce.ActualValue = actualEntity.LimitZavazkuZemeVystavce.Value.ToString() ?? "";
+      ddlLimitZavazkuZemeVystavce.ActualValue = actualEntity.LimitZavazkuZemeVystavce?.ToString() ?? "";
       txtCastkaLimituZeme.ActualValue = actualEntity.CastkaLimituZavazkuZemeVystavce.ToString();
-      ddlCastkaLimituZeme_Mena.ActualValue = actualEntity.Mena.ToString();
+      ddlCastkaLimituZeme_Mena.ActualValue = actualEntity.Mena?.ToString() ?? "";
 
 
 
@@ -72,21 +72,21 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         }
         txtCastka.HistoryValue = oldEntity.Castka.ToString();
-        ddlMena.HistoryValue = oldEntity.Mena.ToString();
+        ddlMena.HistoryValue = oldEntity.Mena?.ToString() ?? "";
 
 
         txtCustomerRating.HistoryValue = oldEntity.CustomerRatingVystavce.ToString();
 
-        ddlLimitZavazkuVystavce.HistoryValue = oldEntity.LimitZavazkuVystavce.Value.ToString() ?? "";
+        ddlLimitZavazkuVystavce.HistoryValue = oldEntity.LimitZavazkuVystavce?.ToString() ?? "";
         txtCastkaLimitu.HistoryValue = oldEntity.CastkaLimituVystavce.ToString();
 
-        ddlCastkaLimitu_Mena.HistoryValue = oldEntity.Mena.ToString();
+        ddlCastkaLimitu_Mena.HistoryValue = oldEntity.Mena?.ToString() ?? "";
 
 
 
-        ddlLimitZavazkuZemeVystavce.HistoryValue = oldEntity.LimitZavazkuZemeVystavce.Value.ToString() ?? "";
+        ddlLimitZavazkuZemeVystavce.HistoryValue = oldEntity.LimitZavazkuZemeVystavce?.ToString() ?? "";
         txtCastkaLimituZeme.HistoryValue = oldEntity.CastkaLimituZavazkuZemeVystavce.ToString();
-        ddlCastkaLimituZeme_Mena.HistoryValue = oldEntity.Mena.ToString();
+        ddlCastkaLimituZeme_Mena.HistoryValue = oldEntity.Mena?.ToString() ?? "";
 
 
 

@@ -183,12 +183,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         #region MENTODS
         private void SetReadonlyEditClass(WebControl c, string cssClass)
         {
-            // Both mode classes are stripped first so repeated mode switches never pile up
-            // classes. Replace works on substrings, so the multiline variants lose their
-            // "readonlyfield" or "editablefield" part and keep only "_multiline".
-            string s = c.CssClass.Replace("readonlyfield", "");
-            s = s.Replace("editablefield", "");
-            c.CssClass = s + cssClass;
+            // Both mode classes and their multiline variants are stripped first so repeated
+            // mode switches never pile up classes.
+            string s = c.CssClass.Replace("readonlyfield_multiline", "").Replace("editablefield_multiline", "");
+            s = s.Replace("readonlyfield", "").Replace("editablefield", "");
+            c.CssClass = (s.Trim() + " " + cssClass).Trim();
         }
         protected void SetScreenMode(NORSATIX.Isor.Web.UI.Controls.TextBox txt, KZ_ScreenMode screenMode)
         {

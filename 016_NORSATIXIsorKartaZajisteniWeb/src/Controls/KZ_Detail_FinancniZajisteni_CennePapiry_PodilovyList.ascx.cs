@@ -193,12 +193,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 					entity.MenaId = null;
 			}
 
-			// Only empty text is skipped; other non-numeric text makes Convert throw.
-			if (!string.IsNullOrEmpty(this.txtPocetZastavenychAkcii.Text))
-				entity.PocetZastavenychAkcii = Convert.ToInt32(this.txtPocetZastavenychAkcii.Text);
+			// Text that is empty or does not parse leaves the value null.
+			int pocetAkcii;
+			if (int.TryParse(this.txtPocetZastavenychAkcii.Text, out pocetAkcii))
+				entity.PocetZastavenychAkcii = pocetAkcii;
 
-			if (!string.IsNullOrEmpty(this.txtNominalniHodnotaJedneAkcie.Text))
-				entity.NominalniHodnotaJedneAkcie = Convert.ToDecimal(this.txtNominalniHodnotaJedneAkcie.Text);
+			decimal nominalniHodnota;
+			if (decimal.TryParse(this.txtNominalniHodnotaJedneAkcie.Text, out nominalniHodnota))
+				entity.NominalniHodnotaJedneAkcie = nominalniHodnota;
 
 		}
 

@@ -164,17 +164,17 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 				SelectCiselnikDdlValue<Ciselnik_TypBanky>(this.ddlTypBanky, (int)entity.TypBankyId);
 
 
-			// These two calls cast TypBankyId directly, so they rely on the entity carrying a bank
-			// type.
-			SelectControlsByTypBanky((TypBanky)entity.TypBankyId);
-			BindBankaByTypBanky((TypBanky)entity.TypBankyId);
+			// These two calls treat a missing bank type as the "not filled" type.
+			SelectControlsByTypBanky((TypBanky)(entity.TypBankyId ?? (int)TypBanky.NEVYPLNEN));
+			BindBankaByTypBanky((TypBanky)(entity.TypBankyId ?? (int)TypBanky.NEVYPLNEN));
 
 
 			// For listed banks the stored bank is selected in the dropdown; for JINA_BANKA it
 			// comes from the partner record into the search fields.
 			if (entity.TypBankyId != (int)TypBanky.JINA_BANKA)
 			{
-				ddlBanka.SelectValue(new ListItem(entity.VydavajiciBanka.DisplayField, entity.VydavajiciBankaId.ToString()));
+				if (entity.TypBankyId != null)
+					ddlBanka.SelectValue(new ListItem(entity.VydavajiciBanka.DisplayField, entity.VydavajiciBankaId.ToString()));
 			}
 			else
 			{

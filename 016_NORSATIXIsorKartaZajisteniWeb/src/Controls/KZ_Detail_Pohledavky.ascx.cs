@@ -105,12 +105,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         /// <param name="entity">Model</param>
         public override void Bind(Pohledavka entity)
             {
-            // Without a partner the name and ID fields keep their current text, and txtOdberatelId
-            // is not filled here.
+            // Without a partner the name, ID and txtOdberatelId fields keep their current text.
             if (entity.OdberatelPartner != null)
                 {
                 this.txtOdberatelNazevPrijmeni.Text = entity.OdberatelPartner.ToString();
                 this.txtOdberatelIcRc.Text = entity.OdberatelPartner.IcoRc;
+                this.txtOdberatelId.Text = entity.OdberatelPartner.Id.ToString();
                 }            
             txtCisloSmlouvy.Text = entity.CisloSmlouvy;
             this.dtDatumUzavrenizarucniSmlouvy.DateValue = entity.DatumUzavreni;  

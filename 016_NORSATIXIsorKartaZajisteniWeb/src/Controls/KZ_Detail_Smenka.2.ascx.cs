@@ -115,10 +115,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         public override void Bind(SmenkaDetail entity)
         {
-            // Throws if the entity has no guarantor loaded, because Avalista is read without a
-            // null check.
-            this.txtAvalistaNazevPrijmeni.Text = entity.Avalista.ToString();
-            this.txtAvalistaIcRc.Text = entity.Avalista.IcoRc;
+            // If the entity has no guarantor loaded, the name and IC/RC fields are left empty.
+            this.txtAvalistaNazevPrijmeni.Text = entity.Avalista != null ? entity.Avalista.ToString() : "";
+            this.txtAvalistaIcRc.Text = entity.Avalista != null ? entity.Avalista.IcoRc : "";
             this.txtIdAvalista.Text = entity.AvalistaId.ToString();
             this.txtCastka.Text = entity.CastkaLimitu.ToString();
             SelectCiselnikAnoNeDdlValue(this.ddlLimitZavazku, entity.LimitZavazkuAvalisty);

@@ -168,11 +168,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 			if (subkategorieId.HasValue)
 				rbPodkategorie.SelectedValue = subkategorieId.Value.ToString();
 
-			// The onclick attribute goes on each item after DataBind, because binding rebuilds the
-			// items. It cancels the browser's handling of a click on the item.
-			foreach (ListItem item in rbPodkategorie.Items)
+			// When the list is disabled, the onclick attribute goes on each item after DataBind,
+			// because binding rebuilds the items. It cancels the browser's handling of a click on the item.
+			if (!rbPodkategorie.Enabled)
 			{
-				item.Attributes.Add("onclick", "event.returnValue = false;");
+				foreach (ListItem item in rbPodkategorie.Items)
+				{
+					item.Attributes.Add("onclick", "event.returnValue = false;");
+				}
 			}
 		}
 

@@ -217,8 +217,18 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         /// </summary>
         public override void GetData(ref Zajisteni entity)
         {
+            var puvodniNcvCZK = entity.NcvCZK;
+            var puvodniNcvEUR = entity.NcvEUR;
+            var puvodniNcvMenaId = entity.NcvMenaId;
             // Vynulovani hodnot
             ClearEntity(ref entity);
+
+            if (entity.Workout && !RM.UserDb.IsUserInGroup(UserIdentity.Current, Db.GetConnection(), "MIMEMEX_WORKOUT_SUPPORT"))
+            {
+                entity.NcvCZK = puvodniNcvCZK;
+                entity.NcvEUR = puvodniNcvEUR;
+                entity.NcvMenaId = puvodniNcvMenaId;
+            }
 
             PriradHodnotyNcv(entity);
 
@@ -286,7 +296,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         private void PriradHodnotyNcv(NORSATIX.Isor.KartaZajisteni.Data.Zajisteni entity)
         {
-            // Locked NCV is skipped, so ClearEntity's nulls stand for NCV on workout collaterals.
+            // Locked NCV is skipped, so the values GetData kept stand for NCV on workout collaterals.
             if (entity.Workout && !RM.UserDb.IsUserInGroup(UserIdentity.Current, Db.GetConnection(), "MIMEMEX_WORKOUT_SUPPORT")) return;
             if (!string.IsNullOrEmpty(txtNCV.Text))
             {

@@ -207,7 +207,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             
             // Nullable values print as an empty string here, so GetData reads them back as null.
             txtCastka.Text = entity.Castka.ToString();
-            txtCustomerRating.Text = entity.CustomerRatingVystavujiciBanky.ToString();
+            txtCustomerRating.Text = entity.CustomerRatingVystavujiciBanky;
             txtCastkaLimituBanky.Text = entity.CastkaLimituVystavujiciBanky.ToString();
             txtCastkaLimituBankyZeme.Text = entity.CastkaLimituZavazkuZemeVystavujiciBanky.ToString();
             
@@ -235,12 +235,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                 vybranyTypBanky = Convert.ToInt32(ddlTypBanky.SelectedValue);
                 entity.TypBankyId = Convert.ToInt32(ddlTypBanky.SelectedValue);
             }
-            // This converts the selected type again without the empty check above, so an empty
-            // selection fails here before the -666 guard is reached. RBPartner takes the bank id
-            // from the search text box and every other type takes it from the dropdown.
-            if (Convert.ToInt32(ddlTypBanky.SelectedValue) != (int)TypBanky.RBPartner)
+            // This uses the type parsed above, so an empty selection reaches the -666 guard.
+            // RBPartner takes the bank id from the search text box and every other type takes it
+            // from the dropdown.
+            if (vybranyTypBanky != (int)TypBanky.RBPartner)
             {
-                if (vybranyTypBanky != -666)
+                if (vybranyTypBanky != -666 && !String.IsNullOrEmpty(ddlBanka.SelectedValue))
                 {
                     long vybranaBankaId = Convert.ToInt64(ddlBanka.SelectedValue);
                     if (vybranaBankaId != -666)
@@ -295,8 +295,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         }
 
         /// <summary>
-        /// Every field GetData writes is reset here. DrawingLimit is also cleared even though this
-        /// control never sets it.
+        /// Every field GetData writes is reset here. DrawingLimit, which this control never sets,
+        /// keeps its stored value.
         /// </summary>
         private static void ClearEntity(ref BankovniZaruka entity)
         {
@@ -312,7 +312,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             entity.DatumUzavreni = null;
             entity.DatumUkonceni = null;
             entity.PlatnostZarukyDo = null;
-            entity.DrawingLimit = null;
             entity.GuaranteePcnt = null;
             entity.NumberOfGuaranteeAgreement = null;
 }

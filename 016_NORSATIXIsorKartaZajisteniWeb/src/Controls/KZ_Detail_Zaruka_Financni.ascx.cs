@@ -141,7 +141,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
             // Every field this control owns is cleared first. A field the user emptied then ends
             // up null instead of keeping its earlier value.
+            var drawingLimit = entity.DrawingLimit;
             ClearEntity(ref entity);
+            entity.DrawingLimit = drawingLimit;
             if (!string.IsNullOrEmpty(hdVystavceId.Value))
             {              
                 entity.VystavceId = Convert.ToInt64(hdVystavceId.Value);
@@ -200,8 +202,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             entity.DatumUkonceni = null;
             entity.PlatnostZarukyDo = null;
 
-            // DrawingLimit is cleared too, and GetData never sets it, so it is always null after
-            // GetData.
+            // DrawingLimit is cleared too. GetData does not read it from the screen and puts back
+            // the value it had before clearing.
             entity.DrawingLimit = null;
             entity.GuaranteePcnt = null;
             entity.NumberOfGuaranteeAgreement = null;

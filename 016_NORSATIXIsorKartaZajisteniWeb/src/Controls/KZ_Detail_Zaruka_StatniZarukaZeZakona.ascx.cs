@@ -126,9 +126,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         public override void GetData(ref StatniZaruka entity)
         {
-            // The reset makes blank inputs end up null. It also nulls DrawingLimit, which this
-            // form never sets again.
+            // The reset makes blank inputs end up null. DrawingLimit, which this form does not
+            // edit, keeps its stored value.
+            var drawingLimit = entity.DrawingLimit;
             ClearEntity(ref entity);
+            entity.DrawingLimit = drawingLimit;
 
             entity.RucitelId = txtRucitelId.Text == "" ? null : (long?)Convert.ToInt64(txtRucitelId.Text);
 

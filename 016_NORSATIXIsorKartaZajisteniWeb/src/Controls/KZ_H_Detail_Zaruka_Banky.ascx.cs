@@ -48,8 +48,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         }
 
         /// <summary>
-        /// actualEntity must not be null. LimitZavazkuVystavujiciBanky and
-        /// LimitZavazkuZemeVystavujiciBanky must have values, or Value throws.
+        /// actualEntity must not be null.
         /// </summary>
         public override void Bind(BankovniZaruka actualEntity, BankovniZaruka oldEntity)
         {
@@ -66,19 +65,19 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                     ddlBanka.ActualValue = (actualEntity.VydavajiciBankaPartner).ToString();
             }
             txtCastka.ActualValue = (actualEntity.Castka).ToString();
-            // Mena is checked only here; the two limit currency fields below read Mena without the
-            // check.
+            // Without a currency, ddlMena keeps its previous content and the two limit currency
+            // fields below are left empty.
             if (actualEntity.Mena != null)
                 ddlMena.ActualValue = (actualEntity.Mena).ToString();
             txtCustomerRating.ActualValue = (actualEntity.CustomerRatingVystavujiciBanky).ToString();
-            ddlLimitZavazkuVystavujiciBanky.ActualValue = (actualEntity.LimitZavazkuVystavujiciBanky.Value).ToString() ?? "";
+            ddlLimitZavazkuVystavujiciBanky.ActualValue = (actualEntity.LimitZavazkuVystavujiciBanky).ToString() ?? "";
             txtCastkaLimituBanky.ActualValue = (actualEntity.CastkaLimituVystavujiciBanky).ToString();
             // Both limit currency fields show the guarantee currency Mena, so all three currencies
             // always match.
-            ddlCastkaLimituBanky_Mena.ActualValue = (actualEntity.Mena).ToString();
-            ddlLimitZavazkuZemeVystavujiciBanky.ActualValue = (actualEntity.LimitZavazkuZemeVystavujiciBanky.Value).ToString() ?? "";
+            ddlCastkaLimituBanky_Mena.ActualValue = (actualEntity.Mena)?.ToString() ?? "";
+            ddlLimitZavazkuZemeVystavujiciBanky.ActualValue = (actualEntity.LimitZavazkuZemeVystavujiciBanky).ToString() ?? "";
             txtCastkaLimituBankyZeme.ActualValue = (actualEntity.CastkaLimituZavazkuZemeVystavujiciBanky).ToString();
-            ddlCastkaLimituBankyZeme_Mena.ActualValue = (actualEntity.Mena).ToString();
+            ddlCastkaLimituBankyZeme_Mena.ActualValue = (actualEntity.Mena)?.ToString() ?? "";
             dtDatumUzavreniZarucniSmlouvy.ActualValue = (actualEntity.DatumUzavreni).ToString();
             dtDatumUkonceniZarucniSmlouvy.ActualValue = (actualEntity.DatumUkonceni).ToString();
 
@@ -86,7 +85,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             if (oldEntity != null)
             {
                 // History values are set only when an old entity exists, so the boxes can tell
-                // changed fields. The same nullable Value rules apply to oldEntity.
+                // changed fields.
                 ddlTypBanky.HistoryValue = (oldEntity.TypBanky).ToString();
                 // The bank choice follows the same rule as above, using the old bank type.
                 if (oldEntity.TypBankyId != null)
@@ -97,14 +96,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                         ddlBanka.HistoryValue = (oldEntity.VydavajiciBankaPartner).ToString();
                 }
                 txtCastka.HistoryValue = (oldEntity.Castka).ToString();
-                ddlMena.HistoryValue = (oldEntity.Mena).ToString();
+                ddlMena.HistoryValue = (oldEntity.Mena)?.ToString() ?? "";
                 txtCustomerRating.HistoryValue = (oldEntity.CustomerRatingVystavujiciBanky).ToString();
-                ddlLimitZavazkuVystavujiciBanky.HistoryValue = (oldEntity.LimitZavazkuVystavujiciBanky.Value).ToString() ?? "";
+                ddlLimitZavazkuVystavujiciBanky.HistoryValue = (oldEntity.LimitZavazkuVystavujiciBanky).ToString() ?? "";
                 txtCastkaLimituBanky.HistoryValue = (oldEntity.CastkaLimituVystavujiciBanky).ToString();
-                ddlCastkaLimituBanky_Mena.HistoryValue = (oldEntity.Mena).ToString();
-                ddlLimitZavazkuZemeVystavujiciBanky.HistoryValue = (oldEntity.LimitZavazkuZemeVystavujiciBanky.Value).ToString() ?? "";
+                ddlCastkaLimituBanky_Mena.HistoryValue = (oldEntity.Mena)?.ToString() ?? "";
+                ddlLimitZavazkuZemeVystavujiciBanky.HistoryValue = (oldEntity.LimitZavazkuZemeVystavujiciBanky).ToString() ?? "";
                 txtCastkaLimituBankyZeme.HistoryValue = (oldEntity.CastkaLimituZavazkuZemeVystavujiciBanky).ToString();
-                ddlCastkaLimituBankyZeme_Mena.HistoryValue = (oldEntity.Mena).ToString();
+                ddlCastkaLimituBankyZeme_Mena.HistoryValue = (oldEntity.Mena)?.ToString() ?? "";
                 dtDatumUzavreniZarucniSmlouvy.HistoryValue = (oldEntity.DatumUzavreni).ToString();
                 dtDatumUkonceniZarucniSmlouvy.HistoryValue = (oldEntity.DatumUkonceni).ToString();
             }

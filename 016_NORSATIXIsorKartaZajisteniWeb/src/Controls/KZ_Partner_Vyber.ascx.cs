@@ -199,7 +199,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         /// </summary>
         public static string ConvertStringForJS(string text)
         {
-            string[] pairs = new string[] { "\"", "\\\"", "'", "\\'", "\r", "\\r", "\n", "\\n" };
+            string[] pairs = new string[] { "\\", "\\\\", "\"", "\\\"", "'", "\\'", "\r", "\\r", "\n", "\\n" };
             for (int i = 0; i < pairs.Length; i += 2)
                 text = text.Replace(pairs[i], pairs[i + 1]);
             return text;

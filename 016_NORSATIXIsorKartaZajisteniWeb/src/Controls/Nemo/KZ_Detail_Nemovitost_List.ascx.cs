@@ -36,11 +36,20 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls.Nemo
     }
     private List<NemovitostDetail> SeznamLv
     {
-      // The list is kept in Session, not ViewState, so every instance of this control in the same
-      // session shares one list. All edits change it in place until GetData hands it back to the
-      // entity.
-      get { return (List<NemovitostDetail>)Session["SeznamLv"]; }
-      set { Session["SeznamLv"] = value; }
+      // The list is kept in Session, not ViewState, under a key unique to this page instance, so
+      // each open page has its own list. All edits change it in place until GetData hands it back
+      // to the entity.
+      get { return (List<NemovitostDetail>)Session[SeznamLvKey]; }
+      set { Session[SeznamLvKey] = value; }
+    }
+    private string SeznamLvKey
+    {
+      get
+      {
+        if (ViewState["SeznamLvKey"] == null)
+          ViewState["SeznamLvKey"] = "SeznamLv_" + Guid.NewGuid().ToString("N");
+        return (string)ViewState["SeznamLvKey"];
+      }
     }
     private Int64 IdZajisteni
     {

@@ -40,7 +40,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
             List<NORSATIX.Isor.KartaZajisteni.Data.ReportDuplicity> list = ReportDuplicityBll.GetActualList(KZ_ZakladniEntita.DbLibWrapperAAA);
             if (list.Count == 0)
             {
-                lblNone.Visible = false;
+                lblNone.Visible = true;
             }
 
             foreach (Data.ReportDuplicity item in list)

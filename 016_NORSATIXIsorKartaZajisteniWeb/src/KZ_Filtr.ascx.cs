@@ -346,6 +346,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
       ucFiltrZarukaSpoludluznik.BindFiltr(filtr);
       ucFiltrZarukaStatni.BindFiltr(filtr);
       ucFiltrZarukaStatniInstituce.BindFiltr(filtr);
+      ucFiltrZarukaFinancni.BindFiltr(filtr);
     }
 
     /// <summary>

@@ -98,6 +98,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
             BindTypBanky();
             ddlCisloUctu.Text = filtr.CisloUctu;
             if (filtr.TypBankyId != null) SelectCiselnikDdlValue<Ciselnik_TypBanky>(ddlTypBanky, filtr.TypBankyId.Value);
+            if (filtr.TypBankyId != null) LoadCiselnikBank((TypBanky)int.Parse(ddlTypBanky.SelectedValue));
             if (filtr.BankaId != null)
             {
                 // The bank is looked up in the code list that matches the type chosen above; for

@@ -121,7 +121,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 
         public void BindFiltr(ZajisteniFiltr filtr)
         {
-            if (filtr.TypBankyId != null) SelectCiselnikDdlValue<Ciselnik_TypBanky>(ddlTypBanky, filtr.TypBankyId.Value);
+            if (filtr.TypBankyId != null)
+            {
+                SelectCiselnikDdlValue<Ciselnik_TypBanky>(ddlTypBanky, filtr.TypBankyId.Value);
+                ddlTypBanky_SelectedIndexChanged(ddlTypBanky, null);
+            }
             if (filtr.BankaId != null)
             {
                 // Reads the type selected just above, so the bank is looked up in the code list

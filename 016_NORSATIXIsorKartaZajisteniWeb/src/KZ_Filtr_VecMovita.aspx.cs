@@ -180,8 +180,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 				BindKategorie( ( SkupinyZajisteni_Typy )( Int32 )filtr.TypZajisteniId, ( KategorieMovitosti? )( Int32 )filtr.VecMovitaKategorieId );
 
 			// Subcategories are rebound even when no category was restored, relying on whatever
-			// ddlKategorie already holds.
-			BindSubKategorie();
+			// ddlKategorie already holds; with no selected category they are cleared.
+			if( !string.IsNullOrEmpty( ddlKategorie.SelectedValue ) )
+				BindSubKategorie();
+			else
+				rbPodkategorie.Items.Clear();
 			var nIdPodkategorie = ZjistiZFiltruIdPodkategorie( filtr );
 			if( nIdPodkategorie != null )
 				rbPodkategorie.SelectedValue = nIdPodkategorie.ToString();

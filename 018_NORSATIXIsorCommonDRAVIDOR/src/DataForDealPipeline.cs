@@ -39,6 +39,7 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
                 log.Error(e);
                 dbDRAVIDOR.RollbackTransaction();
                 dbWF.RollbackTransaction();
+                throw;
             }
         }
 

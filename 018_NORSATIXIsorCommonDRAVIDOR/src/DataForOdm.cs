@@ -13,14 +13,14 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
 
         public static ESSLimit GetEssLimit(cz.belletix.db.DBLib dbDRAVIDOR, long limitUID, long IdLimitVersion, string user)
         {
-            // ID is set before the try block, so the returned object carries limitUID even when
-            // loading fails. Anything after the failing step stays unset.
+            // ID is set before the try block. When loading fails, the error is logged and
+            // rethrown, so no partly filled object is returned.
             ESSLimit retVal = new ESSLimit();
             retVal.ID = limitUID;
             try
             {
-                // Rows[0] throws when the version has no row. The caught error then leaves an
-                // object with only ID set, because IdVersion is assigned after this line.
+                // Rows[0] throws when the version has no row. The caught error is then logged
+                // and rethrown.
                 DataRow row = EssData.GetLimit(dbDRAVIDOR, IdLimitVersion, "ENG").Rows[0];
                 retVal.IdVersion = IdLimitVersion;
 
@@ -127,6 +127,7 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
             catch (Exception err)
             {
                 log.Error(err);
+                throw;
             }
             return retVal;
         }

@@ -40,8 +40,6 @@ public class ESSLimit {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlElementAttribute("Limit", typeof(ESSLimitLimit), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-    [System.Xml.Serialization.XmlChoiceIdentifierAttribute("Limit")]
     [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
     public ESSLimitLimit Limit {
         get {

@@ -49,7 +49,7 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
                 // If the fee type is not found, the fee check is skipped with no message.
                 var codelist = GenericList.GetOne(db, PoplatekTyp.GetValueOrDefault(), "CZ");
                 if (codelist != null) 
-                    PoplatekCastka.ValidatePresence((codelist.Code == "F") ? "Opce_MS_PoplatekCastka" : "Opce_MS_PoplatekProc", side, lst);
+                    ((codelist.Code == "F") ? PoplatekCastka : PoplatekProc).ValidatePresence((codelist.Code == "F") ? "Opce_MS_PoplatekCastka" : "Opce_MS_PoplatekProc", side, lst);
             }
             list.AddRange(lst);
             return true;

@@ -226,7 +226,10 @@ namespace NORSATIX.Isor.Web.UI.Controls
                 int i = EnableNonSelectedItem ? 1 : 0;
                 // DataSource is normally set only in the request that binds. On plain postbacks
                 // there are no tooltips from this loop.
-                foreach (object item in DataSource as System.Collections.IEnumerable)
+                System.Collections.IEnumerable source = DataSource is System.ComponentModel.IListSource
+                    ? ((System.ComponentModel.IListSource)DataSource).GetList()
+                    : DataSource as System.Collections.IEnumerable;
+                foreach (object item in source)
                 {
                     System.ComponentModel.PropertyDescriptorCollection properties = System.ComponentModel.TypeDescriptor.GetProperties(item);
                     System.ComponentModel.PropertyDescriptor propertyDescriptor = properties.Find(DataTooltipField, true);
@@ -270,7 +273,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
                         !string.IsNullOrEmpty(CssClass))
                         writer.WriteAttribute("class", string.IsNullOrEmpty(ReadOnlyCssClass) ? CssClass : ReadOnlyCssClass);
                     if (SelectedItem != null)
-                        writer.WriteAttribute("value", SelectedItem.Text);
+                        writer.WriteAttribute("value", SelectedItem.Text, true);
                     // Adding Width to Style changes the control's own Style collection, not just
                     // this output.
                     if (Width != Unit.Empty)
@@ -309,6 +312,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
             var item = new ListItem(text, !id.HasValue ?
                 NON_SELECTED_VALUE : id.ToString());
             item.Selected = true;
+            ClearSelection();
             Items.Add(item);
         }
         public void SetOneSelectedItem(string text)

@@ -93,6 +93,14 @@ namespace NORSATIX.Isor.Web.UI.Controls
         }
         protected virtual void SetReadOnlyMode()
         {
+            // Keeps the editable state once so it can be put back when the mode returns to editable.
+            if (this.ViewState["ReadOnlyApplied"] == null)
+            {
+                this.ViewState["ReadOnlyApplied"] = true;
+                this.ViewState["SavedEnabled"] = Enabled;
+                this.ViewState["SavedOnClick"] = this.Attributes["onclick"];
+                this.ViewState["SavedGroupName"] = GroupName;
+            }
             // A checked button stays enabled so its selection still shows. Unchecked ones are
             // greyed out.
             if (!Checked)
@@ -107,6 +115,20 @@ namespace NORSATIX.Isor.Web.UI.Controls
         }
         protected virtual void SetEditableMode()
         {
+            if (this.ViewState["ReadOnlyApplied"] != null)
+            {
+                Enabled = (bool)this.ViewState["SavedEnabled"];
+                string onClick = (string)this.ViewState["SavedOnClick"];
+                if (onClick != null)
+                    this.Attributes["onclick"] = onClick;
+                else
+                    this.Attributes.Remove("onclick");
+                GroupName = (string)this.ViewState["SavedGroupName"];
+                this.ViewState.Remove("ReadOnlyApplied");
+                this.ViewState.Remove("SavedEnabled");
+                this.ViewState.Remove("SavedOnClick");
+                this.ViewState.Remove("SavedGroupName");
+            }
             if (!string.IsNullOrEmpty(EditableCssClass))
                 CssClass = EditableCssClass;
         }

@@ -85,6 +85,16 @@ namespace NORSATIX.Isor.Web.UI.Controls
         }
         protected virtual void SetEditableMode()
         {
+            // Undoes the read-only mode only where it was applied, so a handler of the page stays.
+            if (this.Attributes["onclick"] == "return false;")
+            {
+                this.Attributes.Remove("onclick");
+                foreach (ListItem item in Items)
+                {
+                    item.Enabled = true;
+                    item.Attributes.Remove("onclick");
+                }
+            }
             if (!string.IsNullOrEmpty(EditableCssClass))
                 CssClass = EditableCssClass;
         }

@@ -11,15 +11,16 @@ namespace NORSATIX.Isor.Web.UI.Controls
     {
         protected override void OnPreRender(EventArgs e)
         {
-            if (Enabled)
+            if (Enabled || (ViewState["ModeDisabled"] is bool && (bool)ViewState["ModeDisabled"]))
             {
+                ViewState["ModeDisabled"] = false;
                 IChangeableModeControl modeControl = this.FindParentModeControl();
                 if (modeControl != null)
                 {
                     switch (modeControl.Mode)
                     {
                         case ControlMode.Editable: Enabled = true; break;
-                        case ControlMode.ReadOnly: Enabled = false; break;
+                        case ControlMode.ReadOnly: Enabled = false; ViewState["ModeDisabled"] = true; break;
                     }
                 }
                 else             

@@ -72,7 +72,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
             {
                 // Only a multi-line box is cut to MaxLength, so a single-line box can still return
                 // more than MaxLength characters.
-                return (OverMaxLength && TextMode == TextBoxMode.MultiLine) ?
+                return (OverMaxLength && TextMode == TextBoxMode.MultiLine && MaxLength > 0) ?
                     base.Text.Substring(0, MaxLength) : base.Text;
             }
             set

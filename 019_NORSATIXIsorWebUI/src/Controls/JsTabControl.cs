@@ -138,6 +138,10 @@ namespace NORSATIX.Isor.Web.UI.Controls {
 				}
 			}
 
+			if( !isSelected && panelContentControl.Controls.Count > 0 ) {
+				((HtmlGenericControl)panelContentControl.Controls[0]).Style[HtmlTextWriterStyle.Display] = "block";
+			}
+
 			HtmlGenericControl divTab;
 			string sLink;
 

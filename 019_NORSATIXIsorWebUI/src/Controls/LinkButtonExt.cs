@@ -18,7 +18,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
         public override void RenderControl(HtmlTextWriter writer)
         {
             // Both properties default to an empty string, so with neither set the link is active.
-            if (!this.Value.Equals(this.RequiredValue))
+            if (this.Visible && !this.Value.Equals(this.RequiredValue))
             {
                 writer.WriteBeginTag("span");
                 if (!string.IsNullOrEmpty(this.DisabledCssClass) ||

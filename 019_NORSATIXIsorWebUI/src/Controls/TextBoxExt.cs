@@ -358,6 +358,10 @@ namespace NORSATIX.Isor.Web.UI.Controls
 							break;
 					}
 				}
+				else
+				{
+					this.SetEditableMode();
+				}
 			}
 
 			// Formatting runs on every request, after the mode has been set.

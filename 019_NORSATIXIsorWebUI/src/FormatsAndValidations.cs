@@ -14,6 +14,6 @@ namespace NORSATIX.Isor.Web.UI
         /// <summary>
         /// The "#0" placeholder is replaced with the allowed decimal digit count before use.
         /// </summary>
-        public const string RX_DECIMAL = @"^\d{1,}(,|.)?\d{0,#0}$";
+        public const string RX_DECIMAL = @"^\d{1,}(,|\.)?\d{0,#0}$";
     }
 }

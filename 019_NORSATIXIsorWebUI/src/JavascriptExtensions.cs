@@ -31,11 +31,11 @@ namespace NORSATIX.Isor.Web.UI {
 		private static void RegisterCss(Control control, string cssTag, string cssFilePath) {
 			Page page = control.Page;
 			ClientScriptManager csm = page.ClientScript;
-			// The check uses the overload without a type while registration uses
-			// control.GetType(), so the two keys need not match.
-			if( !csm.IsClientScriptBlockRegistered(cssTag) ) {
+			// The check and the registration use the same type, so the key is the same for every
+			// control.
+			if( !csm.IsClientScriptBlockRegistered(typeof(Page), cssTag) ) {
 				csm.RegisterClientScriptBlock(
-					control.GetType(),
+					typeof(Page),
 					cssTag,
 					string.Format(@"
 						<SCRIPT language=""javascript"" type=""text/javascript"">
@@ -54,14 +54,14 @@ namespace NORSATIX.Isor.Web.UI {
 		private static void RegisterStartupScript(Control control, string scriptTag, string scriptFilePath) {
 			Page page = control.Page;
 			ClientScriptManager csm = page.ClientScript;
-			if( !csm.IsStartupScriptRegistered(scriptTag) ) {
+			if( !csm.IsStartupScriptRegistered(typeof(Page), scriptTag) ) {
 				string tag = string.Format(
 					"<script language='javascript' src='{0}'></script>",
 					page.ResolveUrl(scriptFilePath)
 				);
 				// Added as a startup script, so the file loads at the end of the form, after the
 				// markup.
-				csm.RegisterStartupScript(control.GetType(), scriptTag, tag, false);
+				csm.RegisterStartupScript(typeof(Page), scriptTag, tag, false);
 			}
 		}
 	}

@@ -102,11 +102,11 @@ namespace NORSATIX.Isor.DealPipeline.DAL
 		{
 			var p = selector.Parameters.Single();
 
-			// With a null or empty collection the method returns a null predicate, so callers must
-			// keep an empty list from reaching WhereIn.
+			// With a null or empty collection the method returns a predicate that is always false,
+			// so the query returns no rows.
 			if (collection == null || !collection.Any())
 			{
-				return null;
+				return Expression.Lambda<Func<TEntity, bool>>(Expression.Constant(false), p);
 			}
 
 			// Each value adds one nested Or level, so very large lists build expression trees deep

@@ -271,8 +271,10 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                 }
                 //proccess response
                 string tmpResponse;
-                if ((retVal = this.GetResponse(inv, out tmpResponse)) != 0)
+                int responseRetVal;
+                if ((responseRetVal = this.GetResponse(inv, out tmpResponse)) != 0)
                 {
+                    retVal = responseRetVal;
                     //RIXCB TASK 368
                     if (this.InvocationBackendException == null)
                     {
@@ -285,13 +287,13 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                 // noData returns before responseString is assigned, so it stays null.
                 if (noData)
                 {
-                    return 0;
+                    return retVal;
                 }
                 //RIXSTV TASK 273
                 if (xml != null)
                 {
                     xml = tmpResponse;
-                    return 0;
+                    return retVal;
                 }
                     
                 responseString = tmpResponse;

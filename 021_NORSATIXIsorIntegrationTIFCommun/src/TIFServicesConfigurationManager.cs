@@ -20,7 +20,7 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
 
         /// <summary>
         /// Cache keyed by the requested key, not the key actually read, so a fallback to the common
-        /// setting is stored under the specific key. Access is unsynchronised.
+        /// setting is stored under the specific key. Access is synchronised by locking the dictionary.
         /// </summary>
         private static Dictionary<string, TIFServicesConfiguration> cfgs = new Dictionary<string, TIFServicesConfiguration>();
 
@@ -39,6 +39,8 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
 
             //RIXPCOM TASK 316 - RMPCOM
             //performance critical
+            lock (cfgs)
+            {
             if (!cfgs.ContainsKey(tifServicesConfigurationKey))
             {
                 //RIXPCOM TASK 316 - IRIXCB
@@ -81,13 +83,14 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                 {
                     return null;
                 }
-                // Add throws if another thread cached the same key first.
+                // The lock ensures no other thread cached the same key first.
                 cfgs.Add(tifServicesConfigurationKey, retVal);
                 return retVal;
 
             }
 
             return cfgs[tifServicesConfigurationKey];
+            }
             
         }
     }

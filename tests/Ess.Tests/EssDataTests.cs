@@ -83,6 +83,17 @@ namespace Ess.Tests
         }
 
         [Fact]
+        public void PercentageFeeIsCheckedOnThePercentage()
+        {
+            OpceMimoradnaSplatka ms = new OpceMimoradnaSplatka { PocatecniDatum = new DateTime(2025, 1, 1), KonecneDatum = new DateTime(2030, 12, 31),
+                Frekvence = 1, Limit = 1, Vyse = 1000m, Pravo = 201, PoplatekTyp = 301, PoplatekProc = 1.5m };
+            List<string> messages = new List<string>();
+
+            Assert.True(ms.Validate(ref messages, "Banka", EssFixture.Db()));
+            Assert.Empty(messages);
+        }
+
+        [Fact]
         public void UserDirectoryFindsUsersRolesAndTeams()
         {
             var db = EssFixture.Db();

@@ -70,6 +70,28 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void MultiLineBoxWithoutMaxLengthKeepsItsText()
+        {
+            ExtendedTextBox box = new ExtendedTextBox { TextMode = TextBoxMode.MultiLine, MaxLength = 0, Text = "abc" };
+
+            Assert.Equal("abc", box.Text);
+        }
+
+        [Fact]
+        public void OneSelectedItemByIdReplacesTheSelection()
+        {
+            string html = Render(page =>
+            {
+                ExtendedDropDownList ddl = new ExtendedDropDownList { ID = "ddl" };
+                ddl.Items.Add(new ListItem("Jedna", "1") { Selected = true });
+                ddl.SetOneSelectedItem("Dva", 2);
+                page.Controls.Add(ddl);
+            });
+
+            Assert.Contains("selected=\"selected\" value=\"2\"", html);
+        }
+
+        [Fact]
         public void SortableGridViewSortsByTheClickedColumnAndReversesOnTheNextClick()
         {
             SortableGridView grid = null;

@@ -192,6 +192,15 @@ namespace Dal.Tests
         }
 
         [Fact]
+        public void WhereIn_EmptyListGivesNoRows()
+        {
+            using (ISOR_DP_Entities ctx = ISOR_DP_Entities.Context)
+            {
+                Assert.Empty(DP_DAO_Region.Vsechny(ctx).WithIds(new long[0]));
+            }
+        }
+
+        [Fact]
         public void WhereIn_TooManyValuesThrows()
         {
             using (ISOR_DP_Entities ctx = ISOR_DP_Entities.Context)

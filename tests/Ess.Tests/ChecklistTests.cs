@@ -79,6 +79,16 @@ namespace Ess.Tests
         }
 
         [Fact]
+        public void DrawdownNewVersionKeepsThePartner()
+        {
+            DBLib db = EssFixture.Db();
+            EssFixture.Request();
+            long id = clChecklist.GenerateDrawdownChecklist(db, EssFixture.Wf(), 77001, 900001, 1, "test");
+
+            Assert.Equal(900001L, new clChecklist(db, clChecklist.CreateChecklistDrawdownNewVersion(db, id, 1, "test")).IdPartner);
+        }
+
+        [Fact]
         public void FolderCommentsOfOtherPartnersAreLeftOut()
         {
             DataTable comments = clComments.GetFolderComments(EssFixture.Db(), 77001, null, "900003", false);

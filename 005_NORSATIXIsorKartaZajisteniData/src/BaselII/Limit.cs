@@ -226,7 +226,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
 				foreach (var p in this.Partneri)
 				{
-					parts.Add(string.Format("{0} / {1}", p.Nazev, p.IcRc));
+					parts.Add(System.Net.WebUtility.HtmlEncode(string.Format("{0} / {1}", p.Nazev, p.IcRc)));
 				}
 				return string.Join("<br />", parts.ToArray());
 			}

@@ -123,6 +123,17 @@ namespace Kz.Tests
         }
 
         [Fact]
+        public void KzLimit_UlozitZmenitUlozit_ZustavaPlatny()
+        {
+            var z = Karta.Nova<OstatniZajisteni>(SkupinyZajisteni.Ostatni, SkupinyZajisteni_Typy.OSTATNI, "Karta s KZ limitem");
+            var limit = new NORSATIX.Isor.KartaZajisteni.Data.BaselII.Limit(z.Id, null, null) { Nazev = "KZ limit", Castka = 100000 };
+            limit.Save("isor");
+            limit.Nazev = "KZ limit 2";
+            limit.Save("isor");
+            Assert.Equal("KZ limit 2", Assert.Single(NORSATIX.Isor.KartaZajisteni.Data.BaselII.Limit.GetForZajisteni(z.Id)).Nazev);
+        }
+
+        [Fact]
         public void NastavitLimity_NezamcenaKartaVraciChybu()
         {
             var z = Karta.Nova<Nemovitost>(SkupinyZajisteni.Nemovitost, SkupinyZajisteni_Typy.M_BYT, "Nezamčený byt");

@@ -48,5 +48,13 @@ namespace Kz.Tests
             Assert.Equal(historie.Count, historie.Select(h => h.CisloVerze).Distinct().Count());
             Assert.Single(historie, h => h.HistoriePlatnostDo == null);
         }
+
+        [Fact]
+        public void Zamek_ZamcenaJinymNevraciId()
+        {
+            var z = Karta.Nova<OstatniZajisteni>(SkupinyZajisteni.Ostatni, SkupinyZajisteni_Typy.OSTATNI, "Zámek");
+            ZajisteniBll.Zmenit(Karta.Db, z.Id, Karta.User, Karta.Uloha, DateTime.Now);
+            Assert.Null(ObjectFactory.GetZajisteni(Karta.Db, z.Id, "CZ").Lock(2, Karta.Uloha));
+        }
     }
 }

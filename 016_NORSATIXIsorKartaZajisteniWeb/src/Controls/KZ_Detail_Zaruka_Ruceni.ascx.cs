@@ -179,9 +179,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             entity.PravoId = null;
             entity.LimitZavazkuRuciteleId = null;
             entity.MenaId = null;
-            // DrawingLimit has no field on this form, so saving through this control always nulls
-            // it.
-            entity.DrawingLimit = null;
             entity.GuaranteePcnt = null;
             entity.NumberOfGuaranteeAgreement = null;
         }

@@ -129,7 +129,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         private static void ClearEntity(ref Spoludluznik entity)
         {
             entity.SpoludluznikId = null;
-            entity.DrawingLimit = null;
             entity.PlatnostZarukyDo = null;
             entity.GuaranteePcnt = null;
             entity.NumberOfGuaranteeAgreement = null;
@@ -138,7 +137,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         /// <summary>
         /// ClearEntity runs first, so every field it covers ends up null unless the form fills it
         /// again. For example, an empty or non-numeric hidden id gives a null SpoludluznikId.
-        /// DrawingLimit and GuaranteePcnt are always returned as null from this control.
+        /// GuaranteePcnt is always returned as null from this control.
         /// </summary>
         public override void GetData(ref Spoludluznik entity)
         {

@@ -154,7 +154,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
             // Clearing first means every field the form leaves empty ends up null, so blanking a
             // field on screen removes the stored value instead of keeping the old one.
-            // DrawingLimit is nulled here too and is not refilled below.
             ClearEntity(ref entity);
             long statInstitution;
             // An empty or non-numeric hidden value means no institution was picked, so the id
@@ -224,7 +223,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             entity.LimitZavazkuStatemPodporovaneInstituce = null;
             entity.MenaId = null;
             entity.MenaLimituStatamPodporovaneInstituceId = null;
-            entity.DrawingLimit = null;
             entity.GuaranteePcnt = null;
             entity.NumberOfGuaranteeAgreement = null;
 

@@ -225,9 +225,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             entity.DatumUkonceni = null;
             entity.PlatnostZarukyDo = null;
 
-            // DrawingLimit is never read back from this control, so every save through it stores
-            // null.
-            entity.DrawingLimit = null;
             entity.GuaranteePcnt = null;
             entity.NumberOfGuaranteeAgreement = null;
 

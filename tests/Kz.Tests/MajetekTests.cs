@@ -39,6 +39,15 @@ namespace Kz.Tests
         }
 
         [Fact]
+        public void OvereniVKatastru_DilVelkymiPismeny()
+        {
+            // KN_PARCELA: 1500 díl 2 in Město Brno
+            var n = Karta.NovaNemovitost(2533, "1500 DÍL 2");
+            var polozka = NemovitostBll.CheckInCadastre(Karta.Db, n.Id, n.ListyVlastnictvi).Single().Polozky.Single();
+            Assert.Equal("V", polozka.StavOvereniParcely);
+        }
+
+        [Fact]
         public void Duplicity_ReportAMail()
         {
             string parcela = new Random().Next(10000, 99999) + "/2";

@@ -47,6 +47,21 @@ namespace Kz.Tests
         }
 
         [Fact]
+        public void Supervize_BezBudouciCeny()
+        {
+            var z = OverenaKarta("Byt bez budoucí ceny");
+            KartaZajisteniServices.Locks(Karta.Db, new List<long> { z.Id }, Karta.User, Karta.Uloha);
+            string kod = Sql.Unique("SUP/");
+            KartaZajisteniServices.SetSupervise(Karta.Db, z.Id, 502, kod, DateTime.Today, Karta.User, Karta.Uloha,
+                    2000000, 2100000, 1900000, "bez podmínek", 2691, 1, 20, false, "CZ");
+            Sql.Scalar("update SUPERVIZE set OBVYKLA_CENA_BUDOUCI = null, OBVYKLA_CENA_BUDOUCI_MIN = null where KOD_DOKLADU = @k", "k", kod);
+
+            var s = Assert.Single(SupervizeBll.GetSupervizeByIdZajisteni(Karta.Db, ZajisteniBll.GetActualId(Karta.Db, z.Id)));
+            Assert.Equal(2000000, s.ObvyklaCena);
+            Assert.Null(s.ObvyklaCenaBudouci);
+        }
+
+        [Fact]
         public void Review_JedenZaznamNaDoklad()
         {
             var z = Karta.Nova<OstatniZajisteni>(SkupinyZajisteni.Ostatni, SkupinyZajisteni_Typy.OSTATNI, "Revize");

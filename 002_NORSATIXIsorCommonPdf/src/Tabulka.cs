@@ -332,7 +332,7 @@ namespace NORSATIX.Isor.Common.Pdf
                                 c.SetLeading(float.Parse(atr.Value), PDFDokument.BaseLeadingMultiplier);
                                 break;
                             case "align":
-                                c.HorizontalAlignment = (int)PDFDokument.TypZarovnaniTabulka(atr.Value);
+                                c.HorizontalAlignment = PDFDokument.TypZarovnaniTabulka(atr.Value);
                                 break;
                             case "valign":
                                 c.VerticalAlignment = PDFDokument.TypVertikalnihoZarovnani(atr.Value);

@@ -14,7 +14,7 @@ namespace NORSATIX.Isor.ESS.Integration
             returnType = null;
 
             // The status request carries no data, so an empty request object is sent.
-            return GetStatus.TIF_00001_GetStatus(cultureString, confKey, new comGetStatusRequest(), out result, out comGetStatusResponse gsRequest) && (returnType = ESSMappingHelper.Get_MappedResponse_from_comGetStatusResponse(gsRequest, out result)) != null;
+            return GetStatus.TIF_00001_GetStatus(cultureString, confKey, new comGetStatusRequest(), out result, out comGetStatusResponse gsResponse) && (returnType = ESSMappingHelper.Get_MappedResponse_from_comGetStatusResponse(gsResponse, out result)) != null;
         }
     }
 }

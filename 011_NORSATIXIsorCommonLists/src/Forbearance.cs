@@ -116,21 +116,21 @@ namespace NORSATIX.Isor.Common.Lists
             // throws.
             switch (aValidityList)
             { 
-                case 1:
+                case AdminCommon.VALIDITY_ONLY_VALID:
                     cmd += "@NOW BETWEEN F.SHOWFROM AND F.SHOWTO";
                     whereStatement += "@NOW BETWEEN L.VALIDFROM AND L.VALIDTO";
                     pc.AddDateTime("NOW", DateTime.Now);
                     break;
-                case 2:
+                case AdminCommon.VALIDITY_VALID_AND_FUTURE:
                     cmd += "@NOW < F.SHOWTO AND F.SHOWFROM < F.SHOWTO";
                     whereStatement += "@NOW < L.VALIDTO AND L.VALIDFROM < L.VALIDTO";
                     pc.AddDateTime("NOW", DateTime.Now);
                     break;
-                case 3:
+                case AdminCommon.VALIDITY_ALL:
                     cmd += "F.SHOWFROM < F.SHOWTO";
                     whereStatement += "L.VALIDFROM < L.VALIDTO";
                     break;
-                case 4:
+                case AdminCommon.VALIDITY_BY_DATE:
                     cmd += "@D BETWEEN F.SHOWFROM AND F.SHOWTO";
                     whereStatement += "@D BETWEEN L.VALIDFROM AND L.VALIDTO";
                     pc.AddDateTime("D", (DateTime)aDate);

@@ -137,7 +137,7 @@ namespace NORSATIX.Isor.Common.Lists
 		public static List<CurrencyRate> GetValidRates(DBLib aDb, DateTime aDate)
     {
 			// 1 selects all currencies, 4 the periods that contain aDate.
-			return Admin_GetFilteredList(aDb, 1, 4, aDate);
+			return Admin_GetFilteredList(aDb, 1, AdminCommon.VALIDITY_BY_DATE, aDate);
 		}
 
     /// <summary>
@@ -194,16 +194,16 @@ namespace NORSATIX.Isor.Common.Lists
 			// VALIDFROM < VALIDTO skips periods that SaveDetail collapsed to zero length.
 			switch (aValidityList)
 			{
-				case 1:
+				case AdminCommon.VALIDITY_ONLY_VALID:
 					sql += "SYSDATE BETWEEN R.VALIDFROM AND R.VALIDTO";
 					break;
-				case 2:
+				case AdminCommon.VALIDITY_VALID_AND_FUTURE:
 					sql += "SYSDATE < R.VALIDTO AND R.VALIDFROM < R.VALIDTO";
 					break;
-				case 3:
+				case AdminCommon.VALIDITY_ALL:
 					sql += "R.VALIDFROM < R.VALIDTO";
 					break;
-				case 4:
+				case AdminCommon.VALIDITY_BY_DATE:
 					sql += "@D BETWEEN R.VALIDFROM AND R.VALIDTO";
 					pc.AddDateTime("D", aDate.Value);
 					break;

@@ -7,7 +7,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using NORSATIX.Isor.Integration.Utils;
 using log4net;
-using TIF.Connector; //RIXNS TASK 1353
+using TIF.Connector;
 using TIF.Connector.Net3;
 using System.Linq;
 using System.Xml.XPath;
@@ -15,7 +15,6 @@ using System.ComponentModel;
 
 namespace NORSATIX.Isor.Integration.TIFCommunication
 {
-    //RIXNS TASK 1353
     public class CommunicationObject<TRequestData, TResponseData>
     {
         /// <summary>
@@ -26,7 +25,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
 
         private TIFServicesConfiguration TifConfiguration;
 
-        //RIXNS TASK 1353
         private string TCFNConfigFilePath { get; set; }
         private TIFServicesConfigurationItem ConfigItem { get; set; }
         private TRequestData RequestData { get; set; }
@@ -130,12 +128,9 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             private set;
         }
 
-        //RIXNS TASK 1353
-        //RIXPCOM TASK 316 - IRIXCB
         //zakazniciDocasSlouzicich has no world language culture
         private System.Globalization.CultureInfo cultInfo;
 
-        //RIXNS TASK 1353
         public CommunicationObject(string tifServicesConfigurationKey, string code, TRequestData requestDataObject, string cultureString)
         {
             Init(code, requestDataObject, cultureString, null, tifServicesConfigurationKey);
@@ -147,15 +142,12 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             Init(code, requestDataObject, cultureString, null, tifServicesConfigurationKey);
         }
 
-        //RIXPCOM TASK 316 - IRIXCB
         //zakazniciDocasSlouzicich has no world language culture
         public CommunicationObject(string tifServicesConfigurationKey, string code, TRequestData requestDataObject, System.Globalization.CultureInfo cultureInfo)
         {
             Init(code, requestDataObject, null, cultureInfo, tifServicesConfigurationKey);
         }
 
-        //RIXNS TASK 1353
-        //RIXPCOM TASK 316 - IRIXCB
         //zakazniciDocasSlouzicich has no world language culture
         private void Init(string code, TRequestData requestDataObject, string cultureString, System.Globalization.CultureInfo cultureInfo, string tifServicesConfigurationKey)
         {
@@ -188,7 +180,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             {
                 throw new Exception(String.Format("TCFN configuration file path in TIF Services Configuration file ({0}) not found", TifConfiguration.ConfigurationFilePath));
             }
-            //RIXPCOM TASK 316 - IRIXCB
             //zakazniciDocasSlouzicich has no world language culture
             //language and languageRegion separated
             cultInfo = cultureInfo;
@@ -200,7 +191,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             }
         }
 
-        //RIXPCOM TASK 190
         //backward compatible for use in TCFN connector
         public int ProcessRequestWithResponse()
         {
@@ -222,7 +212,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             return this.ProcessRequestWithResponse(noData, ref tmpResponseString, out responseString);
         }
 
-        //RIXSTV TASK 273
         public int ProcessRequestWithResponse(ref string xml, out string responseString)
         {
             return ProcessRequestWithResponse(false, ref xml, out responseString);
@@ -256,7 +245,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                     inv.ClientUserName = this.ClientUserName;
                 }
                 //response
-                //RIXPCOM TASK 316 - IRIXCB
                 //should not be here but in TIC call
                 IsFatalError = IsError = IsWarning = false;
                 //invoke call
@@ -275,7 +263,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                 if ((responseRetVal = this.GetResponse(inv, out tmpResponse)) != 0)
                 {
                     retVal = responseRetVal;
-                    //RIXCB TASK 368
                     if (this.InvocationBackendException == null)
                     {
                         return retVal;
@@ -289,7 +276,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                 {
                     return retVal;
                 }
-                //RIXSTV TASK 273
                 if (xml != null)
                 {
                     xml = tmpResponse;
@@ -388,13 +374,11 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             }
         }
 
-        //RIXNS TASK 1353
         private int ProcessRequest(Invocation inv)
         {
             return this.InvocationMethodCall(() => { inv.Invoke(); }, inv);
         }
 
-        //RIXNS TASK 1353
         private int GetResponse(Invocation inv, out string resp)
         {
             string tmp = string.Empty;
@@ -463,7 +447,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             return retVal;
         }
 
-        //RIXPCOM TASK 316 - IRIXCB
         //international error support
         private bool HandleError(Invocation inv)
         {
@@ -479,13 +462,11 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             return retVal;
         }
       
-        //RIXSTV TASK 273
         public string Serialize()
         {
             return Serialize(true);
         }
 
-        //RIXSTV TASK 273
         public string Serialize(bool log)
         {
             // UTF-8 makes the XML declaration say utf-8 even though the text is held as a .NET
@@ -510,7 +491,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             // Close flushes the XmlWriter; before it the StringWriter may not yet hold the full
             // document.
             xmlWriter.Close();
-            //RIXPCOM TASK 203
             if (log)
             {
                 HelperCommon.Logger.Write(
@@ -520,7 +500,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             return stringWriter.ToString();
         }
 
-        //RIXNS TASK 1353
         private TResponseData Deserialize(string xmlString)
         {
             // The response is logged before parsing so that XML which fails to deserialize is

@@ -7,7 +7,7 @@ using NORSATIX.Isor.Integration.Utils;
 
 namespace NORSATIX.Isor.Integration.TIFCommunication
 {
-    //international error support (RIXPCOM TASK 316 - IRIXCB)
+    //international error support
     public class ErrorTranslator
     {
         private static volatile ErrorTranslator singleton = null; //double-checked locking

@@ -39,14 +39,13 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
         public static void HandleResponse<TRequest, TResponse>(int sw, CommunicationObject<TRequest, TResponse> co, Action afterSuccessMethod, Action afterFailMethod, out int retVal, ref string result, out string responseString)
         {
             string str;
-            int num = sw;
-            switch (num)
+            switch (sw)
             {
-                case 0:
+                case Std:
                     // Zero means success here; any other value takes the failure branch, and
                     // retVal carries it back to the caller.
-                    int num1 = retVal = co.ProcessRequestWithResponse(out responseString);
-                    if (num1 != 0)
+                    retVal = co.ProcessRequestWithResponse(out responseString);
+                    if (retVal != 0)
                     {
                         // result is overwritten only when co reports an error, fatal error or
                         // warning; otherwise the caller's value stays.
@@ -54,10 +53,9 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                         {
                             result = co.Message;
                         }
-                        Action action = afterFailMethod;
-                        if (action != null)
+                        if (afterFailMethod != null)
                         {
-                            action();
+                            afterFailMethod();
                             return;
                         }
                     }
@@ -69,21 +67,20 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                         return;
                     }
                     break;
-                case 1:
+                case Xml:
                     // str starts empty and is filled by reference; on success it becomes the
                     // result text.
                     str = string.Empty;
-                    int num2 = retVal = co.ProcessRequestWithResponse(ref str, out responseString);
-                    if (num2 != 0)
+                    retVal = co.ProcessRequestWithResponse(ref str, out responseString);
+                    if (retVal != 0)
                     {
                         if (co.IsError || co.IsFatalError || co.IsWarning)
                         {
                             result = co.Message;
                         }
-                        Action action1 = afterFailMethod;
-                        if (action1 != null)
+                        if (afterFailMethod != null)
                         {
-                            action1();
+                            afterFailMethod();
                             return;
                         }
                     }
@@ -104,10 +101,9 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                         {
                             result = co.Message;
                         }
-                        Action action2 = afterFailMethod;
-                        if (action2 != null)
+                        if (afterFailMethod != null)
                         {
-                            action2();
+                            afterFailMethod();
                             return;
                         }
                     }

@@ -3,15 +3,12 @@ using TIF.Connector.Net3;
 
 namespace NORSATIX.Isor.Integration.TIFCommunication
 {
-    //RIXPCOM TASK 316 - IRIXCB
-    //RIXNS TASK 1353
-    //caching only default TCFN connection (RIXPCOM TASK 316 IRIXCB)
+    //caching only default TCFN connection
     //on default connection serves to all requests by all
     //specific TIC connections are cached separately
     internal class InvocationClientCache
     {
-        //RIXPCOM TASK 316 - IRIXCB
-        //caching only default TCFN connection (RIXPCOM TASK 316 IRIXCB)
+        //caching only default TCFN connection
         //on default connection serves to all requests by all
         //specific TIC connections are cached separately
         private Dictionary<string, InvocationClient> cache;
@@ -36,8 +33,7 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
             }
         }
 
-        //RIXPCOM TASK 316 - IRIXCB
-        //caching only default TCFN connection (RIXPCOM TASK 316 IRIXCB)
+        //caching only default TCFN connection
         //on default connection serves to all requests by all
         //specific TIC connections are cached separately
         private static object lockerCache = new object();
@@ -54,8 +50,7 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
         public InvocationClient GetInvocationClient(string configFilePath, bool forceCreate)
         {
             InvocationClient client = null;
-            //RIXPCOM TASK 316 - IRIXCB
-            //caching only default TCFN connection (RIXPCOM TASK 316 IRIXCB)
+            //caching only default TCFN connection
             //on default connection serves to all requests by all
             //specific TIC connections are cached separately
             lock (lockerCache)

@@ -10,7 +10,6 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
 {
     public class TIFServicesConfigurationManager
     {
-        //RIXPCOM TASK 316 - IRIXCB
         public static readonly string TifConfigurationKey_Common = "TIFServicesConfiguration";
         public static readonly string TifConfigurationKey_ODM = "TIFServicesConfiguration_ODM";
         public static readonly string TifConfigurationKey_ESS = "TIFServicesConfiguration_ESS";
@@ -37,13 +36,11 @@ namespace NORSATIX.Isor.Integration.TIFCommunication
                 return null;
             }
 
-            //RIXPCOM TASK 316 - RMPCOM
             //performance critical
             lock (cfgs)
             {
             if (!cfgs.ContainsKey(tifServicesConfigurationKey))
             {
-                //RIXPCOM TASK 316 - IRIXCB
                 //every applications may need different settings, point to their own specific TifConfigurationKey in its web.config
                 //reading from config every time is not performance critical
                 var cfg = ConfigurationManager.AppSettings[tifServicesConfigurationKey];

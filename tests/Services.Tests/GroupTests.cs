@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using NORSATIX.Isor.Common.Services;
-using NORSATIX.Isor.Common.Services.SubjebelleTixService;
+using NORSATIX.Isor.Common.Services.SubjectGroupService;
 using Xunit;
 
 namespace Services.Tests
@@ -32,17 +32,17 @@ namespace Services.Tests
 			string subjectId = GroupCache.GetPartnerSubjectIdnetifier(Db.Lib(), pg.Item1);
 			string warning;
 
-			Group main = SubjebelleTix.GetSubjectMainGroup(subjectId, null);
-			Group byId = SubjebelleTix.GetGroup(pg.Item2);
-			Group[] searched = SubjebelleTix.SearchGroupsByName(name.Substring(3), out warning);
+			Group main = SubjectGroup.GetSubjectMainGroup(subjectId, null);
+			Group byId = SubjectGroup.GetGroup(pg.Item2);
+			Group[] searched = SubjectGroup.SearchGroupsByName(name.Substring(3), out warning);
 
 			Assert.Equal(pg.Item2, main.Id);
 			Assert.Equal(name, byId.Name);
 			Assert.Equal(subjectId, byId.GroupMember.Single().SubjectIdentifier.Value);
 			Assert.Equal(pg.Item2, searched.Single().Id);
 			Assert.Equal("", warning);
-			Assert.Null(SubjebelleTix.GetSubjectMainGroup(Sql.Unique("9"), null));
-			Assert.Throws<Exception>(() => SubjebelleTix.GetGroup(long.MaxValue));
+			Assert.Null(SubjectGroup.GetSubjectMainGroup(Sql.Unique("9"), null));
+			Assert.Throws<Exception>(() => SubjectGroup.GetGroup(long.MaxValue));
 		}
 
 		[Fact]

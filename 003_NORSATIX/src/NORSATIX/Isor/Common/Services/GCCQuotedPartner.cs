@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using cz.belletix.db;
 using NORSATIX.Isor.Common.Utils.Interfaces;
-using NORSATIX.Isor.Common.Services.SubjebelleTixService;
+using NORSATIX.Isor.Common.Services.SubjectGroupService;
 
 namespace NORSATIX.Isor.Common.Services
 {
@@ -26,7 +26,7 @@ namespace NORSATIX.Isor.Common.Services
 			// The key is, for example, "EsskGroupId__15" for group 15. Expiry is absolute, so an
 			// entry is reloaded after the configured minutes however often it is read.
 			var key = String.Format("{0}__{1}", EsskGroupId, id);
-			return GetWithAbsoluteExpiration<Group>(key, TimeSpan.FromMinutes(CacheExpiration), () => SubjebelleTix.GetGroup(id));
+			return GetWithAbsoluteExpiration<Group>(key, TimeSpan.FromMinutes(CacheExpiration), () => SubjectGroup.GetGroup(id));
 		}
 
 		/// <summary>
@@ -49,7 +49,7 @@ namespace NORSATIX.Isor.Common.Services
 				// Partners without a subject identifier have no main group.
 				if (String.IsNullOrEmpty(id))
 					return null;
-				return SubjebelleTix.GetSubjectMainGroup(id, null);
+				return SubjectGroup.GetSubjectMainGroup(id, null);
 			});
 		}
 

@@ -1,6 +1,6 @@
 using log4net;
 using Microsoft.Web.Services3.Security.Tokens;
-using NORSATIX.Isor.Common.Services.SubjebelleTixService;
+using NORSATIX.Isor.Common.Services.SubjectGroupService;
 using NORSATIX.Isor.Common.Utils;
 using System;
 using System.Configuration;
@@ -8,19 +8,19 @@ using System.Text;
 
 namespace NORSATIX.Isor.Common.Services
 {
-    public class SubjebelleTix
+    public class SubjectGroup
     {
         private readonly static ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
-        #region .. SubjebelleTix WebService ..
+        #region .. SubjectGroup WebService ..
 
         /// <summary>
         /// A new proxy is built on every call, so configuration changes take effect without a
         /// restart and no proxy state is shared between calls.
         /// </summary>
-        private static SubjebelleTixService.SubjebelleTixService GetSubjebelleTixService()
+        private static SubjectGroupService.SubjectGroupService GetSubjectGroupService()
         {
-            SubjebelleTixService.SubjebelleTixService serviceGroup = new SubjebelleTixService.SubjebelleTixService();
+            SubjectGroupService.SubjectGroupService serviceGroup = new SubjectGroupService.SubjectGroupService();
             serviceGroup.Url = ConfigurationManager.AppSettings["Common_SubjebelleTix_WebService_Url"];
             
             string username = ConfigurationManager.AppSettings["Common_SubjebelleTix_WebService_Username"];
@@ -53,7 +53,7 @@ namespace NORSATIX.Isor.Common.Services
                 log.DebugFormat(">> GetSubjectRelationship(aIdentifier:{0}, aSource:{1}, aDirection:{2}, aRelType:{3})", aIdentifier, aSource, aDirection, LogHelper.ArrayToString(aRelType));
 
                 SubjectRelationship[] subjectRels;
-                SubjebelleTixService.SubjebelleTixService serviceGroup = GetSubjebelleTixService();
+                SubjectGroupService.SubjectGroupService serviceGroup = GetSubjectGroupService();
                 SubjectIdentifier identifier = new SubjectIdentifier();
                 // A null identifier throws here. The catch below then rewraps it like any service
                 // error.
@@ -110,7 +110,7 @@ namespace NORSATIX.Isor.Common.Services
                 log.DebugFormat(">> GetSubjectMainGroup(aIdentifier:{0}, aSource:{1})", aIdentifier, aSource);
 
                 Group[] groups;
-                SubjebelleTixService.SubjebelleTixService serviceGroup = GetSubjebelleTixService();
+                SubjectGroupService.SubjectGroupService serviceGroup = GetSubjectGroupService();
                 SubjectIdentifier identifier = new SubjectIdentifier();
                 identifier.Value = aIdentifier.ToString();
 
@@ -152,12 +152,12 @@ namespace NORSATIX.Isor.Common.Services
         /// Defaults to the "GCC" group type, like GetSubjectMainGroup, but returns every group
         /// instead of the first.
         /// </summary>
-        public static Group[] GetSubjebelleTixs(object aIdentifier, object aSource)
+        public static Group[] GetSubjectGroups(object aIdentifier, object aSource)
         {
-            return GetSubjebelleTixs(aIdentifier, aSource, new string[] { "GCC" });
+            return GetSubjectGroups(aIdentifier, aSource, new string[] { "GCC" });
         }
 
-        public static Group[] GetSubjebelleTixs(object aIdentifier, object aSource, string[] aGroupTypes)
+        public static Group[] GetSubjectGroups(object aIdentifier, object aSource, string[] aGroupTypes)
         {
             try
             {
@@ -166,7 +166,7 @@ namespace NORSATIX.Isor.Common.Services
                 log.DebugFormat(">> GetSubjectMainGroup(aIdentifier:{0}, aSource:{1})", aIdentifier, aSource);
 
                 Group[] groups;
-                SubjebelleTixService.SubjebelleTixService serviceGroup = GetSubjebelleTixService();
+                SubjectGroupService.SubjectGroupService serviceGroup = GetSubjectGroupService();
                 SubjectIdentifier identifier = new SubjectIdentifier();
                 identifier.Value = aIdentifier.ToString();
 
@@ -214,7 +214,7 @@ namespace NORSATIX.Isor.Common.Services
                 log.DebugFormat(">> GetGroup(GroupId:{0})", GroupId);
 
                 Group group;
-                SubjebelleTixService.SubjebelleTixService serviceGroup = GetSubjebelleTixService();
+                SubjectGroupService.SubjectGroupService serviceGroup = GetSubjectGroupService();
                 GroupIdentifier identifier = new GroupIdentifier();
                 identifier.Value = GroupId.ToString();
 
@@ -250,7 +250,7 @@ namespace NORSATIX.Isor.Common.Services
 
                 aWarning = string.Empty;
                 Group[] groups;
-                SubjebelleTixService.SubjebelleTixService serviceGroup = GetSubjebelleTixService();
+                SubjectGroupService.SubjectGroupService serviceGroup = GetSubjectGroupService();
 
                 SearchMask searchMask = new SearchMask();
                 searchMask.Value = aSearchValue;

@@ -1,11 +1,11 @@
-namespace NORSATIX.Isor.Common.Services.SubjebelleTixService {
+namespace NORSATIX.Isor.Common.Services.SubjectGroupService {
     using System.Web.Services;
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
 
     /// <summary>SOAP client of the SubjectGroup service (client groups); Url from appSettings.</summary>
-    [WebServiceBinding(Name = "SubjectGroupServiceSoap", Namespace = SubjebelleTixService.Ns)]
-    public partial class SubjebelleTixService : Microsoft.Web.Services3.WebServicesClientProtocol {
+    [WebServiceBinding(Name = "SubjectGroupServiceSoap", Namespace = SubjectGroupService.Ns)]
+    public partial class SubjectGroupService : Microsoft.Web.Services3.WebServicesClientProtocol {
 
         public const string Ns = "http://schema.bank.example/SubjectGroup";
 
@@ -38,29 +38,29 @@ namespace NORSATIX.Isor.Common.Services.SubjebelleTixService {
         }
     }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public partial class SubjectIdentifier {
         [XmlAttribute] public string Source;
         [XmlText] public string Value;
     }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public partial class GroupIdentifier {
         [XmlText] public string Value;
     }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public partial class SearchMask {
         [XmlAttribute] public string Code;
         [XmlText] public string Value;
     }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public partial class GroupMember {
         public SubjectIdentifier SubjectIdentifier;
     }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public partial class Group {
         [XmlAttribute] public long Id;
         public string Code;
@@ -69,7 +69,7 @@ namespace NORSATIX.Isor.Common.Services.SubjebelleTixService {
         [XmlElement("GroupMember")] public GroupMember[] GroupMember = new GroupMember[0];
     }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public partial class SubjectRelationship {
         public string RelationshipType;
         public decimal Portion;
@@ -77,16 +77,16 @@ namespace NORSATIX.Isor.Common.Services.SubjebelleTixService {
         public SubjectIdentifier SuperordinateSubjectIdentifier;
     }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public enum StatusCode { OK, WARNING, ERROR, FATAL }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public partial class Message {
         [XmlAttribute] public string Code;
         [XmlText] public string Value;
     }
 
-    [XmlType(Namespace = SubjebelleTixService.Ns)]
+    [XmlType(Namespace = SubjectGroupService.Ns)]
     public partial class Status {
         [XmlAttribute] public StatusCode Code;
         [XmlElement("Message")] public Message[] Message;

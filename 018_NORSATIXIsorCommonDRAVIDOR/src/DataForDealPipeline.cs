@@ -23,9 +23,9 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
                 EssData.SetFolderUser(dbDRAVIDOR, IdFolder, IdUser, "OWNER", true, UserName);
 
                 //pokud je nový vlastník MR - změn aktuální analýzu
-                if (EssData.IsUserInGroup(dbDRAVIDOR, IdUser, 21002))
+                if (EssData.IsUserInGroup(dbDRAVIDOR, IdUser, EssData.USERROLE_ANA))
                 {
-                    EssData.ChangeAnalysisUser(dbDRAVIDOR, dbWF, IdFolder, 21002, IdUser, UserName);
+                    EssData.ChangeAnalysisUser(dbDRAVIDOR, dbWF, IdFolder, EssData.USERROLE_ANA, IdUser, UserName);
                 }
 
                 //nastav nvlastníka aktivního následníka

@@ -894,8 +894,7 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
 		{
 			string query = @"select f.idfolder, f.code, f.name from rm_folder f 
 										where f.idfolder in (" + String.Join(",", folders.ConvertAll<string>(delegate(long t) { return t.ToString(); }).ToArray()) + ")";
-			DataTable dt = aDb.GetDataTable(query, (ParameterCollection)null);
-			return dt;
+			return aDb.GetDataTable(query, null);
 		}
 
 		public static List<PartnerInfo> GetFolderPartners(DBLib aDb, int aIdFolder)

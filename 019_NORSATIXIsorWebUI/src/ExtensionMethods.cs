@@ -80,7 +80,7 @@ namespace NORSATIX.Isor.Web.UI
             foreach (Control c in controlsToAdd)
             {
                 if (c != null)
-                    control.Controls.Add((Control)c);
+                    control.Controls.Add(c);
             }
         }
 
@@ -88,7 +88,7 @@ namespace NORSATIX.Isor.Web.UI
         {
             if (control == null || html == null)
                 return;
-            control.AddControl((Control)new LiteralControl(html));
+            control.AddControl(new LiteralControl(html));
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace NORSATIX.Isor.Web.UI
             if (control.Parent == null)
                 return default(T);
             T parent = control.Parent as T;
-            if ((object)parent == null)
+            if (parent == null)
                 return control.Parent.FindFirstParentOfType<T>();
             return parent;
         }
@@ -183,7 +183,7 @@ namespace NORSATIX.Isor.Web.UI
         /// </summary>
         public static bool ValidateRequiredFields(this Control c)
         {
-            return ExtensionMethods.ValidateRequiredFields(c, (string)null);
+            return ExtensionMethods.ValidateRequiredFields(c, null);
         }
 
         /// <summary>
@@ -192,9 +192,9 @@ namespace NORSATIX.Isor.Web.UI
         /// </summary>
         public static bool ValidateRequiredFields(this Control c, string requiredGroup)
         {
-            if (c.FindControls<ExtendedDatePicker>().Where<ExtendedDatePicker>((Func<ExtendedDatePicker, bool>)(x =>
+            if (c.FindControls<ExtendedDatePicker>().Where<ExtendedDatePicker>(x =>
             {
-                if (x.Required && ((WebControl)x).Enabled && (x.Visible && !x.ReadOnly) && !x.HasValue)
+                if (x.Required && x.Enabled && (x.Visible && !x.ReadOnly) && !x.HasValue)
                 {
                     // Group rule: when both the requested group and the field's group are empty,
                     // the field counts; otherwise the names must match exactly, so an empty
@@ -204,7 +204,7 @@ namespace NORSATIX.Isor.Web.UI
                     return true;
                 }
                 return false;
-            })).Count<ExtendedDatePicker>() > 0 || c.FindControls<ExtendedTextBox>().Where<ExtendedTextBox>((Func<ExtendedTextBox, bool>)(x =>
+            }).Count<ExtendedDatePicker>() > 0 || c.FindControls<ExtendedTextBox>().Where<ExtendedTextBox>(x =>
             {
                 if (x.Required && x.Enabled && (x.Visible && !x.ReadOnly) && !x.HasValue)
                 {
@@ -213,10 +213,10 @@ namespace NORSATIX.Isor.Web.UI
                     return true;
                 }
                 return false;
-            })).Count<ExtendedTextBox>() > 0)
+            }).Count<ExtendedTextBox>() > 0)
                 return false;
             // Drop-downs are checked last; true means none of the three kinds is missing a value.
-            return c.FindControls<ExtendedDropDownList>().Where<ExtendedDropDownList>((Func<ExtendedDropDownList, bool>)(x =>
+            return c.FindControls<ExtendedDropDownList>().Where<ExtendedDropDownList>(x =>
             {
                 if (x.Required && x.Enabled && (x.Visible && !x.ReadOnly) && !x.HasValue)
                 {
@@ -225,12 +225,12 @@ namespace NORSATIX.Isor.Web.UI
                     return true;
                 }
                 return false;
-            })).Count<ExtendedDropDownList>() <= 0;
+            }).Count<ExtendedDropDownList>() <= 0;
         }
 
         public static void BindData(this ExtendedDropDownList ddl, System.Collections.IEnumerable data)
         {
-            ddl.DataSource = (object)data;
+            ddl.DataSource = data;
             ddl.DataBind();
         }
 
@@ -248,7 +248,7 @@ namespace NORSATIX.Isor.Web.UI
         {
             // Binding uses the DataSet itself, so the list takes its first table by default.
             new System.Data.DataView(data.Tables[0]);
-            ddl.DataSource = (object)data;
+            ddl.DataSource = data;
             ddl.DataBind();
         }
 

@@ -210,7 +210,6 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
             // the analysis document.
             long ctIdDocument = CT.GetActiveCTIdDocument(Folder.IdFolderCreditTool);
 
-            //Zmena kvuli ticketu 37879
             if (Folder.AnalysisProcess == "SIMPLE")
                 phMainQN.Visible = false;
             else
@@ -243,7 +242,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
                     phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                            albg ? "gridaltitem" : "griditem",
-                           GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "ProprietaryStructure", "vs"),
+                           GetCTInfoUrl(ctIdDocument, this.Folder.ID, "ProprietaryStructure", "vs"),
                            GetLocalizedString("BaseCTInfo_CTQN_ProprietaryStructure"),
                            GetCTInfoState(ctIdDocument, "Struktura")
                        )));
@@ -256,7 +255,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
                     {
                         phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                            albg ? "gridaltitem" : "griditem",
-                           GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "ProprietaryStructure", "essk"),
+                           GetCTInfoUrl(ctIdDocument, this.Folder.ID, "ProprietaryStructure", "essk"),
                            GetLocalizedString("BaseCTInfo_CTQN_ProprietaryStructureESSK"),
                            GetCTInfoState(ctIdDocument, "ESSK")
                        )));
@@ -266,7 +265,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
                     phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                                             albg ? "gridaltitem" : "griditem",
-                                            GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "Management"),
+                                            GetCTInfoUrl(ctIdDocument, this.Folder.ID, "Management"),
                                             GetLocalizedString("BaseCTInfo_CTQN_Management"),
                                             GetCTInfoState(ctIdDocument, "Management")
                                         )));
@@ -276,7 +275,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
                     phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                                             albg ? "gridaltitem" : "griditem",
-                                            GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "Customers"),
+                                            GetCTInfoUrl(ctIdDocument, this.Folder.ID, "Customers"),
                                             GetLocalizedString("BaseCTInfo_CTQN_Customers"),
                                             GetCTInfoState(ctIdDocument, "Customers")
                                         )));
@@ -285,7 +284,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
                     phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                                             albg ? "gridaltitem" : "griditem",
-                                            GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "Suppliers"),
+                                            GetCTInfoUrl(ctIdDocument, this.Folder.ID, "Suppliers"),
                                             GetLocalizedString("BaseCTInfo_CTQN_Suppliers"),
                                             GetCTInfoState(ctIdDocument, "Suppliers")
                                         )));
@@ -296,7 +295,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
                 {
                     phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                                             albg ? "gridaltitem" : "griditem",
-                                            GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "FinInstitutions"),
+                                            GetCTInfoUrl(ctIdDocument, this.Folder.ID, "FinInstitutions"),
                                             GetLocalizedString("BaseCTInfo_CTQN_FinInstitutions"),
                                             GetCTInfoState(ctIdDocument, "FinInstitutions")
                                         )));
@@ -314,7 +313,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
                         {
                             phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                                         albg ? "gridaltitem" : "griditem",
-                                        GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "FinSituationActual", "dfu"),
+                                        GetCTInfoUrl(ctIdDocument, this.Folder.ID, "FinSituationActual", "dfu"),
                                         GetLocalizedString("BaseCTInfo_CTQN_FinSituationActualDFU"),
                                         GetCTInfoState(ctIdDocument, "FinancniUdaje")
                                     )));
@@ -327,7 +326,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
                 {
                     phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                            albg ? "gridaltitem" : "griditem",
-                           GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "FinSituationActual", "jz"),
+                           GetCTInfoUrl(ctIdDocument, this.Folder.ID, "FinSituationActual", "jz"),
                            GetLocalizedString("BaseCTInfo_CTQN_FinSituationActualJZ"),
                            GetCTInfoState(ctIdDocument, "JineZavazky")
                        )));
@@ -336,7 +335,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
                     phQn.Controls.Add(new LiteralControl(String.Format("<tr class=\"{0}\"><td><a href=\"#\" onclick=\"{1}\">{2}</a></td><td>{3}</td></tr>",
                                             albg ? "gridaltitem" : "griditem",
-                                            GetCTInfoUrl(ctIdDocument, (long)this.Folder.ID, "FinSituationFuture"),
+                                            GetCTInfoUrl(ctIdDocument, this.Folder.ID, "FinSituationFuture"),
                                             GetLocalizedString("BaseCTInfo_CTQN_FinSituationFuture"),
                                             GetCTInfoState(ctIdDocument, "FinSituationFuture")
                                         )));
@@ -528,7 +527,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
                         }
 
                         //ucetni data
-                        UcetniDataHlavicka ucHlavicka = UcetniDataBll.GetFullUcetniDataHlavickaWithRelations((decimal)ctIdDocument);
+                        UcetniDataHlavicka ucHlavicka = UcetniDataBll.GetFullUcetniDataHlavickaWithRelations(ctIdDocument);
                         if (ucHlavicka != null)
                         {
                             this.lblUcetniData_Vlozeno.Text = ucHlavicka.Created.GetValueForTextBox();
@@ -544,7 +543,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
                             }
                             else
                             {
-                                List<UcetniDataVykazy> vykazy = UcetniDataBll.GetUcetniDataVykazyByIdDocumentWithRcbRelations((decimal)ctIdDocument);
+                                List<UcetniDataVykazy> vykazy = UcetniDataBll.GetUcetniDataVykazyByIdDocumentWithRcbRelations(ctIdDocument);
                                 StringBuilder sb = new StringBuilder();
 
                                 // Full-year statements (Sezonni "N") are always listed first.

@@ -88,7 +88,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
         /// </summary>
         private void LoadFolder()
         {
-            folder = new isrRcbAnalysisFolder(Db.GetConnectionDB(), Db.GetConnectionWF(), Convert.ToInt64(IdFolderX));
+            folder = new isrRcbAnalysisFolder(Db.GetConnectionDB(), Db.GetConnectionWF(), IdFolderX);
         }
         #endregion
 

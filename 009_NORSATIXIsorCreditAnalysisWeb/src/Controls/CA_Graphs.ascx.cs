@@ -208,7 +208,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 		/// </summary>
 		private void LoadFolder()
 		{
-			folder = new cz.belletix.ISRCorporateBase.isrRcbAnalysisFolder(cz.belletix.isor.Frame.Db.GetConnectionDB(), cz.belletix.isor.Frame.Db.GetConnectionWF(), Convert.ToInt64(IdFolderX));
+			folder = new cz.belletix.ISRCorporateBase.isrRcbAnalysisFolder(cz.belletix.isor.Frame.Db.GetConnectionDB(), cz.belletix.isor.Frame.Db.GetConnectionWF(), IdFolderX);
 		}
 
 		#endregion

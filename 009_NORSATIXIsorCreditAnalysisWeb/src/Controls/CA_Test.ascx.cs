@@ -9,7 +9,7 @@ using NORSATIX.Isor.Web.UI.Controls;
 namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 {
     /// <summary>
-    /// Loads questionnaire data by a fixed id on the first request. Button a saves what was
+    /// Loads questionnaire data by a fixed id on the first request. Button btnSave saves what was
     /// entered.
     /// </summary>
     public class CA_Test : IsorAppUserControl
@@ -17,7 +17,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
         protected Styles cssCa;
         protected UpdatePanel up;
         protected QuestionnaireControl qn;
-        protected Button a;
+        protected Button btnSave;
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -35,7 +35,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls
 
         }
 
-        protected void a_Click(object sender, EventArgs e)
+        protected void btnSave_Click(object sender, EventArgs e)
         {
             qn.SaveData();
         }

@@ -129,8 +129,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Export
             CreateRecommendation(doc,  root, header);
             CreateAttachments(doc, root, folder);
 
-            string res = ApplyXslt(doc, xsltTemplate);
-            return res;
+            return ApplyXslt(doc, xsltTemplate);
         }
 
         private void CreateCharacteristicRow(XmlDocument doc, XmlElement parent, string a, string b, string c)

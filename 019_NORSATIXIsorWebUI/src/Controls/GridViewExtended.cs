@@ -39,7 +39,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
 			if (cnt == 0 && ShowEmptyTable)
 			{
 				Table table = CreateChildTable();
-				((Table)table).ID = this.ID;
+				table.ID = this.ID;
 
 				// Clears what the base class produced so only the new table is shown.
 				this.Controls.Clear();
@@ -64,7 +64,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
 				}
 
 				// generate the series of column headers as in createrow
-				var rows = ((Table)table).Rows;	// to create collection
+				var rows = table.Rows;	// to create collection
 
 				// Header row with indexes -1 because it is not tied to a data item.
 				GridViewRow r = CreateRow(-1, -1, DataControlRowType.Header, DataControlRowState.Normal);
@@ -74,7 +74,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
 				r.CssClass = this.HeaderStyle.CssClass;
 
 				// add to the table
-				((Table)table).Rows.Add(r);
+				table.Rows.Add(r);
 
 				// existin styles don't seem to apply to created rows
 
@@ -102,9 +102,9 @@ namespace NORSATIX.Isor.Web.UI.Controls
 
 				r.CssClass = this.RowStyle.CssClass;
 
-				((Table)table).Rows.Add(r);
+				table.Rows.Add(r);
 
-				((Table)table).CssClass = this.CssClass;
+				table.CssClass = this.CssClass;
 				// to the container for rnedering
 				this.Controls.Add(table);
 			}

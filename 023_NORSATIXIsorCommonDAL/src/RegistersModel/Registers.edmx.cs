@@ -457,8 +457,7 @@ namespace NORSATIX.Isor.Common.DAL
 
         public long Id
         {
-            // IdAccountType is already Int64, so this cast cannot overflow or truncate.
-            get { return (long)IdAccountType; }
+            get { return IdAccountType; }
         }
 
         public override string ToString() => ExtensionMethods.ToStringSimple(this);
@@ -834,9 +833,9 @@ namespace NORSATIX.Isor.Common.DAL
         public string DisplayField => ToString();
 
         /// <summary>
-        /// Returns the key unchanged. This is a cast from Int64 to long.
+        /// Returns the key unchanged.
         /// </summary>
-        public long Id => (long)IdBank;
+        public long Id => IdBank;
 
         #region Factory Method
 
@@ -1190,9 +1189,9 @@ namespace NORSATIX.Isor.Common.DAL
         public string DisplayField => ToString();
 
         /// <summary>
-        /// Cast from Int64 to long; the value is unchanged.
+        /// Returns the key unchanged.
         /// </summary>
-        public long Id => (long)IdChangeNonDrawingUp;
+        public long Id => IdChangeNonDrawingUp;
 
         public override string ToString() => ExtensionMethods.ToStringSimple(this);
 

@@ -5,6 +5,6 @@
     <ContentTemplate>
         <dq:QuestionnaireControl ID="qn" runat="server" TemplateQuestionnaireCode="CABranch" />
         <asp:Button ID="btn" runat="server" Text="Obnovit" OnClick="btn_Click" />
-        <asp:Button ID="a" runat="server" Text="Uložit" OnClick="a_Click" />
+        <asp:Button ID="btnSave" runat="server" Text="Uložit" OnClick="btnSave_Click" />
     </ContentTemplate>
 </asp:UpdatePanel>

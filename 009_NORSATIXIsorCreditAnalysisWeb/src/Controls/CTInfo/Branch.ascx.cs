@@ -155,7 +155,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.CTInfo
 
         private void LoadFolder()
         {
-            folder = new cz.belletix.ISRCorporateBase.isrMimemexAnalysisFolder(cz.belletix.isor.Frame.Db.GetConnectionDB(), cz.belletix.isor.Frame.Db.GetConnectionWF(), Convert.ToInt64(IdFolderX));
+            folder = new cz.belletix.ISRCorporateBase.isrMimemexAnalysisFolder(cz.belletix.isor.Frame.Db.GetConnectionDB(), cz.belletix.isor.Frame.Db.GetConnectionWF(), IdFolderX);
         }
     }
 

@@ -134,7 +134,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.CTInfo
                         l.VyseSplatekString = l.Annuity.ToString();
                         // A null Annuity adds zero to the total, and its cell shows an empty
                         // string because ToString on an empty nullable returns "".
-                        suma += (decimal)l.Annuity.GetValueOrDefault();
+                        suma += l.Annuity.GetValueOrDefault();
                         continue;
                     }
                     

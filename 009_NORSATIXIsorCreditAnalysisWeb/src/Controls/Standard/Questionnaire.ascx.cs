@@ -115,7 +115,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.Standard
         }
 
         private void LoadFolder(){
-            folder = new isrRcbAnalysisFolder(Db.GetConnectionDB(),Db.GetConnectionWF(),Convert.ToInt64(this.IdFolderX));
+            folder = new isrRcbAnalysisFolder(Db.GetConnectionDB(),Db.GetConnectionWF(),this.IdFolderX);
         }
 
         #endregion  

@@ -151,7 +151,7 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Controls.CTInfo.PSForms
         protected Partner GetPartnerSD(long idPartner)
         {
             return NORSATIX.Isor.Common.Services.SubjectDirectory.GetPartnerByIdPartner(
-               NORSATIX.Isor.CreditAnalysis.Web.Controls.Common.DBLibUtils.GetConnectionDB(), (long)idPartner,
+               NORSATIX.Isor.CreditAnalysis.Web.Controls.Common.DBLibUtils.GetConnectionDB(), idPartner,
                cz.belletix.isor.Frame.UserIdentity.Current.ShortName);
         }
 

@@ -173,7 +173,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         mIsChanged = mIsChanged || value != menaId;
         // -666 is stored as null, so the record has no currency. Change detection above compares
         // the raw value, so assigning -666 over a null still sets mIsChanged.
-        menaId = value == -666 ? null : value;
+        menaId = value == cNotSelectedItemId ? null : value;
       }
     }
     public Ciselniky.Ciselnik_Mena Mena { get { return mena; } internal set { mena = value; } }
@@ -343,7 +343,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 
       // Validate resets -666 to null only for the bank-guarantee UI types. For any other type the
       // bank type counts as a missing mandatory member and the object is invalid.
-      if (typBankyId == -666)
+      if (typBankyId == cNotSelectedItemId)
       {
         switch (TypZajisteniUI)                   // nemusi se to vyzadovat, nemusi to byt
         {

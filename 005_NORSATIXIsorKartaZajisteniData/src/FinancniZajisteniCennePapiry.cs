@@ -98,7 +98,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 mIsChanged = mIsChanged || !(value == druhAkciiId);
                 // -666 is stored as null, but the change check runs before it, so passing -666
                 // while the id is already null still marks the entity changed.
-                druhAkciiId = (value == -666) ? null : value;
+                druhAkciiId = (value == cNotSelectedItemId) ? null : value;
             }
         }
 
@@ -147,7 +147,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 mIsChanged = mIsChanged || !(value == formaId);
                 // As with DruhAkciiId, -666 is stored as null. MenaId and PodobaId keep -666 as
                 // given, which is why Validate also tests those for -666.
-                formaId = (value == -666) ? null : value;
+                formaId = (value == cNotSelectedItemId) ? null : value;
             }
         }
 
@@ -370,17 +370,17 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     AddMandatoryMemberNotDefinedToValidationInfo("Obchodovatelnost - podrobnosti");
                 }
                 // -666 is treated as unset, the same as null.
-                if (!(druhAkciiId.HasValue) || druhAkciiId.Value == -666)
+                if (!(druhAkciiId.HasValue) || druhAkciiId.Value == cNotSelectedItemId)
                 {
                     IsValid = false;
                     AddMandatoryMemberNotDefinedToValidationInfo("Druh akcií");
                 }
-                if (!(podobaId.HasValue) || podobaId.Value == -666)
+                if (!(podobaId.HasValue) || podobaId.Value == cNotSelectedItemId)
                 {
                     IsValid = false;
                     AddMandatoryMemberNotDefinedToValidationInfo("Podoba cenného papíru");
                 }
-                if (!(formaId.HasValue) || formaId.Value == -666)
+                if (!(formaId.HasValue) || formaId.Value == cNotSelectedItemId)
                 {
                     IsValid = false;
                     AddMandatoryMemberNotDefinedToValidationInfo("Forma cenného papíru");
@@ -396,7 +396,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     IsValid = false;
                     AddMandatoryMemberNotDefinedToValidationInfo("Nominalni hodnota jedne akcie");
                 }
-                if (!(menaId.HasValue) || menaId.Value == -666)
+                if (!(menaId.HasValue) || menaId.Value == cNotSelectedItemId)
                 {
                     IsValid = false;
                     AddMandatoryMemberNotDefinedToValidationInfo("Měna");

@@ -162,7 +162,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 this.mIsChanged |= (value != menaId);
                 // -666 is stored as null, yet the flag above compares against the raw value, so
                 // passing -666 when the id is already null still marks the object changed.
-                this.menaId = (value == -666 ? default(int?) : value);
+                this.menaId = (value == cNotSelectedItemId ? default(int?) : value);
             }
         }
 
@@ -268,7 +268,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             base.Validate();
 
             // Only the -666 value is reported here; a null id is caught during loading instead.
-            if (vystavceId == -666)
+            if (vystavceId == cNotSelectedItemId)
             {
                 AddMandatoryMemberNotDefinedToValidationInfo("Výstavce");
                 this.IsValid = false;

@@ -25,7 +25,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             try
             {
                 // The connection comes from the shared KZ wrapper, not from the caller.
-                DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+                DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 
                 // Values go in as parameters, so text with quotes or other special characters is
                 // stored as given.

@@ -15,7 +15,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
     /// </summary>
     public class KZ_ZakladniEntita : ZakladniEntita 
     {
-        public static DBLib_Wrapper DbLibWrapperAAA
+        public static DBLib_Wrapper DbLibWrapperKZ
         {
             get
             {

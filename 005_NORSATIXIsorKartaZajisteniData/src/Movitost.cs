@@ -803,7 +803,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             // base.Validate having returned IsValid false for a null KategorieId, because it
             // carries MandatoryProperty. If that rule is removed, this line throws
             // InvalidOperationException.
-            if (new List<KategorieMovitosti>() { KategorieMovitosti.VozidlaLetadla, KategorieMovitosti.PlavidlaZemedelskaZarizeni, KategorieMovitosti.PlavidlaRekrVcetneZarizeni, KategorieMovitosti.VlekaPripojiteZarizeni }.Any(kaka => (int)kaka == kategorieId.Value) && podkategorieId == null)
+            if (new List<KategorieMovitosti>() { KategorieMovitosti.VozidlaLetadla, KategorieMovitosti.PlavidlaZemedelskaZarizeni, KategorieMovitosti.PlavidlaRekrVcetneZarizeni, KategorieMovitosti.VlekaPripojiteZarizeni }.Any(kategorieMovitosti => (int)kategorieMovitosti == kategorieId.Value) && podkategorieId == null)
             {
                 AddMandatoryMemberNotDefinedToValidationInfo("Podkategorie");
                 // IsValid is forced to false after the message is added, so this failure holds

@@ -487,25 +487,25 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     this.AddMandatoryMemberNotDefinedToValidationInfo("Číslo LV");
                 }
 
-                if (nd.KrajId == null || nd.KrajId == -666) 
+                if (nd.KrajId == null || nd.KrajId == cNotSelectedItemId) 
                 {
                     this.IsValid = false;
                     this.AddMandatoryMemberNotDefinedToValidationInfo("Kraj");
                 }
 
-                if (nd.OkresId == null || nd.OkresId == -666)
+                if (nd.OkresId == null || nd.OkresId == cNotSelectedItemId)
                 {
                     this.IsValid = false;
                     this.AddMandatoryMemberNotDefinedToValidationInfo("Okres");
                 }
 
-                if (nd.ObecId == null || nd.ObecId == -666)
+                if (nd.ObecId == null || nd.ObecId == cNotSelectedItemId)
                 {
                     this.IsValid = false;
                     this.AddMandatoryMemberNotDefinedToValidationInfo("Obec");
                 }
 
-                if (nd.KatastralniUzemiId == null || nd.KatastralniUzemiId == -666)
+                if (nd.KatastralniUzemiId == null || nd.KatastralniUzemiId == cNotSelectedItemId)
                 {
                     this.IsValid = false;
                     this.AddMandatoryMemberNotDefinedToValidationInfo("Katastrální území");

@@ -199,7 +199,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 mIsChanged = mIsChanged || value != menaId;
                 // The value -666 is stored as no currency, but the change flag is computed from
                 // the raw value before that mapping.
-                menaId = value == -666 ? null : value;
+                menaId = value == cNotSelectedItemId ? null : value;
             }
         }
 

@@ -167,7 +167,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 // Setting -666 when mena is already null is therefore still counted as a change.
                 mIsChanged = mIsChanged ? mIsChanged : value != mena;
 				// -666 is stored as null, meaning no currency is set.
-				mena = value == -666 ? null : value;
+				mena = value == cNotSelectedItemId ? null : value;
             }
         }
 

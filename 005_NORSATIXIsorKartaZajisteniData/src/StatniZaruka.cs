@@ -187,7 +187,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 				// -666 is turned into null before storing, but the change test above runs on the
 				// raw value, so passing -666 when the field is already null still marks the record
 				// changed.
-				this.menaLimituStatamPodporovaneInstituceId = value == -666 ? null : value;
+				this.menaLimituStatamPodporovaneInstituceId = value == cNotSelectedItemId ? null : value;
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 				this.mIsChanged = this.mIsChanged || value != menaId;
 				// Same -666-to-null rule as the limit currency: the change test sees -666 while
 				// the field stores null.
-				this.menaId = value == -666 ? null : value;
+				this.menaId = value == cNotSelectedItemId ? null : value;
 			}
 		}
 

@@ -156,7 +156,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         {
             // Any wrapper works here because only the connection is needed to look up the current
             // version.
-            DBLib_Wrapper dbLibWrapper = DbLibWrapperAAA; // je jedno, odkud si vezmu connectionString
+            DBLib_Wrapper dbLibWrapper = DbLibWrapperKZ; // je jedno, odkud si vezmu connectionString
             // The last argument requests the current version; its Id is returned, possibly
             // different from the id passed in.
             ZajisteniPure zajisteni = new ZajisteniPure(db_dravidor, dbLibWrapper, "CZ", id, true);
@@ -288,7 +288,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             }
 
             if (!object.ReferenceEquals(midasTSId, null))
-                kodLA = midasTSId.Value == 198 ? typZajisteni.KodMidas : typZajisteni.KodTS;
+                kodLA = midasTSId.Value == (int)MIDAS_TS_Volby.Midas ? typZajisteni.KodMidas : typZajisteni.KodTS;
 
             if (!(IsValid = ValidujCiselniky()).Value)
                 return;
@@ -303,7 +303,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 columnName = DataHelper.GetColumnName_By_PropertyName<Zajisteni>(MembersOf<Zajisteni>.GetName(t => t.StavZajisteniId));
                 // Uniqueness is checked only among records whose state id is 191 or 193; other
                 // states may reuse the same number.
-                sbw.AppendFormat(" AND {0} IN ({1}, {2})", columnName, 191, 193);
+                sbw.AppendFormat(" AND {0} IN ({1}, {2})", columnName, StavRozpracovany, StavUkonceny);
             }
 
             List<ZajisteniPure> zajisteniPure = null;

@@ -128,8 +128,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     {
                         // When both the stored and the new state are 191, the edit lock must be
                         // released first. If that fails, nothing is saved and 0 is returned.
-                        if (old.stavZajisteniId == 191
-                                && this.stavZajisteniId == 191
+                        if (old.stavZajisteniId == StavRozpracovany
+                                && this.stavZajisteniId == StavRozpracovany
                                 && !SetUnlocked(userId, uloha))
                             return returnValue;
 
@@ -351,7 +351,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     this.historiePopisZmen = old.historiePopisZmen;
 
                     Zajisteni novaKarta = GetPreviousZajisteni(DRAVIDOR, this, CodeLanguage);
-                    string changes = DejPopisZmen(old, this, ((jak & Zajisteni.ZpusobUlozeni.HlidatInciaceStreduAcodEcon) == Zajisteni.ZpusobUlozeni.HlidatInciaceStreduAcodEcon), novaKarta);
+                    string changes = DejPopisZmen(old, this, ((jak & Zajisteni.ZpusobUlozeni.HlidatTextHistorie) == Zajisteni.ZpusobUlozeni.HlidatTextHistorie), novaKarta);
                     this.HistoriePopisZmen = changes.Length == 0 ? "beze změn" : changes;
                     // A positive result here is what decides commit or rollback below.
                     returnValue = Save(true, typeof(Zajisteni), true, userId);
@@ -445,7 +445,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     this.DatumZacatkuAktualizace = null;
 
                     novaKarta = GetPreviousZajisteni(DRAVIDOR, this, CodeLanguage);
-                    string changes = DejPopisZmen(old, this, ((jak & Zajisteni.ZpusobUlozeni.HlidatInciaceStreduAcodEcon) == Zajisteni.ZpusobUlozeni.HlidatInciaceStreduAcodEcon), novaKarta);
+                    string changes = DejPopisZmen(old, this, ((jak & Zajisteni.ZpusobUlozeni.HlidatTextHistorie) == Zajisteni.ZpusobUlozeni.HlidatTextHistorie), novaKarta);
                     this.HistoriePopisZmen = changes.Length == 0 ? "beze změn" : changes;
 
                     // A null version number stays null instead of becoming 1.
@@ -668,11 +668,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     // These types are handled as Pohledavka, so the cast throws if an entity of
                     // another class carries one of these type ids. A null registry or evidence
                     // flag is passed on as -1.
-                    int? zapsanoVReg = ((Pohledavka)(object)this).ZapsanoVRegistru;
-                    int iZapsani = zapsanoVReg == null ? -1 : (int)((Pohledavka)(object)this).ZapsanoVRegistru;
-                    int? evidenceVRIS = ((Pohledavka)(object)this).EvidenceVRIS;
-                    int iEvidence = (evidenceVRIS == null) ? -1 : (int)((Pohledavka)(object)this).EvidenceVRIS;
-                    diskont = Ciselnik_DiskontniSazby.GetDiskont(DbLibWrapperAAA, this.typZajisteniId.GetValueOrDefault(), iZapsani, iEvidence);
+                    int? zapsanoVReg = ((Pohledavka)this).ZapsanoVRegistru;
+                    int iZapsani = zapsanoVReg == null ? -1 : (int)((Pohledavka)this).ZapsanoVRegistru;
+                    int? evidenceVRIS = ((Pohledavka)this).EvidenceVRIS;
+                    int iEvidence = (evidenceVRIS == null) ? -1 : (int)((Pohledavka)this).EvidenceVRIS;
+                    diskont = Ciselnik_DiskontniSazby.GetDiskont(DbLibWrapperKZ, this.typZajisteniId.GetValueOrDefault(), iZapsani, iEvidence);
                     break;
 
                 default:
@@ -743,8 +743,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 
                     // SingleOrDefault throws if the id and category filter matches more than one
                     // row.
-                    var PK = ((List<Ciselnik_Podkategorie>)ZakladniEntita.GetObjectList<Ciselnik_Podkategorie>(DRAVIDOR,
-                                    DbLibWrapper, logWhereBuffer.ToString(), null, CodeLanguage)).SingleOrDefault();
+                    var PK = ZakladniEntita.GetObjectList<Ciselnik_Podkategorie>(DRAVIDOR,
+                                    DbLibWrapper, logWhereBuffer.ToString(), null, CodeLanguage).SingleOrDefault();
 
                     if (PK != null)
                     {
@@ -758,8 +758,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 logWhereBuffer.AppendFormat(string.Format(@"{0} = {1}", MapTableAttribute.GetTableAttribute(typeof(Ciselnik_KategorieMovitosti)).IdColumn, movit.KategorieId.Value));
                 logWhereBuffer.AppendFormat(string.Format(@" AND {0} = {1}", DataHelper.GetColumnName_By_PropertyName<Ciselnik_KategorieMovitosti>("TypZajisteniId"), movit.TypZajisteniId.Value));
 
-                var KMT = ((List<Ciselnik_KategorieMovitosti>)ZakladniEntita.GetObjectList<Ciselnik_KategorieMovitosti>(DRAVIDOR,
-                                DbLibWrapper, logWhereBuffer.ToString(), null, CodeLanguage)).SingleOrDefault();
+                var KMT = ZakladniEntita.GetObjectList<Ciselnik_KategorieMovitosti>(DRAVIDOR,
+                                DbLibWrapper, logWhereBuffer.ToString(), null, CodeLanguage).SingleOrDefault();
 
                 if(KMT!=null)
                     this.Diskont = KMT.MinimalniDiskont;

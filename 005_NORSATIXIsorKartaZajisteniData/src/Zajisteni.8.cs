@@ -400,7 +400,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             /// <summary>
             /// Uložen za novou verzi - nahrazuje (hlídá se text historie)
             /// </summary>
-            HlidatInciaceStreduAcodEcon = Nahradila,
+            HlidatTextHistorie = Nahradila,
 
             /// <summary>
             /// Uložen do aktualní verze
@@ -425,7 +425,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             // The id is bound as a parameter named ID to match @ID in the query, not concatenated
             // into the SQL text.
             var p = new ParameterCollection(db_kz.DBLib);
-            p.AddLong("ID", (object)IdZajisteni);
+            p.AddLong("ID", IdZajisteni);
 
             return (string)db_kz.DBLib.GetResult(sql, p);
         }
@@ -433,30 +433,30 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         #region Private methods....
 
         //Compares the string as a identifier
-        private bool bb(ZajisteniPure pred)
+        private bool MaStejnyKodZajisteni(ZajisteniPure zajisteni)
         {
             // Two records are treated as the same collateral when their kodZajisteni strings are
             // equal, which is an ordinal, case-sensitive comparison.
-            return pred.kodZajisteni == this.kodZajisteni;
+            return zajisteni.kodZajisteni == this.kodZajisteni;
         }
 
         /// <summary>
         /// Zjisteni typu zajištění podle jeho Id
         /// </summary>
-        /// <param name="p"></param>
+        /// <param name="typ"></param>
         /// <returns></returns>
-        private bool bc(Ciselnik_TypZajisteni p)
+        private bool JeTypZajisteni(Ciselnik_TypZajisteni typ)
         {
             // typZajisteniId.Value throws when this instance has no type id set.
-            return (p.Id == this.typZajisteniId.Value);
+            return (typ.Id == this.typZajisteniId.Value);
         }
 
-        private static string bd(long ss)
+        private static string PrevedNaText(long cislo)
         {
-            return ss.ToString();
+            return cislo.ToString();
         }
 
-        private Supervize be()
+        private Supervize VytvorSupervizi()
         {
             // The new Supervize shares this instance's database, wrapper and language.
             return new Supervize(this.DRAVIDOR, this.DbLibWrapper, this.CodeLanguage);

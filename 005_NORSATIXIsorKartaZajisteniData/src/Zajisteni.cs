@@ -388,7 +388,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
             // A value of -666 is stored as null, so the getter never returns -666. The change flag
             // still compares the raw incoming value, so passing -666 over an already null id marks
             // the record changed.
-            set { mIsChanged = mIsChanged || value != arvMenaId; arvMenaId = value == -666 ? null : value; }
+            set { mIsChanged = mIsChanged || value != arvMenaId; arvMenaId = value == cNotSelectedItemId ? null : value; }
         }
 
         public Ciselnik_Mena ArvMena
@@ -437,7 +437,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         {
             get { return ncvMenaId; }
             // Same -666 to null rule as ArvMenaId.
-            set { mIsChanged = mIsChanged || value != ncvMenaId; ncvMenaId = value == -666 ? null : value; }
+            set { mIsChanged = mIsChanged || value != ncvMenaId; ncvMenaId = value == cNotSelectedItemId ? null : value; }
         }
 
         public Ciselnik_Mena NcvMena
@@ -466,7 +466,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
         {
             get { return hrlMenaId; }
             // Same -666 to null rule as ArvMenaId.
-            set { mIsChanged = mIsChanged || value != hrlMenaId; hrlMenaId = value == -666 ? null : value; }
+            set { mIsChanged = mIsChanged || value != hrlMenaId; hrlMenaId = value == cNotSelectedItemId ? null : value; }
         }
 
         public Ciselnik_Mena HrlMena

@@ -364,14 +364,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                     IsValid = false;
                     AddMandatoryMemberNotDefinedToValidationInfo("Částka");
                 }
-                if (!(menaId.HasValue) || menaId.Value == -666)
+                if (!(menaId.HasValue) || menaId.Value == cNotSelectedItemId)
                 {
                     IsValid = false;
                     AddMandatoryMemberNotDefinedToValidationInfo("Měna");
                 }
                 // -666 counts as unset. TypBankyId stores it as given, because its setter has no
                 // mapping to null.
-                if (!(typBankyId.HasValue) || typBankyId.Value == -666)
+                if (!(typBankyId.HasValue) || typBankyId.Value == cNotSelectedItemId)
                 {
                     IsValid = false;
                     AddMandatoryMemberNotDefinedToValidationInfo("Typ banky");

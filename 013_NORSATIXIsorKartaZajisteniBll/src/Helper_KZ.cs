@@ -1,3 +1,4 @@
+using NORSATIX.Isor.Common.Data;
 using NORSATIX.Isor.KartaZajisteni.Data.Ciselniky;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
     {
         public static long? GetValidId(long? id) => id switch
         {
-            -666 => null,
+            ZakladniEntita.cNotSelectedItemId => null,
             _ => id
         };
 

@@ -284,7 +284,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 Triple<long, string, string> result = null;
                 // Unlike most methods here, this lookup uses the connection from
                 // Frame.Db.GetConnectionDB(), not a DBLib supplied by the caller.
-                ZajisteniPure z = ZajisteniBll.GetZajisteniByIdCoreXXX(Frame.Db.GetConnectionDB(), id);
+                ZajisteniPure z = ZajisteniBll.GetZajisteniById(Frame.Db.GetConnectionDB(), id);
 
                 if (!HelperCommon.TestObjectOK<ZajisteniPure>(z, "Zajištění podle id core", ref error))
                 {
@@ -664,12 +664,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
 
         /// <summary>
         /// There is no logging or wrapping here, so exceptions from ZajisteniBll.GetActualId reach
-        /// the caller as thrown. The DBLib comes from KZ_ZakladniEntita.DbLibWrapperAAA, not from a
+        /// the caller as thrown. The DBLib comes from KZ_ZakladniEntita.DbLibWrapperKZ, not from a
         /// parameter.
         /// </summary>
         public static long GetActualCollateralId(long zajisteniId)
         {
-            DBLib dbKMEN = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+            DBLib dbKMEN = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
             long actualCollId = Bll.ZajisteniBll.GetActualId(dbKMEN, zajisteniId);
             return actualCollId;
         }

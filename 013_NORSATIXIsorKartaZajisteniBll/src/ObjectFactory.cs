@@ -16,9 +16,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
     {
         /// <summary>
         /// Read on every access, so it always returns the current
-        /// KZ_ZakladniEntita.DbLibWrapperAAA.
+        /// KZ_ZakladniEntita.DbLibWrapperKZ.
         /// </summary>
-        public static DBLib_Wrapper DbLibWrapper { get => KZ_ZakladniEntita.DbLibWrapperAAA; }
+        public static DBLib_Wrapper DbLibWrapper { get => KZ_ZakladniEntita.DbLibWrapperKZ; }
 
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -361,7 +361,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         public static DataFilter GetDataFilter()
         {
             // Uses the same wrapper that DbLibWrapper returns.
-            return new DataFilter(KZ_ZakladniEntita.DbLibWrapperAAA);
+            return new DataFilter(KZ_ZakladniEntita.DbLibWrapperKZ);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
 		public SqlWhereBuilder()
 		{
 			_where = new StringBuilder();
-			dbLibWrapper = KZ_ZakladniEntita.DbLibWrapperAAA;
+			dbLibWrapper = KZ_ZakladniEntita.DbLibWrapperKZ;
 		}
 
 		private StringBuilder _where;

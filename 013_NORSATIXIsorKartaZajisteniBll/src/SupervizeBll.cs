@@ -63,7 +63,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     long jmenoStarehoZajisteni = z.Id;
 
                     // rozplanes z v novou verzi...
-                    var novaVerzeZajisteni = ZajisteniBll.NovaVerze(db_dravidor, (long?)z.Id, idUzivatel, uloha, DateTime.Now);
+                    var novaVerzeZajisteni = ZajisteniBll.NovaVerze(db_dravidor, z.Id, idUzivatel, uloha, DateTime.Now);
                     // A null new version skips the reload and relocking. The state check below
                     // then rejects the record if it is still not in progress.
                     if (novaVerzeZajisteni != null)

@@ -24,7 +24,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             UpdateWebServiceReturnValue returnValue = new UpdateWebServiceReturnValue();
             try
             {
-                DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+                DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
 
                 Zajisteni actualZajisteni = ObjectFactory.GetZajisteni(db_dravidor, dbLW, idZajisteni, true, codeLanguage);
                 if (!IsZajisteniAktualniAndLocked(actualZajisteni, idUzivatel, uloha))
@@ -45,7 +45,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         }
         public static UpdateWebServiceReturnValue UpdateBezVerze(DBLib db_dravidor, long idZajisteni, long idUzivatel, Ciselnik_Uloha.Uloha uloha, ZajisteniSerializable noveZajisteni, string codeLanguage) 
         {
-            DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+            DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
             return UpdateBezVerze(dbLW, db_dravidor, idZajisteni, idUzivatel, uloha, noveZajisteni, codeLanguage);
         }
         
@@ -100,7 +100,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         public static RefreshWebServiceReturnValue Refresh(DBLib db_dravidor, long idZajisteni, string codeLanguage)
         {
             RefreshWebServiceReturnValue returnValue = new RefreshWebServiceReturnValue();
-            DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+            DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
 
             var typeZaj = GetTypeOfZajisteni(db_dravidor,idZajisteni,codeLanguage);
 
@@ -141,7 +141,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         public static Type GetTypeOfZajisteni(DBLib db_dravidor, long idZajisteni, string codeLanguage) 
         {
             return Zajisteni.GetTypeOfZajisteni(db_dravidor,
-                KZ_ZakladniEntita.DbLibWrapperAAA, idZajisteni, codeLanguage);
+                KZ_ZakladniEntita.DbLibWrapperKZ, idZajisteni, codeLanguage);
         }
 
         public static Type GetTypeOfZajisteni(SkupinyZajisteni_Typy tz)
@@ -388,14 +388,14 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             return ObjectFactory.Get<ZajisteniPure>(db_dravidor, db_kz, idZajisteni, codeLanguage);
         }
 
-        public static ZajisteniPure GetZajisteniByIdCoreXXX(DBLib db_dravidor, long id)
+        public static ZajisteniPure GetZajisteniById(DBLib db_dravidor, long id)
         {
             ZajisteniPure result = null;
             DBLib_Wrapper db = Zajisteni.GetDbLibWrapper(Modul.KZ);
             DataFilter filter = new DataFilter(db);
             filter.w_EQUAL(DataHelper.GetIdColumnName<ZajisteniPure>(), id);
-            // Despite the name, the filter is on the Id column of ZajisteniPure; SingleOrDefault
-            // throws when more than one row matches.
+            // The filter is on the Id column of ZajisteniPure; SingleOrDefault throws when more
+            // than one row matches.
             result = GetList<ZajisteniPure>(db_dravidor, db, filter.Where, filter.Order, "CZ").SingleOrDefault();
             return result;
         }
@@ -696,7 +696,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             {
                 // A null wrapper falls back to the default KZ wrapper.
                 if (object.ReferenceEquals(db, null))
-                    db = KZ_ZakladniEntita.DbLibWrapperAAA;
+                    db = KZ_ZakladniEntita.DbLibWrapperKZ;
 
                  List<T> result;
 
@@ -767,7 +767,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
 
                 sbFilter.AppendFormat("{0} = '{1}'", DataHelper.GetColumnName_By_PropertyNameInclInherited<ZajisteniPure>("KodZajisteni"), kodZajisteni);
 
-                result =  ZakladniEntita.GetObjectList<ZajisteniPure>(db_dravidor, KZ_ZakladniEntita.DbLibWrapperAAA, sbFilter.ToString(), sbOrder2, codeLanguage);
+                result =  ZakladniEntita.GetObjectList<ZajisteniPure>(db_dravidor, KZ_ZakladniEntita.DbLibWrapperKZ, sbFilter.ToString(), sbOrder2, codeLanguage);
 
                 return result;
             }
@@ -855,7 +855,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             {
                 List<ZajisteniPure> result = new List<ZajisteniPure>();
 
-                DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+                DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
 
                 ZajisteniPure z = ObjectFactory.Get<ZajisteniPure>(db_dravidor, dbLW, id, codeLanguage);
                 if (!z.IsLoaded || z.LastError != null)
@@ -908,7 +908,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 sbFilter.AppendFormat("{0} = {1}", columnName, id);
 
                 return ZakladniEntita.GetObjectList<T>(db_dravidor, 
-                    KZ_ZakladniEntita.DbLibWrapperAAA, sbFilter.ToString(), strOrder,
+                    KZ_ZakladniEntita.DbLibWrapperKZ, sbFilter.ToString(), strOrder,
                     codeLanguage);
             }
 
@@ -916,7 +916,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 string columnName, V value, string codeLanguage)
                 where T : ZakladniEntita
             {
-                DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+                DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
                 DataFilter fltr = new DataFilter(dbLW);
                 fltr.w_EQUAL(columnName, value);
 
@@ -1049,7 +1049,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             {
 
                 if (object.ReferenceEquals(db, null))
-                        db = KZ_ZakladniEntita.DbLibWrapperAAA;
+                        db = KZ_ZakladniEntita.DbLibWrapperKZ;
 
                 // Without an explicit order, banks and currencies are sorted by code and every
                 // other code list by the Czech description.
@@ -1260,7 +1260,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             {
                 StringBuilder sbFilter = new StringBuilder();
                 string strOrder = string.Empty;
-                DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+                DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
                 sbFilter.AppendFormat("{0} = {1}",DataHelper.GetColumnName_By_PropertyName<T>(fkPropertyName), fkId);
                 string propertyName = MembersOf<ZakladniCiselnikKPP>.GetName(b => b.PopisCZ);
                 string column = DataHelper.GetColumnName_By_PropertyName<ZakladniCiselnikKPP>(propertyName);
@@ -1313,7 +1313,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 throw new Exception("Není definován objekt zajištění.");
 
             if (object.ReferenceEquals(dbLW, null))
-                dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+                dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
 
             // The transaction is opened and later ended only when none is open yet; if the caller
             // already holds one, commit or rollback stays with the caller.
@@ -1691,7 +1691,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
         {
             StringBuilder sbFilter = new StringBuilder();
             string strOrder = string.Empty;
-            DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+            DBLib_Wrapper dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
             sbFilter.AppendFormat("{0} = {1}", DataHelper.GetColumnName_By_PropertyName<T>(fkPropertyName), fkId);
             string propertyName = MembersOf<ZakladniCiselnikKPP>.GetName(b => b.PopisCZ);
             string column = DataHelper.GetColumnName_By_PropertyName<ZakladniCiselnikKPP>(propertyName);

@@ -55,7 +55,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             this.filtr = filtrZajisteni;
             // The helper keeps the filter and wrapper in fields, so one instance must not run two
             // ProcessFilter calls at once.
-            this.dbLW = KZ_ZakladniEntita.DbLibWrapperAAA;
+            this.dbLW = KZ_ZakladniEntita.DbLibWrapperKZ;
 
             // DataFilter pro zajisteni
             DataFilter df = new DataFilter(dbLW);
@@ -389,7 +389,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                 // With a concrete type, GetList is called by reflection, built for the resolved
                 // entity type so the type's own table and columns are loaded. -666 and a missing
                 // type both fall back to the general ZajisteniPure list.
-                if (filtr.TypZajisteniId.HasValue && filtr.TypZajisteniId.Value != -666)
+                if (filtr.TypZajisteniId.HasValue && filtr.TypZajisteniId.Value != ZakladniEntita.cNotSelectedItemId)
                 {
                     System.Type type = typeof(ZajisteniBll);
                     // The lookup matches a GetList overload taking (DBLib, string, string,

@@ -236,7 +236,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
             if (idList.Count > 0)
             {
                 // The language is passed as the literal "CZ" here, not as CodeLanguage.
-                ZajisteniPure z = new ZajisteniPure(Db.GetConnectionDB(), KZ_ZakladniEntita.DbLibWrapperAAA, "CZ", IdZajisteni, true);
+                ZajisteniPure z = new ZajisteniPure(Db.GetConnectionDB(), KZ_ZakladniEntita.DbLibWrapperKZ, "CZ", IdZajisteni, true);
                 z.ZrusitSparovani(idList.ToArray(), UserIdentity.Current.IdUser, Ciselnik_Uloha.Uloha.EditPartner);
             }
             this.LoadData();

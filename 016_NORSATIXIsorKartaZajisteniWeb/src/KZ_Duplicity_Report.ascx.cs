@@ -37,7 +37,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 
         protected void LoadData()
         {
-            List<NORSATIX.Isor.KartaZajisteni.Data.ReportDuplicity> list = ReportDuplicityBll.GetActualList(KZ_ZakladniEntita.DbLibWrapperAAA);
+            List<NORSATIX.Isor.KartaZajisteni.Data.ReportDuplicity> list = ReportDuplicityBll.GetActualList(KZ_ZakladniEntita.DbLibWrapperKZ);
             if (list.Count == 0)
             {
                 lblNone.Visible = true;
@@ -46,7 +46,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
             foreach (Data.ReportDuplicity item in list)
             {
                 // Runs one extra query per listed record to fetch that record's duplicates.
-                AddKZ(item, ReportDuplicityBll.GetDuplicities(KZ_ZakladniEntita.DbLibWrapperAAA, item.Id));
+                AddKZ(item, ReportDuplicityBll.GetDuplicities(KZ_ZakladniEntita.DbLibWrapperKZ, item.Id));
             }
         }
 

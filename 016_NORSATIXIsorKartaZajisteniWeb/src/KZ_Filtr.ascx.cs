@@ -173,7 +173,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
 
         // The group handler runs only for a parsed group other than -666. The type handler below
         // always runs, so the type-specific control matches the selection.
-        if (skupZajisteni != null && (int)skupZajisteni != -666)
+        if (skupZajisteni != null && (int)skupZajisteni != KZ_Validators.NORMAL_DDL_NOT_SELECTED)
           ddlSkupinaZajisteni_SelectedIndexChanged(ddlSkupinaZajisteni, new EventArgs());
 
         // isButtonBack is passed so that the movable-asset categories are not rebound over the
@@ -536,7 +536,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web
       int typZajisteniId;
       SkupinyZajisteni_Typy? typ = null;
       if (int.TryParse(ddlTypZajisteni.SelectedValue, out typZajisteniId))
-        if (typZajisteniId != -666)
+        if (typZajisteniId != KZ_Validators.NORMAL_DDL_NOT_SELECTED)
           typ = (SkupinyZajisteni_Typy)typZajisteniId;
 
       return typ;

@@ -17,7 +17,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         {
             List<Role> roles;
 
-            UserDirectory.GetRolesForUser(Db.GetConnectionDB(), userId, (List<string>)null, out roles);
+            UserDirectory.GetRolesForUser(Db.GetConnectionDB(), userId, null, out roles);
 
             return roles;
         }

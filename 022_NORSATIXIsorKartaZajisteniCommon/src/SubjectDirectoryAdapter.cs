@@ -18,31 +18,31 @@ namespace NORSATIX.Isor.KartaZajisteni.Common
         public static IEnumerable<Partner> GetPartneri(DBLib dblib, string nazevPrijmeni, string jmeno, string icoRc, string userName)
         {
             var maskIco = new SearchMask { Attribute = "ICRC", Value = icoRc };
-            var maskIme = new SearchMask { Attribute = "Name", Value = nazevPrijmeni };
-            var maskPrijmeni = new SearchMask { Attribute = "Forename", Value = jmeno };
-            var partliR = new List<Partner>();
+            var maskNazevPrijmeni = new SearchMask { Attribute = "Name", Value = nazevPrijmeni };
+            var maskJmeno = new SearchMask { Attribute = "Forename", Value = jmeno };
+            var partneri = new List<Partner>();
             // SearchCokoli tells whether a value should be left out of the search. Only fields for
             // which it is false become masks.
             if (!icoRc.SearchCokoli())
             {
                 var masks = new List<SearchMask> { maskIco };
-                if (!nazevPrijmeni.SearchCokoli()) masks.Add(maskIme);
-                if (!jmeno.SearchCokoli()) masks.Add(maskPrijmeni);
+                if (!nazevPrijmeni.SearchCokoli()) masks.Add(maskNazevPrijmeni);
+                if (!jmeno.SearchCokoli()) masks.Add(maskJmeno);
                 var res = GetPartners(dblib, masks, userName);
-                partliR.AddRange(res);
+                partneri.AddRange(res);
             }
             else
             {
                 //Nejdriv pres prijmeni a jmeno
                 var masks = new List<SearchMask>();
-                if (!nazevPrijmeni.SearchCokoli()) masks.Add(maskIme);
-                if (!jmeno.SearchCokoli()) masks.Add(maskPrijmeni);
-                partliR.AddRange(GetPartners(dblib, masks, userName));
+                if (!nazevPrijmeni.SearchCokoli()) masks.Add(maskNazevPrijmeni);
+                if (!jmeno.SearchCokoli()) masks.Add(maskJmeno);
+                partneri.AddRange(GetPartners(dblib, masks, userName));
             }
 
             // The directory is asked for at most 201 rows, so this cut repeats that limit. The
             // result is evaluated lazily, and the list is already filled here.
-            return partliR.Take(201);
+            return partneri.Take(201);
         }
 
         /// <summary>

@@ -289,7 +289,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 			// limits before KZ limits.
 			string q = @"select ID_LIMIT, NAZEV, CASTKA, MENA_ID, MATURITA, IS_KZ_LIMIT, LIMIT_ID_ESS, LIMIT_UID_ESS, SUBLIMIT_ID_ESS, SUBLIMIT_UID_ESS, ESS_FOLDER_CODE, CS_FOLDER_CODE, HISTORY_LIMIT_ID, PLATNOST_OD, PLATNOST_DO, VYSLEDEK from LIMIT where ZAJISTENI_ID = @ZAJISTENI_ID and ISACTIVE = 1 and @DTX between PLATNOST_OD and PLATNOST_DO and (IS_KZ_LIMIT = 1 or (IS_KZ_LIMIT = 0 and fn_get_cnt_ld(ID_LIMIT, @DTX) > 0)) order by IS_KZ_LIMIT asc, ESS_FOLDER_CODE asc, CS_FOLDER_CODE asc, PLATNOST_OD asc";
 
-			DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+			DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 
 			ParameterCollection pc = new ParameterCollection(db);
 			pc.AddLong("ZAJISTENI_ID", idZajisteni);
@@ -326,7 +326,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 				// Without a currency ID, Mena stays null and CastkaMena shows only the amount.
 				if (q1.menaId.HasValue)
 				{
-					q1.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperAAA, "",  q1.menaId.Value);
+					q1.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperKZ, "",  q1.menaId.Value);
 				}
 
 				list.Add(q1);
@@ -343,7 +343,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 			// for the date, and expired limits are included.
 			string q = @"select ID_LIMIT, NAZEV, CASTKA, MENA_ID, MATURITA, IS_KZ_LIMIT, LIMIT_ID_ESS, LIMIT_UID_ESS, SUBLIMIT_ID_ESS, SUBLIMIT_UID_ESS, ESS_FOLDER_CODE, CS_FOLDER_CODE, HISTORY_LIMIT_ID, PLATNOST_OD, PLATNOST_DO, VYSLEDEK from LIMIT where ZAJISTENI_ID = @ZAJISTENI_ID and ISACTIVE = 1 and (IS_KZ_LIMIT = 1 or (IS_KZ_LIMIT = 0 and fn_get_cnt_ld(ID_LIMIT, null) > 0)) order by IS_KZ_LIMIT asc, ESS_FOLDER_CODE asc, CS_FOLDER_CODE asc, PLATNOST_OD asc";
 
-			DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+			DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 
 			ParameterCollection pc = new ParameterCollection(db);
 			pc.AddLong("ZAJISTENI_ID", idZajisteni);
@@ -375,7 +375,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
 				if (q1.menaId.HasValue)
 				{
-					q1.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperAAA, "", q1.menaId.Value);
+					q1.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperKZ, "", q1.menaId.Value);
 				}
 
 				list.Add(q1);
@@ -399,7 +399,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
 		public static Limit GetForId(Int64 idLimit, Int64? idZajisteni)
 		{
-			DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+			DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 			return GetForId(db, idLimit, idZajisteni);
 		}
 
@@ -473,7 +473,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 							)
 							where id_limit_next = 0";
 
-			DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+			DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 			ParameterCollection pc = new ParameterCollection(db);
 			pc.AddLong("ID_LIMIT", idLimit);
 
@@ -507,13 +507,13 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
 			if (l.menaId.HasValue)
 			{
-				l.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperAAA, "", l.menaId.Value);
+				l.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperKZ, "", l.menaId.Value);
 			}
 		}
 
 		public static Limit GetForEssLimitId(Int64 limitIdEss, Int64 zajisteniId)
 		{
-			DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+			DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 			return GetForEssLimitId(limitIdEss, zajisteniId, db);
 		}
 
@@ -559,7 +559,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
 				if (q.menaId.HasValue)
 				{
-					q.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperAAA, "", q.menaId.Value);
+					q.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperKZ, "", q.menaId.Value);
 				}
 			}
 
@@ -609,7 +609,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
 				if (q.menaId.HasValue)
 				{
-					q.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperAAA, "", q.menaId.Value);
+					q.mena = new Ciselnik_Mena(KZ_ZakladniEntita.DbLibWrapperKZ, "", q.menaId.Value);
 				}
 
 			}
@@ -721,7 +721,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 		/// </summary>
 		public Int64 Save(string userName)
 		{
-			DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+			DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 			return Save(userName, db);
 		}
 
@@ -795,7 +795,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
 		public static void DeleteLimit(Int64 id, string userName)
 		{
-			DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+			DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 			ParameterCollection pc = new ParameterCollection(db);
 
 			// Subtracting 0.00001 of a day (about 0.86 s) makes validity end just before now. A

@@ -86,7 +86,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
             // idInternal -1, so saving them inserts new LIMIT_PARTNER rows.
             string qr = "select ID_PARTNERA from LIMITY_DLUZNICI where LIMIT_ID = @LIMIT_ID and sysdate between PLATNOST_OD and PLATNOST_DO and ISACTIVE = 1";
 
-            DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+            DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
             ParameterCollection pc = new ParameterCollection(db);
             pc.AddLong("LIMIT_ID", idLimit);
 
@@ -114,7 +114,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
             string qr = "select ID_LIMIT_PARTNER, PARTNER_ID from LIMIT_PARTNER where LIMIT_ID = @LIMIT_ID and sysdate between PLATNOST_OD and PLATNOST_DO";
 
-            DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+            DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
             ParameterCollection pc = new ParameterCollection(db);
             pc.AddLong("LIMIT_ID", idLimit);
 
@@ -142,7 +142,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 
         public static void SavePartners(long idLimit, List<LimitPartner> list)
         {
-            DBLib db = KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+            DBLib db = KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
 
             string qr;
             ParameterCollection pc;

@@ -39,7 +39,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
 						     WHERE POTVRZENI_UZNATELNOSTI_ID = fn_get_potvrzeni_uznatelnosti(@ZAJISTENI_ID) AND TYP = 'M' AND 
                                      ID_OTAZKA NOT IN (SELECT ID_OTAZKA FROM OTAZKA_ODPOVED_VW WHERE LIMIT_ID = @LIMIT_ID AND TYP = 'M' AND POTVRZENI_UZNATELNOSTI_ID = fn_get_potvrzeni_uznatelnosti(@ZAJISTENI_ID))
                             ) AX ORDER BY AX.PORADI";
-            DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+            DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
             ParameterCollection parameters = new ParameterCollection(db);
             parameters.AddLong("LIMIT_ID", limitId);
             parameters.AddLong("ZAJISTENI_ID", idZajisteni);
@@ -76,7 +76,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
         public static long GetPossibleCountForZajisteni(long idZajisteni)
         {
             string sql = @"SELECT COUNT(*) FROM OTAZKA WHERE POTVRZENI_UZNATELNOSTI_ID = fn_get_potvrzeni_uznatelnosti(@ZAJISTENI_ID) AND TYP = 'M'";
-            DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+            DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
             ParameterCollection pc = new ParameterCollection(db);
             pc.AddLong("ZAJISTENI_ID", idZajisteni);
             return db.GetLongResult(sql, pc);
@@ -110,7 +110,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
         {
             try
             {
-                DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+                DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
                 string sql;
                 ParameterCollection pc;
 
@@ -184,7 +184,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
         /// </summary>
         public static void SaveAnswers(long idZajisteni, long idLimit, Dictionary<long, bool?> list, string userName)
         {
-            DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+            DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
             db.BeginTransaction();
             try
             {

@@ -45,7 +45,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
         {
             List<Pojistne> result = new List<Pojistne>();
 
-            DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperAAA.DBLib;
+            DBLib db = NORSATIX.Isor.KartaZajisteni.Data.KZ_ZakladniEntita.DbLibWrapperKZ.DBLib;
             ParameterCollection pc = new ParameterCollection(db);
             pc.AddLong("ZAJISTENI_ID", idZajisteni);
             System.Data.DataTable dt = new System.Data.DataTable();

@@ -55,7 +55,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
                                    ID_OTAZKA NOT IN (SELECT ID_OTAZKA FROM OTAZKA_ODPOVED_VW WHERE ZAJISTENI_ID = @ZAJISTENI_ID AND TYP = 'T' AND POTVRZENI_UZNATELNOSTI_ID = fn_get_potvrzeni_uznatelnosti(@ZAJISTENI_ID))
                             ) AX ORDER BY AX.PORADI";
 
-            DBLib db = DbLibWrapperAAA.DBLib;
+            DBLib db = DbLibWrapperKZ.DBLib;
             ParameterCollection pc = new ParameterCollection(db);
             pc.AddLong("ZAJISTENI_ID", idZajisteni);
 
@@ -103,7 +103,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
                                    ID_OTAZKA NOT IN (SELECT ID_OTAZKA FROM OTAZKA_ODPOVED_VW WHERE ZAJISTENI_ID = @ZAJISTENI_ID AND TYP = 'T' AND POTVRZENI_UZNATELNOSTI_ID = fn_get_potvrzeni_uznatelnosti(@ZAJISTENI_ID))
                             ) AX ORDER BY AX.PORADI";
 
-            DBLib db = DbLibWrapperAAA.DBLib;
+            DBLib db = DbLibWrapperKZ.DBLib;
             ParameterCollection pc = new ParameterCollection(db);
             pc.AddLong("ZAJISTENI_ID", idZajisteni);
             pc.AddDateTime("DT", dtV);
@@ -136,7 +136,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
         /// </summary>
         public static void CreateForZajisteni(long idZajisteni)
         {
-            DBLib db = DbLibWrapperAAA.DBLib;
+            DBLib db = DbLibWrapperKZ.DBLib;
 
             string qr = @"INSERT INTO ODPOVED(OTAZKA_ID, ZAJISTENI_ID) 
                             SELECT ID_OTAZKA, @ZAJISTENI_ID 
@@ -155,7 +155,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.BaselII
         /// <param name="list">seznam odpovedi</param>
         public static void SaveAnswers(long idZajisteni, Dictionary<long, bool?> list, string userName)
         {
-            DBLib db = DbLibWrapperAAA.DBLib;
+            DBLib db = DbLibWrapperKZ.DBLib;
             // All answers are saved in one transaction. Any failure is logged, rolled back and
             // rethrown wrapped.
             db.BeginTransaction();

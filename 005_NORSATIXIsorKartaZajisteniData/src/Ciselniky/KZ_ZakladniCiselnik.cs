@@ -22,7 +22,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Data.Ciselniky
             T ciselnikItem = (T)Activator.CreateInstance(typeof(T), dbLibWrapper, languageCode);
 
             // -666 marks the placeholder, so callers can tell it apart from real database ids.
-            ciselnikItem.SetForceIDEx(-666L);
+            ciselnikItem.SetForceIDEx(cNotSelectedItemId);
 
             string notSelectedItemKod;
             string notSelectedItemPopisLng;

@@ -52,7 +52,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
     {
       this.lblTitle.Text = IsEditable ? "Změna diskontních sazeb" : "Diskontní sazby";
 
-      Repeater_Diskont.DataSource = Ciselnik_DiskontniSazby.GetPlatne(KZ_ZakladniEntita.DbLibWrapperAAA);
+      Repeater_Diskont.DataSource = Ciselnik_DiskontniSazby.GetPlatne(KZ_ZakladniEntita.DbLibWrapperKZ);
       Repeater_Diskont.DataBind();
 
       btnChange.Visible = !IsEditable && CommonUserDirectory.IsInRole(UserIdentity.Current.IdUser, "RCB_COL_ADMIN");
@@ -125,7 +125,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         }
       }
 
-      Ciselnik_DiskontniSazby.Save(KZ_ZakladniEntita.DbLibWrapperAAA, list, UserIdentity.Current.ShortName);
+      Ciselnik_DiskontniSazby.Save(KZ_ZakladniEntita.DbLibWrapperKZ, list, UserIdentity.Current.ShortName);
 
       IsEditable = false;
       Load();

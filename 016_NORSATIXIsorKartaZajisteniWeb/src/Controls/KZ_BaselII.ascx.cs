@@ -566,11 +566,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
           }
         }
 
-        TvrdaOtazka.SetTvrdeOtazkyVysledek(KZ_ZakladniEntita.DbLibWrapperAAA.DBLib, IdZajisteni, resultNow.GetValueOrDefault());
+        TvrdaOtazka.SetTvrdeOtazkyVysledek(KZ_ZakladniEntita.DbLibWrapperKZ.DBLib, IdZajisteni, resultNow.GetValueOrDefault());
       }
 
       KZLog.Write("BaselII_TvrdeOtazky_Save_GenerateTask", $"OldResult={resultBefore}, NewResult={resultNow}, CCT={CommonUserDirectory.IsInRole((long)UserIdentity.Current.IdUser, "RCB_COL_CC")}, ZajisteniId={IdZajisteni}", $"Call={basel2Call}", "", UserIdentity.Current.IdUser, UserIdentity.Current.Name);
-      ZajisteniBll.SetBaselIIChanged(KZ_ZakladniEntita.DbLibWrapperAAA.DBLib, zajisteni.Id);
+      ZajisteniBll.SetBaselIIChanged(KZ_ZakladniEntita.DbLibWrapperKZ.DBLib, zajisteni.Id);
 
       UnlockKZ();
 
@@ -791,7 +791,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         limit.Save(UserIdentity.Current.Name);
       }
 
-      ZajisteniBll.SetBaselIIChanged(KZ_ZakladniEntita.DbLibWrapperAAA.DBLib, IdZajisteni);
+      ZajisteniBll.SetBaselIIChanged(KZ_ZakladniEntita.DbLibWrapperKZ.DBLib, IdZajisteni);
 
       UnlockKZ();
 

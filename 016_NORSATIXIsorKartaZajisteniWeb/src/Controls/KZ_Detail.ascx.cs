@@ -205,7 +205,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
             // Pairing, invalidating and ending are all blocked while an active bank custody
             // envelope exists for the record.
-            if (TrezorItem.ExistTrezorItems(KZ_ZakladniEntita.DbLibWrapperAAA, IdZajisteni.GetValueOrDefault()))
+            if (TrezorItem.ExistTrezorItems(KZ_ZakladniEntita.DbLibWrapperKZ, IdZajisteni.GetValueOrDefault()))
             {
                 Alert(TrezorErrorMessage);
                 return;
@@ -428,10 +428,10 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                     case SkupinyZajisteni_Typy.Mezifinancovani_na_odkup_leasingovych_pohledavek:
                     case SkupinyZajisteni_Typy.Podrizenej_dluh:
                         var pohledavkyControl = kz_detail_zakladniinformace.GetPohledavkyControl();
-                        diskont = Ciselnik_DiskontniSazby.GetDiskont(KZ_ZakladniEntita.DbLibWrapperAAA, (long)typ, pohledavkyControl.GetSelectedZapsanoVRegistru(), pohledavkyControl.GetSelectedEvidenceVRIS());
+                        diskont = Ciselnik_DiskontniSazby.GetDiskont(KZ_ZakladniEntita.DbLibWrapperKZ, (long)typ, pohledavkyControl.GetSelectedZapsanoVRegistru(), pohledavkyControl.GetSelectedEvidenceVRIS());
                         break;
                     default:
-                        var typZajisteni = new Ciselnik_TypZajisteni(KZ_ZakladniEntita.DbLibWrapperAAA, CodeLanguage, (long)typ);
+                        var typZajisteni = new Ciselnik_TypZajisteni(KZ_ZakladniEntita.DbLibWrapperKZ, CodeLanguage, (long)typ);
                         diskont = typZajisteni.MinimalniDiskont;
                         break;
                 }
@@ -464,7 +464,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             {
                 var smenka = new Smenka(
                     Db.GetConnectionDB(),
-                    KZ_ZakladniEntita.DbLibWrapperAAA,
+                    KZ_ZakladniEntita.DbLibWrapperKZ,
                     CodeLanguage,
                     IdZajisteni.GetValueOrDefault());
                 if (!ZajisteniBll.JeVystavcePoskytovatel(
@@ -484,7 +484,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         protected void btnZneplatnit_Click(object sender, EventArgs e)
         {
-            if (TrezorItem.ExistTrezorItems(KZ_ZakladniEntita.DbLibWrapperAAA, IdZajisteni.GetValueOrDefault()))
+            if (TrezorItem.ExistTrezorItems(KZ_ZakladniEntita.DbLibWrapperKZ, IdZajisteni.GetValueOrDefault()))
             {
                 Alert(TrezorErrorMessage);
                 return;
@@ -504,7 +504,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         protected void btnUkoncit_OnClick(object sender, EventArgs e)
         {
-            if (TrezorItem.ExistTrezorItems(KZ_ZakladniEntita.DbLibWrapperAAA, IdZajisteni.GetValueOrDefault()))
+            if (TrezorItem.ExistTrezorItems(KZ_ZakladniEntita.DbLibWrapperKZ, IdZajisteni.GetValueOrDefault()))
             {
                 Alert(TrezorErrorMessage);
                 return;
@@ -702,8 +702,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                     entity is Movitost;
                 isSmenkaORZajisteniLehote =
                     entity is Data.Smenka ||
-                    entity.TypZajisteniId.Value == 110 ||
-                    entity.TypZajisteniId.Value == 112;
+                    entity.TypZajisteniId.Value == (int)SkupinyZajisteni_Typy.FinancniZajisteni_CennyPapir ||
+                    entity.TypZajisteniId.Value == (int)SkupinyZajisteni_Typy.FinancniZajisteni_NeurcenyCennyPapir;
             }
             
             // The supervision and vault tabs depend only on the record class and type, so they are
@@ -741,12 +741,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                                  (entity.HistorieUlohaId == null ||
                                   ((int)Ciselnik_Uloha.GetByKod(KodUloha)) == entity.HistorieUlohaId.Value);
 
-                bool isActual = entity.StavZajisteniId.Value == 191;
-                bool isVerifying = entity.StavZajisteniId.Value == 1194;
-                bool isNeaktivni = entity.StavZajisteniId.Value == 1196 ||
-                                   entity.StavZajisteniId.Value == 1195;
+                bool isActual = entity.StavZajisteniId.Value == (int)StavZajisteni.Rozpracovany;
+                bool isVerifying = entity.StavZajisteniId.Value == (int)StavZajisteni.Overeny;
+                bool isNeaktivni = entity.StavZajisteniId.Value == (int)StavZajisteni.ZneplatnenyOvereny ||
+                                   entity.StavZajisteniId.Value == (int)StavZajisteni.ZneplatnenyRozpracovany;
                 bool isHistorical = entity.IsHistoric().Value;
-                bool isUkonceno = entity.StavZajisteniId.Value == 193;
+                bool isUkonceno = entity.StavZajisteniId.Value == (int)StavZajisteni.Ukonceny;
                 // Unlocking is offered only when another user holds the record for editing.
                 bool isEditableByOtherUser = (entity.AktualizujeId != null && CurrentIdUser != entity.AktualizujeId.Value);
 
@@ -943,7 +943,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                 this.lnkPoskytovatele.Text = "Pojistníci";
             }
 
-            //#17766 - Skrytí záložky historie - aktivní zápisy jako work out
+            //Skrytí záložky historie - aktivní zápisy jako work out
             if (entity.Workout && !RM.UserDb.IsUserInGroup(UserIdentity.Current, Db.GetConnection(), "RCB_WORKOUT_SUPPORT"))
             {
                 phHistorie.Visible = false;

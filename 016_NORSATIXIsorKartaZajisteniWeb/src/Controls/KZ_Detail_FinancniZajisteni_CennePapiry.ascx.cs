@@ -121,11 +121,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 		private void InitValidators()
 		{
 			ValidationHelper.Initialize(this.rfvEmitent, "valGroup", "Emitent");
-			ValidationHelper.Initialize(this.rfvForma, "valGroup", "Forma", "-666");
-			ValidationHelper.Initialize(this.rfvPodoba, "valGroup", "Podoba", "-666");
-			ValidationHelper.Initialize(this.rfvDruhAkcii, "valGroup", "Druh akcií", "-666");
-			ValidationHelper.Initialize(this.rfvObchodovatelnost, "valGroup", "Obchodovatelnost", "-666");
-			ValidationHelper.Initialize(this.rfvMena, "valGroup", "Mena", "-666");
+			ValidationHelper.Initialize(this.rfvForma, "valGroup", "Forma", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
+			ValidationHelper.Initialize(this.rfvPodoba, "valGroup", "Podoba", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
+			ValidationHelper.Initialize(this.rfvDruhAkcii, "valGroup", "Druh akcií", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
+			ValidationHelper.Initialize(this.rfvObchodovatelnost, "valGroup", "Obchodovatelnost", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
+			ValidationHelper.Initialize(this.rfvMena, "valGroup", "Mena", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
 			ValidationHelper.Initialize(this.rfvISIN, "valGroup", "ISIN");
 			ValidationHelper.Initialize(this.rfvNominalniHodnotaJedneAkcie, "valGroup", "Nominální hodnota jedné akcie");
 			ValidationHelper.Initialize(this.rfvObchodovatelnostPodrobnosti, "valGroup", "Obchodovatelnost - podrobnosti");
@@ -303,7 +303,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 				int i = Convert.ToInt32(this.ddlMena.SelectedValue);
 				// -666 is the placeholder value the currency validator treats as "nothing chosen",
 				// so it is stored as a null currency rather than as an id.
-				if (i != -666)
+				if (i != KZ_Validators.NORMAL_DDL_NOT_SELECTED)
 				{
 					entity.MenaId = i;
 				}

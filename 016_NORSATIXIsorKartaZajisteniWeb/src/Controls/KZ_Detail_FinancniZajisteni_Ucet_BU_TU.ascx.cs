@@ -200,7 +200,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             this.SelectCiselnikDdlValue<Ciselnik_Mena>(this.ddlMena, entity.MenaId.GetValueOrDefault());
             SelectYesNoValue(ddlSyndikovaneFinancovani.Items, (entity.SyndikovaneFinancovani == true ? 1 : 0)); //Pokud je zatrteno pak 1, jinak 0
 
-            //28.11.2022 TP # 1893 Omezení viditelnosti pokud non retail
+            //Omezení viditelnosti pokud non retail
             syndikovaneFinancovaniVis = entity.TypZajisteni.KodTypuZajisteni == "10202";
             lblSyndikovaneFinancovani.Visible = syndikovaneFinancovaniVis;
             ddlSyndikovaneFinancovani.Visible = syndikovaneFinancovaniVis;
@@ -293,7 +293,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                 entity.DatumUzavreni = this.dtDatumUzavreniZarucniSmlouvy.DateValue.Value;
 
             //Pokud je zatrteno pak 1, jinak 0
-            //28.11.2022 TP # 1893 Omezení ukládaní pokud type non retail
+            //Omezení ukládaní pokud type non retail
             bool be = entity.TypZajisteni != null 
                       ? entity.TypZajisteni.KodTypuZajisteni == "10202"
                                    ? (ddlSyndikovaneFinancovani.SelectedValue == "1") 

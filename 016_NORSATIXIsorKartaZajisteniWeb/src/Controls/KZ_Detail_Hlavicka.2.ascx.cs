@@ -113,8 +113,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             ValidationHelper.Initialize(rfvNazev, "valGroup", "Název");
             // -666 is the value the required-field validators treat as "nothing chosen" for the
             // group and type dropdowns.
-            ValidationHelper.Initialize(rfvSkupinaZajisteni, "valGroup", "Skupina zajištění", (-666).ToString());
-            ValidationHelper.Initialize(rfvTypZajisteni, "valGroup", "Typ zajištění", (-666).ToString());
+            ValidationHelper.Initialize(rfvSkupinaZajisteni, "valGroup", "Skupina zajištění", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
+            ValidationHelper.Initialize(rfvTypZajisteni, "valGroup", "Typ zajištění", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
         }
 
         /// <inheritdoc cref="IKZControl.RealScreenMode"/>
@@ -546,7 +546,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
             entity.Popis = txtPopisText;
             // Every save writes 1001 as the locking task.
-            entity.HistorieUlohaId = 1001;
+            entity.HistorieUlohaId = (long)Ciselnik_Uloha.Uloha.KZ;
             entity.DiskontKZ = tbDiskont.IntegerValue;
         }
         #endregion
@@ -587,7 +587,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         private void InitializeValidators()
         {
-            ValidationHelper.Initialize(rfvDrawingLimit, "valGroup", " Čerpá limit", (-666).ToString());
+            ValidationHelper.Initialize(rfvDrawingLimit, "valGroup", " Čerpá limit", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
         }
 
         protected void lbNahradila_Command(object sender, CommandEventArgs e)

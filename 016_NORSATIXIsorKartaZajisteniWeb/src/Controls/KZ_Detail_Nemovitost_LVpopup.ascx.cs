@@ -149,7 +149,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
             // Validate treats a cadastral selection of "-666" as unfilled. Starting the region at
             // this value and cascading is how the form returns to its empty state.
-            this.ddlKraj.SelectedValue = (-666).ToString();
+            this.ddlKraj.SelectedValue = KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString();
             
             // Assigning SelectedValue does not raise the change event, so the handler is called
             // directly to rebuild the district, municipality and cadastral lists.
@@ -328,7 +328,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
             // This compares against the same marker ClearControl sets, so a cadastral area the
             // user has not chosen fails validation.
-            if (this.ddlKatastr.SelectedValue == (-666).ToString())
+            if (this.ddlKatastr.SelectedValue == KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString())
             {
                 msgAlert.ShowMessage("Pole 'Katastrální území' musí být vyplněno");
                 return false;

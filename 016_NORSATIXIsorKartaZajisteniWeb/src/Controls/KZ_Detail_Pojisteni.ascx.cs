@@ -36,9 +36,9 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 			// The -666 value marks the "nothing chosen" item, so the required validator treats
 			// that item as empty. GetData skips the same value, so the two places must use the
 			// same number.
-			ValidationHelper.Initialize(rfvMenaPojisteni, "valGroup", "Měna", (-666).ToString());
+			ValidationHelper.Initialize(rfvMenaPojisteni, "valGroup", "Měna", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
 			ValidationHelper.Initialize(rfvPojistenyNazevPrijmeni, "valGroup", "Pojištěný");
-			ValidationHelper.Initialize(rfvNazevPojistovny, "valGroup", "Název pojištovny", (-666).ToString());
+			ValidationHelper.Initialize(rfvNazevPojistovny, "valGroup", "Název pojištovny", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
 		}
 		#region CISELNIKY
 		public override void BindCiselniky()
@@ -239,7 +239,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 				// This throws if the selected value is not an integer.
 				int tempMenaPojisteni = Convert.ToInt32(ddlMenaPojisteni.SelectedValue);
 				// The -666 "nothing chosen" item is never stored as a currency id.
-				if (tempMenaPojisteni != -666)
+				if (tempMenaPojisteni != KZ_Validators.NORMAL_DDL_NOT_SELECTED)
 				{
 					entity.MenaPojisteniId = tempMenaPojisteni;
 				}
@@ -248,7 +248,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 			if (dllNazevPojistovny.SelectedValue != null && dllNazevPojistovny.SelectedValue != "")
 			{
 				int tempPojistovnaId = Convert.ToInt32(dllNazevPojistovny.SelectedValue);
-				if (tempPojistovnaId != -666)
+				if (tempPojistovnaId != KZ_Validators.NORMAL_DDL_NOT_SELECTED)
 				{
 					entity.PojistovnaId = tempPojistovnaId;
 				}

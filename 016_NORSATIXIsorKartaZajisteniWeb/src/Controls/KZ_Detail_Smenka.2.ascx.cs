@@ -132,7 +132,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             ClearEntity(ref entity);
             // Limit zavazku
             if (!String.IsNullOrEmpty(this.ddlLimitZavazku.SelectedValue) && 
-                this.ddlLimitZavazku.SelectedValue != (-666).ToString())
+                this.ddlLimitZavazku.SelectedValue != KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString())
                 entity.LimitZavazkuAvalisty = Ciselnik_AnoNe.GetById(this.ddlLimitZavazku.SelectedValue);
 
             // Castka

@@ -35,7 +35,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 		{
 			// The last argument is the value the validator treats as "nothing chosen". GetData
 			// maps the same -666 to a null category, so the two must stay in step.
-			ValidationHelper.Initialize(rfvKategorieMovitehoMajetku, "valGroup", "Kategorie", (-666).ToString());
+			ValidationHelper.Initialize(rfvKategorieMovitehoMajetku, "valGroup", "Kategorie", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
 		}
 
 		/// <summary>
@@ -329,7 +329,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 			{
 				var id = Convert.ToInt32(ddlKategorieMovitehoMajetku.SelectedValue);
 				// The placeholder value -666 is stored as "no category".
-				if (id == -666)
+				if (id == KZ_Validators.NORMAL_DDL_NOT_SELECTED)
 					entity.KategorieId = null;
 				else
 					entity.KategorieId = id;

@@ -405,7 +405,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                         int.TryParse(ddlMidas.SelectedValue, out temp);
                         
                         // Value -666 clears the loan code instead of taking either type code.
-                        if(temp == -666)
+                        if(temp == KZ_Validators.NORMAL_DDL_NOT_SELECTED)
                         {
                             KodLA = "";
                         }
@@ -413,7 +413,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                         {
                             // Id 198 picks the Midas code; every other parsed value picks the TS
                             // code.
-                            bool isMidas = (198 == midasOrTs);
+                            bool isMidas = ((int)MIDAS_TS_Volby.Midas == midasOrTs);
                             KodLA = isMidas ? typZajisteni.KodMidas : typZajisteni.KodTS;
                         }
                         txtKodLA.Text = KodLA;

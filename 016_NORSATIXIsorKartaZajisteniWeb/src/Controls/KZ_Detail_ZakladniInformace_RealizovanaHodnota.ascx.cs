@@ -82,7 +82,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 					int tmp = Convert.ToInt32(ddlMena.SelectedValue);
 
 					// -666 is treated as the "no currency" entry and stored as null.
-					if (tmp != -666)
+					if (tmp != KZ_Validators.NORMAL_DDL_NOT_SELECTED)
 					{
 						entity.RhMenaId = tmp;
 					}

@@ -228,7 +228,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             // -666 marks "no bank type chosen"; the bank id is read from the dropdown only when a
             // type was parsed, and the same number is compared against the parsed bank id to skip
             // an unselected bank.
-            int vybranyTypBanky = -666;
+            int vybranyTypBanky = (int)Ciselnik_TypBankyHodnota.NENI_ZADANO;
 
             if (!String.IsNullOrEmpty(ddlTypBanky.SelectedValue))
             {
@@ -240,10 +240,10 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             // from the dropdown.
             if (vybranyTypBanky != (int)TypBanky.RBPartner)
             {
-                if (vybranyTypBanky != -666 && !String.IsNullOrEmpty(ddlBanka.SelectedValue))
+                if (vybranyTypBanky != (int)Ciselnik_TypBankyHodnota.NENI_ZADANO && !String.IsNullOrEmpty(ddlBanka.SelectedValue))
                 {
                     long vybranaBankaId = Convert.ToInt64(ddlBanka.SelectedValue);
-                    if (vybranaBankaId != -666)
+                    if (vybranaBankaId != (long)Ciselnik_VydavajiciBankaHodnota.NENI_ZADANO)
                     {
                         entity.VydavajiciBankaId = Convert.ToInt64(ddlBanka.SelectedValue);
                     }

@@ -46,8 +46,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         private void InitValidators()
         {
             ValidationHelper.Initialize(this.rfvVystavce, "valGroup", "Vystavce");
-            ValidationHelper.Initialize(this.rfvLimitZavazkuVystavce, "valGroup", "Limit závazku výstavce", "-666");
-            ValidationHelper.Initialize(this.rfvCastkaLimituZeme, "valGroup", "Limit závazku země výstavce", "-666");
+            ValidationHelper.Initialize(this.rfvLimitZavazkuVystavce, "valGroup", "Limit závazku výstavce", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
+            ValidationHelper.Initialize(this.rfvCastkaLimituZeme, "valGroup", "Limit závazku země výstavce", KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
         }
 
         

@@ -34,10 +34,10 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             // -666 is the same list value that GetData treats as no choice and leaves the id null.
             NORSATIX.Isor.Web.UI.ValidationHelper.Initialize(rfvLimitZavazkuRucitele, "valGroup",
                 "Limit závazku ručitele",
-                (-666).ToString());
+                KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
             NORSATIX.Isor.Web.UI.ValidationHelper.Initialize(rfvPravo, "valGroup",
                 "Právo",
-                (-666).ToString());
+                KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
             NORSATIX.Isor.Web.UI.ValidationHelper.Initialize(rfvRucitelNazev, "valGroup",
                 "Ručitel");
         }
@@ -139,7 +139,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             {
                 int pomPravoId = Convert.ToInt32(ddlPravo.SelectedValue);
                 // -666 is the placeholder item and leaves PravoId null after ClearEntity.
-                if (pomPravoId != -666)
+                if (pomPravoId != KZ_Validators.NORMAL_DDL_NOT_SELECTED)
                 {
                     entity.PravoId = pomPravoId;
                 }
@@ -147,7 +147,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             if (ddlLimitZavazkuRucitele.SelectedValue != null && ddlLimitZavazkuRucitele.SelectedValue != "")
             {
                 int pomLimitZavazkuRuciteleId = Convert.ToInt32(ddlLimitZavazkuRucitele.SelectedValue);
-                if (pomLimitZavazkuRuciteleId != -666)
+                if (pomLimitZavazkuRuciteleId != KZ_Validators.NORMAL_DDL_NOT_SELECTED)
                 {
                     entity.LimitZavazkuRuciteleId = pomLimitZavazkuRuciteleId;
                 }

@@ -34,7 +34,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             // as its initial value.
             NORSATIX.Isor.Web.UI.ValidationHelper.Initialize(rfvLimitZavazkuPoskytujiciZeme, "valGroup",
                 "Limit závazku poskytující země",
-                (-666).ToString());
+                KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString());
             NORSATIX.Isor.Web.UI.ValidationHelper.Initialize(rfvRucitelNazev, "valGroup",
                 "Ručitel");
         }

@@ -57,11 +57,11 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                 // A state guarantee binds only for types 125 and 126; any other type binds no
                 // panel. The comparison with 125 is already false for an empty nullable, so
                 // HasValue adds nothing.
-                if(actualEntity.TypZajisteniId == 125 && actualEntity.TypZajisteniId.HasValue)
+                if(actualEntity.TypZajisteniId == (int)SkupinyZajisteni_Typy.ZarukaRuceni_StatniZarukyZeZakona && actualEntity.TypZajisteniId.HasValue)
                 {
                     ctrlKZ_Detail_Zaruka_StatniZarukaZeZakona.Bind((StatniZaruka)actualEntity, (StatniZaruka)oldEntity);
                 }
-                if (actualEntity.TypZajisteniId == 126 && actualEntity.TypZajisteniId.HasValue)
+                if (actualEntity.TypZajisteniId == (int)SkupinyZajisteni_Typy.ZarukaRuceni_StatniZarukyOstatni && actualEntity.TypZajisteniId.HasValue)
                 {
                     ctrlKZ_Detail_Zaruka_StatniZarukaOstatni.Bind((StatniZaruka)actualEntity, (StatniZaruka)oldEntity);
                 }   

@@ -195,12 +195,12 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                 }
 
                 // A null result is stored as false.
-                Limit.SetVysledek(KZ_ZakladniEntita.DbLibWrapperAAA.DBLib, ParentControl.IdZajisteni, limit.IdLimit, newresult.GetValueOrDefault());
+                Limit.SetVysledek(KZ_ZakladniEntita.DbLibWrapperKZ.DBLib, ParentControl.IdZajisteni, limit.IdLimit, newresult.GetValueOrDefault());
             }
             KZLog.Write("BaselII_OtazkyLimit_Save_GenerateTask", $"OldResult={oldresult}, NewResult={newresult}, CCT={NORSATIX.Isor.KartaZajisteni.Common.CommonUserDirectory.IsInRole(UserIdentity.Current.IdUser, "MIMEMEX_COL_CC")}, LimitId={(limit != null ? limit.IdLimit.ToString() : "null")}, ZajisteniId={IdZajisteni}", $"Call={wasGenerated}", "", UserIdentity.Current.IdUser, UserIdentity.Current.Name);
 
             // The changed flag is set before the card is unlocked and the dialog is closed.
-            ZajisteniBll.SetBaselIIChanged(KZ_ZakladniEntita.DbLibWrapperAAA.DBLib, ParentControl.IdZajisteni);
+            ZajisteniBll.SetBaselIIChanged(KZ_ZakladniEntita.DbLibWrapperKZ.DBLib, ParentControl.IdZajisteni);
 
             ParentControl.UnlockKZ();
             cmo.Mode = ControlMode.Normal;

@@ -56,7 +56,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
                 if (IsNew)
                     return null;
                 if (item == null)
-                    item = new TrezorItem(Db.GetConnectionDB(), KZ_ZakladniEntita.DbLibWrapperAAA, CodeLanguage, Id.Value);
+                    item = new TrezorItem(Db.GetConnectionDB(), KZ_ZakladniEntita.DbLibWrapperKZ, CodeLanguage, Id.Value);
                 return item;
             }
         }
@@ -301,7 +301,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             TrezorItem item = Item;
             if (IsNew)
             {
-                item = new TrezorItem(Db.GetConnectionDB(), KZ_ZakladniEntita.DbLibWrapperAAA, CodeLanguage);
+                item = new TrezorItem(Db.GetConnectionDB(), KZ_ZakladniEntita.DbLibWrapperKZ, CodeLanguage);
                 item.ZajisteniID = IdZajisteni.Value;
                 item.IDKZ = tbIDKZ.Text;
                 item.AuthorUserID = CurrentIdUser;

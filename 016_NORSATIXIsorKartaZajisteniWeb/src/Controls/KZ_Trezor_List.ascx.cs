@@ -33,7 +33,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         public override void Bind(Zajisteni entity)
         {
-            List<TrezorItem> list = new List<TrezorItem>(TrezorItem.GetList(Db.GetConnectionDB(), KZ_ZakladniEntita.DbLibWrapperAAA, entity.Id));
+            List<TrezorItem> list = new List<TrezorItem>(TrezorItem.GetList(Db.GetConnectionDB(), KZ_ZakladniEntita.DbLibWrapperKZ, entity.Id));
             if (list.Count > PanelItemsCount)
                 pnlScroll.Height = PanelHeight;
             gvTrezorList.DataSource = list;

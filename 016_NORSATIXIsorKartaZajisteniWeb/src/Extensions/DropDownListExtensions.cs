@@ -8,7 +8,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Extensions
         public static bool IsEmptyValueSelected(this DropDownList ddl)
         {
             // Treats both a missing value and the sentinel -666 as no choice made.
-            return string.IsNullOrEmpty(ddl.SelectedValue) || ddl.SelectedValue == (-666).ToString();
+            return string.IsNullOrEmpty(ddl.SelectedValue) || ddl.SelectedValue == KZ_Validators.NORMAL_DDL_NOT_SELECTED.ToString();
         }
     }
 }

@@ -1,4 +1,4 @@
--- Credit analysis (part 012, EF4 model CaEntities: 012_NORSATIX/Model/CaModel.ssdl) and credit-tool data.
+-- Credit analysis (part 012, EF4 model CaEntities: NORSATIX.Isor.CreditAnalysis.DAL/Model/CaModel.ssdl) and credit-tool data.
 -- Column names are the lower-cased property names of the entity classes; ids come from bigserial.
 
 create table if not exists ca_header (

@@ -1,5 +1,5 @@
--- Deal-pipeline DAL (part 020, EF4 model ISOR_DP_Entities: 020_NORSATIXIsorDealPipelineDAL/Model/DealPipelineModel.ssdl)
--- and common registers DAL (part 023, EF4 model RegistersEntities: 023_NORSATIXIsorCommonDAL/Model/RegistersModel.ssdl).
+-- Deal-pipeline DAL (part 020, EF4 model ISOR_DP_Entities: NORSATIX.Isor.DealPipeline.DAL/Model/DealPipelineModel.ssdl)
+-- and common registers DAL (part 023, EF4 model RegistersEntities: NORSATIX.Isor.Common.DAL/Model/RegistersModel.ssdl).
 -- Column names are the lower-cased property names of the entity classes; the columns of the independent
 -- associations are <role>id (020) and id<role> (023).
 

@@ -141,9 +141,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
             // Every field this control owns is cleared first. A field the user emptied then ends
             // up null instead of keeping its earlier value.
-            var drawingLimit = entity.DrawingLimit;
             ClearEntity(ref entity);
-            entity.DrawingLimit = drawingLimit;
             if (!string.IsNullOrEmpty(hdVystavceId.Value))
             {              
                 entity.VystavceId = Convert.ToInt64(hdVystavceId.Value);
@@ -202,9 +200,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             entity.DatumUkonceni = null;
             entity.PlatnostZarukyDo = null;
 
-            // DrawingLimit is cleared too. GetData does not read it from the screen and puts back
-            // the value it had before clearing.
-            entity.DrawingLimit = null;
+            // DrawingLimit is not cleared: GetData does not read it from the screen, so it keeps
+            // its stored value.
             entity.GuaranteePcnt = null;
             entity.NumberOfGuaranteeAgreement = null;
         }

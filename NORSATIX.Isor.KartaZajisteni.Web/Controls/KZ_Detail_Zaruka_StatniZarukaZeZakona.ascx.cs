@@ -128,9 +128,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
         {
             // The reset makes blank inputs end up null. DrawingLimit, which this form does not
             // edit, keeps its stored value.
-            var drawingLimit = entity.DrawingLimit;
             ClearEntity(ref entity);
-            entity.DrawingLimit = drawingLimit;
 
             entity.RucitelId = txtRucitelId.Text == "" ? null : (long?)Convert.ToInt64(txtRucitelId.Text);
 
@@ -172,7 +170,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
             entity.DatumUzavreni = null;
             entity.DatumUkonceni = null;
             entity.PlatnostZarukyDo = null;
-            entity.DrawingLimit = null;
             entity.GuaranteePcnt = null;
             entity.NumberOfGuaranteeAgreement = null;
             entity.Zakon = null;

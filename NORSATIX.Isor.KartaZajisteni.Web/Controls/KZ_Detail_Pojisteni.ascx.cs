@@ -208,8 +208,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 		public override void GetData(ref Pojisteni entity)
 		{
 			// Every field is reset to null first, so any input that is empty or fails to parse
-			// below ends up as null rather than keeping the old value. DrawingLimit is also
-			// cleared here but never set again by this control.
+			// below ends up as null rather than keeping the old value. DrawingLimit, which this
+			// control does not edit, keeps its stored value.
 			ClearEntity(ref entity);
 			decimal tempDecimal;
 			// The amount is parsed with Czech formatting, where the decimal separator is a comma:
@@ -274,7 +274,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 			entity.MenaPojisteniId = null;
 			entity.PojistovnaId = null;
 			entity.ApprovedLimitPcnt = null;
-			entity.DrawingLimit = null;
 		}
 	}
 }

@@ -152,58 +152,58 @@ namespace NORSATIX.Isor.CreditAnalysis.Web.Export
                         cmm.InnerText = answer.Commentvalue;
                     }
                 }
+            }
 
-                // commentars
-                NORSATIX.Isor.CreditAnalysis.DAL.Header header = AnalysisBll.GetAnalysisHeaderByDocumentId(folder.IdCAExtDoc);
-                if (header != null)
+            // commentars
+            NORSATIX.Isor.CreditAnalysis.DAL.Header header = AnalysisBll.GetAnalysisHeaderByDocumentId(folder.IdCAExtDoc);
+            if (header != null)
+            {
+                string comment = null;
+                string commentText = GetString("Questionnaire_lblNoteTitle");
+                switch (qnName)
                 {
-                    string comment = null;
-                    string commentText = GetString("Questionnaire_lblNoteTitle");
-                    switch (qnName)
-                    {
-                        case "CABranch":
-                            comment = header.BranchNote;
-                            break;
-                        case "CAProprietaryStructure":
-                            comment = header.ProprietaryStructureNote;
-                            break;
-                        case "CAManagement":
-                            comment = header.ManagementNote;
-                            break;
-                        case "CACustomers":
-                            comment = header.CustomersNote;
-                            break;
-                        case "CASuppliers":
-                            comment = header.SuppliersNote;
-                            break;
-                        case "CAFinInstitutions":
-                            comment = header.FinancialInstitutionsNote;
-                            break;
-                        case "CAFinSituationActual":
-                            comment = header.FinancialSituationActNote;
-                            commentText = GetString("Questionnaire_lblNoteTitle2");
-                            break;
-                        case "CAFinSituationFuture":
-                            comment = header.FinancialSituationFtrNote;
-                            break;
-                        default:
-                            break;
-                    }
+                    case "CABranch":
+                        comment = header.BranchNote;
+                        break;
+                    case "CAProprietaryStructure":
+                        comment = header.ProprietaryStructureNote;
+                        break;
+                    case "CAManagement":
+                        comment = header.ManagementNote;
+                        break;
+                    case "CACustomers":
+                        comment = header.CustomersNote;
+                        break;
+                    case "CASuppliers":
+                        comment = header.SuppliersNote;
+                        break;
+                    case "CAFinInstitutions":
+                        comment = header.FinancialInstitutionsNote;
+                        break;
+                    case "CAFinSituationActual":
+                        comment = header.FinancialSituationActNote;
+                        commentText = GetString("Questionnaire_lblNoteTitle2");
+                        break;
+                    case "CAFinSituationFuture":
+                        comment = header.FinancialSituationFtrNote;
+                        break;
+                    default:
+                        break;
+                }
 
-                    if (!string.IsNullOrEmpty(comment))
-                    {
+                if (!string.IsNullOrEmpty(comment))
+                {
 
 
-                        cmm = doc.CreateElement("commentText");
-                        qn.AppendChild(cmm);
-                        cmm.InnerText = commentText;
+                    cmm = doc.CreateElement("commentText");
+                    qn.AppendChild(cmm);
+                    cmm.InnerText = commentText;
 
-                        cmm = doc.CreateElement("commentValue");
-                        qn.AppendChild(cmm);
-                        cmm.InnerText = comment;
+                    cmm = doc.CreateElement("commentValue");
+                    qn.AppendChild(cmm);
+                    cmm.InnerText = comment;
 
 
-                    }
                 }
             }
         }

@@ -1,7 +1,13 @@
+using System.Configuration;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Text;
+using System.Xml;
+using cz.belletix.db;
+using cz.belletix.ISRCorporateBase;
 using NORSATIX.Isor.CreditAnalysis.Bll;
 using NORSATIX.Isor.CreditAnalysis.DAL;
+using NORSATIX.Isor.CreditAnalysis.Web.Export;
 using NORSATIX.Isor.Dotazniky.Bll;
 using NORSATIX.Isor.Dotazniky.DAL;
 using Xunit;
@@ -59,6 +65,25 @@ namespace CreditAnalysis.Tests
             Assert.Equal(qn.Idquestionnaire, stored.Idquestionnaire);
             Assert.Equal("poznámka", stored.Note);
             Assert.Equal("isor", QuestionnaireBll.GetQuestionnaireAuditByIdQuestionnaire(qn.Idquestionnaire).ModifiedBy);
+        }
+
+        [Fact]
+        public void Export_QuestionnaireNoteWrittenOnce()
+        {
+            DBLib db = DBLib.CreateDBLib("", "", ConfigurationManager.ConnectionStrings["DB"].ConnectionString);
+            isrRcbAnalysisFolder folder = new isrRcbAnalysisFolder(db, db, 1002);
+            Header header = AnalysisBll.GetAnalysisHeaderByDocumentId(folder.IdCAExtDoc);
+            header.BranchNote = "poznámka";
+            AnalysisEventBll.SaveHeader(header, 1);
+
+            // the constructor maps the XSLT template's path, which needs a web request; the questionnaire part does not use it
+            ExportStandard export = (ExportStandard)FormatterServices.GetUninitializedObject(typeof(ExportStandard));
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("standard");
+            export.CreateQuestionnaire(doc, root, folder, "CABranch", false);
+
+            Assert.Equal(2, root.SelectNodes("questionnaire/question").Count);
+            Assert.Equal(1, root.SelectNodes("questionnaire/commentValue").Count);
         }
 
         [Fact]

@@ -149,8 +149,7 @@ namespace NORSATIX.Isor.Common.DRAVIDOR
                     }
                     else if (lst.Count > 0)
                     {
-                        // This section reuses the early-repayment header message.
-                        list.Add(Resources.Res.Opce_MS_ValidationMessage);
+                        list.Add(Resources.Res.Opce_PS_ValidationMessage);
                         list.AddRange(lst);
                     }
                 }

@@ -83,6 +83,15 @@ namespace Ess.Tests
         }
 
         [Fact]
+        public void IncompleteProlongationIsReportedUnderItsOwnHeader()
+        {
+            Opce opce = new Opce { LimitOpce = true, ProdlouzeniSplatnosti = true };
+            opce.ProdlouzeniSplatnostiBanka.Pravo = 201;
+
+            Assert.Equal("Prodloužení splatnosti: chybí povinné údaje:", opce.Validate(null, true)[0]);
+        }
+
+        [Fact]
         public void PercentageFeeIsCheckedOnThePercentage()
         {
             OpceMimoradnaSplatka ms = new OpceMimoradnaSplatka { PocatecniDatum = new DateTime(2025, 1, 1), KonecneDatum = new DateTime(2030, 12, 31),

@@ -461,7 +461,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
         }
         /// <summary>
         /// A code from SetOneSelectedItem wins. Otherwise the code is looked up by the selected id.
-        /// A missing key makes the dictionary indexer throw KeyNotFoundException.
+        /// An id without a code gives an empty string.
         /// </summary>
         public string SelectedCode
         {
@@ -474,8 +474,9 @@ namespace NORSATIX.Isor.Web.UI.Controls
                     long? id = SelectedLongValue;
                     if (id != null)
                     {
-                        if (CodeDictionary[SelectedLongValue.Value] != null)
-                            return CodeDictionary[SelectedLongValue.Value];
+                        string code;
+                        if (CodeDictionary.TryGetValue(id.Value, out code) && code != null)
+                            return code;
                     }
                 }
                 return string.Empty;

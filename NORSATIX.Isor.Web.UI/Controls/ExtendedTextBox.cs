@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using cz.belletix.isor.Utils;
@@ -366,8 +367,8 @@ namespace NORSATIX.Isor.Web.UI.Controls
                             }
                     }
                 }
-                // Grouping is applied only when LongValue parses. Grouped text such as "1 234" may
-                // then no longer parse on the next request, which leaves it unchanged.
+                // Grouping is applied only when LongValue parses. LongValue and IntegerValue read
+                // the grouped text such as "1 234" back as the number.
                 if (DigitsGrouping)
                 {
                     if (Type == TextBoxType.Integer || Type == TextBoxType.SignedInteger)
@@ -472,7 +473,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
                     return null;
 
                 int d;
-                if (!int.TryParse(Text, out d))
+                if (!int.TryParse(Text, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out d))
                     return null;
 
                 return d;
@@ -505,7 +506,7 @@ namespace NORSATIX.Isor.Web.UI.Controls
                     return null;
 
                 long d;
-                if (long.TryParse(Text, out d))
+                if (long.TryParse(Text, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out d))
                     return d;
 
                 return null;

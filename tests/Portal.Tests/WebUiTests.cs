@@ -92,6 +92,26 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void GroupedIntegerIsReadBackAsTheNumber()
+        {
+            ExtendedTextBox box = new ExtendedTextBox { ID = "tb", Type = TextBoxType.Integer, DigitsGrouping = true, Text = "1234567" };
+            Render(page => page.Controls.Add(box));
+
+            Assert.NotEqual("1234567", box.Text);
+            Assert.Equal(1234567L, box.LongValue);
+            Assert.Equal(1234567, box.IntegerValue);
+        }
+
+        [Fact]
+        public void SelectedIdWithoutACodeGivesAnEmptyCode()
+        {
+            ExtendedDropDownList ddl = new ExtendedDropDownList { UseCodeDictionary = true };
+            ddl.Items.Add(new ListItem("Jedna", "1") { Selected = true });
+
+            Assert.Equal(string.Empty, ddl.SelectedCode);
+        }
+
+        [Fact]
         public void SortableGridViewSortsByTheClickedColumnAndReversesOnTheNextClick()
         {
             SortableGridView grid = null;

@@ -534,11 +534,11 @@ namespace NORSATIX.Isor.Common.Services
 
             try
             {
-                long partnerChanged = 0;
-                long pcCardsContactsChanged = 0;
+                long partnerChanged = isBatchUpdate ? 1 : 0;
+                long pcCardsContactsChanged = isBatchUpdate ? 1 : 0;
                 
-                // In batch mode both checks are skipped, so both counters stay 0 and the method
-                // returns 0 at the next test without writing anything.
+                // In batch mode both checks are skipped and both counters start at 1, so the
+                // partner is saved (and verified) without comparing first.
                 if (!isBatchUpdate)
                 {
                     partnerChanged = CanUpdatePartner(db, partner, user.ShortName);

@@ -81,6 +81,18 @@ namespace Services.Tests
 		}
 
 		[Fact]
+		public void SynchronizePartnerWithSD_Batch_StoresRegisterDataAsBatch()
+		{
+			string ic = new Random().Next(10000000, 99999999).ToString();
+			NewCompany(Sql.Unique("Dávková "), ic);
+			string warning;
+			long idPartner = SubjectDirectory.SearchPartners(Db.Lib(), new[] { new SubjectDirectory.SearchMask { Attribute = "IC", Value = ic } }, 10, out warning, "isor").Single().IdPartner;
+
+			Assert.True(SubjectDirectory.SynchronizePartnerWithSD(Db.Lib(), idPartner, me, true));
+			Assert.Equal(1L, Sql.Long("select IS_BATCH_UPDATE_SD from RM_PARTNER where IDPARTNER = @id", "id", idPartner));
+		}
+
+		[Fact]
 		public void SearchPartners_MoreThanMax_WarnsAndCuts()
 		{
 			string name = Sql.Unique("Řetězec ");

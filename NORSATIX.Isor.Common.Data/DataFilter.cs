@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using cz.belletix.db;
 
 namespace NORSATIX.Isor.Common.Data
@@ -89,10 +91,15 @@ namespace NORSATIX.Isor.Common.Data
         public string MakeSafeString(string param)
         {
             string tmp = param;
-            foreach (string tmpBadChar in badChars)
+            string before;
+            do
             {
-                tmp = tmp.Replace(tmpBadChar, "");
-            }
+                before = tmp;
+                foreach (string tmpBadChar in badChars)
+                {
+                    tmp = Regex.Replace(tmp, Regex.Escape(tmpBadChar), "", RegexOptions.IgnoreCase);
+                }
+            } while (tmp != before);
             return tmp;
         }
         private string GetStringParam(object param)
@@ -102,7 +109,7 @@ namespace NORSATIX.Isor.Common.Data
             else if (param is DateTime)
                 return DataHelper.GetDBDateTimeFormated(this.dbLibWrapper, (DateTime)param);
             else
-                return string.Format(" {0} ", param.ToString());
+                return string.Format(CultureInfo.InvariantCulture, " {0} ", param);
         }
 
         public void w_EXPRESSION(string expression)

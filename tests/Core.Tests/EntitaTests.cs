@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using NORSATIX.Isor.Common.Data;
 using Xunit;
 
@@ -94,6 +96,29 @@ namespace Core.Tests
             List<TestEntita> seznam = ZakladniEntita.GetObjectList<TestEntita>(null, db.Wrapper, () => new TestEntita(db.Wrapper), filter.Where, filter.Order);
 
             Assert.Equal(new[] { b, a }, seznam.ConvertAll(x => x.Id).ToArray());
+        }
+
+        [Fact]
+        public void DataFilter_CisloZapiseSTeckouIVCeskeKulture()
+        {
+            CultureInfo puvodni = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ");
+            try
+            {
+                DataFilter filter = new DataFilter(db.Wrapper);
+                filter.w_EQUAL("t.CASTKA", 12.5m);
+                Assert.Contains(" 12.5 ", filter.Where);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = puvodni;
+            }
+        }
+
+        [Fact]
+        public void DataFilter_OdstraniZakazaneSlovoVKazdeVelikostiPismen()
+        {
+            Assert.Equal("", new DataFilter(db.Wrapper).MakeSafeString("DRdropOP"));
         }
     }
 }

@@ -587,7 +587,7 @@ namespace NORSATIX.Isor.Common.Lists
                 pars.Add("kocriterion", (nc.KoCriterion == null ? (int?)null : (nc.KoCriterion.GetValueOrDefault()) ? 1 : 0));
                 pars.Add("validfrom", nc.ValidFrom);
                 pars.Add("validto", nc.ValidTo);
-                pars.Add("userx", "A");
+                pars.Add("userx", userName);
 
                 dbLibInstance.ExecuteNonQuery(sql, pars);
 

@@ -36,16 +36,15 @@ namespace NORSATIX.Isor.Common.Lists
 
       try
       {
-        string sql = @"SELECT R.RATE FROM RM_CURRENCYRATE R WHERE R.IDCURRENCY = @ID AND @D BETWEEN R.VALIDFROM AND R.VALIDTO";
+        string sql = @"SELECT R.RATE FROM RM_CURRENCYRATE R WHERE R.IDCURRENCY = @ID AND @D BETWEEN R.VALIDFROM AND R.VALIDTO AND R.VALIDFROM < R.VALIDTO";
         ParameterCollection pars = new ParameterCollection(aDb);
         pars.AddLong("ID", aIdCurrency);
         pars.AddDateTime("D", aDate);
         DataTable dt = new DataTable();
         aDb.FillDataTable(dt, sql, pars);
-        // With no matching period this returns 0 rather than throwing; the conversions that divide
-        // by it then throw DivideByZeroException. If periods overlap, the first returned row is
-        // taken.
-        return dt.Rows.Count > 0 ? Convert.ToDecimal(dt.Rows[0]["RATE"]) : 0M;
+        // With no matching period Rows[0] throws; the catch turns that into a DataException naming
+        // the currency. If periods overlap, the first returned row is taken.
+        return Convert.ToDecimal(dt.Rows[0]["RATE"]);
       }
       catch (Exception e)
       {
@@ -63,7 +62,7 @@ namespace NORSATIX.Isor.Common.Lists
       {
         string sql = @"SELECT R.RATE FROM RM_CURRENCY C 
 									JOIN RM_CURRENCYRATE R ON R.IDCURRENCY = C.IDCURRENCY
-									WHERE C.CODE = @C AND @D BETWEEN R.VALIDFROM AND R.VALIDTO";
+									WHERE C.CODE = @C AND @D BETWEEN R.VALIDFROM AND R.VALIDTO AND R.VALIDFROM < R.VALIDTO";
         ParameterCollection pars = new ParameterCollection(aDb);
         pars.AddString("C", aCurrencyCode);
         pars.AddDateTime("D", aDate);
@@ -195,7 +194,7 @@ namespace NORSATIX.Isor.Common.Lists
 			switch (aValidityList)
 			{
 				case AdminCommon.VALIDITY_ONLY_VALID:
-					sql += "SYSDATE BETWEEN R.VALIDFROM AND R.VALIDTO";
+					sql += "SYSDATE BETWEEN R.VALIDFROM AND R.VALIDTO AND R.VALIDFROM < R.VALIDTO";
 					break;
 				case AdminCommon.VALIDITY_VALID_AND_FUTURE:
 					sql += "SYSDATE < R.VALIDTO AND R.VALIDFROM < R.VALIDTO";
@@ -204,7 +203,7 @@ namespace NORSATIX.Isor.Common.Lists
 					sql += "R.VALIDFROM < R.VALIDTO";
 					break;
 				case AdminCommon.VALIDITY_BY_DATE:
-					sql += "@D BETWEEN R.VALIDFROM AND R.VALIDTO";
+					sql += "@D BETWEEN R.VALIDFROM AND R.VALIDTO AND R.VALIDFROM < R.VALIDTO";
 					pc.AddDateTime("D", aDate.Value);
 					break;
 			}
@@ -283,21 +282,37 @@ namespace NORSATIX.Isor.Common.Lists
 
     public void SaveDetail(DBLib aDb, string aUser)
     {
-      // The three trims and the save run in one transaction so other readers never see a
+      // The copy, the three trims and the save run in one transaction so other readers never see a
       // half-trimmed set of periods.
       aDb.BeginTransaction();
 			try
 			{
 				// One timestamp marks every row touched by this save.
 				DateTime now = DateTime.Now;
+				// A period reaching past the new end from before or at the new start first gets its
+				// part after the new end copied into a period of its own.
+				string sql = @"INSERT INTO RM_CURRENCYRATE (IDCURRENCYRATE, IDCURRENCY, RATE, VALIDFROM, VALIDTO, CREATEDBY, CREATEDAT)
+									SELECT RM_CURRENCYRATE_SEQ.NEXTVAL, IDCURRENCY, RATE, @VTO + (1/86400), VALIDTO, @U, @NOW FROM RM_CURRENCYRATE
+									WHERE IDCURRENCY = @IDC AND IDCURRENCYRATE <> @ID
+									AND VALIDFROM < VALIDTO
+									AND VALIDFROM <= @VFROM AND VALIDTO > @VTO";
+				ParameterCollection pc = new ParameterCollection(aDb);
+				pc.AddLong("ID", Id ?? -1);
+				pc.AddLong("IDC", IdCurrency);
+				pc.AddDateTime("VFROM", ValidFrom);
+				pc.AddDateTime("VTO", ValidTo);
+				pc.AddDateTime("NOW", now);
+				pc.AddString("U", aUser);
+				aDb.ExecuteNonQuery(sql, pc);
+
 				// 1/86400 of a day is one second: a period overlapping the new start now ends one
 				// second before it. A period spanning the whole new range is cut here, so the next
 				// step no longer matches it.
-				string sql = @"UPDATE RM_CURRENCYRATE SET VALIDTO = @VFROM - (1/86400), LASTLYEDITEDBY = @U, LASTLYEDITEDAT = @NOW
+				sql = @"UPDATE RM_CURRENCYRATE SET VALIDTO = @VFROM - (1/86400), LASTLYEDITEDBY = @U, LASTLYEDITEDAT = @NOW
 									WHERE IDCURRENCY = @IDC AND IDCURRENCYRATE <> @ID
 									AND VALIDFROM < VALIDTO
 									AND VALIDFROM <= @VFROM AND VALIDTO > @VFROM";
-				ParameterCollection pc = new ParameterCollection(aDb);
+				pc = new ParameterCollection(aDb);
 				pc.AddLong("ID", Id ?? -1);
 				pc.AddLong("IDC", IdCurrency);
 				pc.AddDateTime("VFROM", ValidFrom);

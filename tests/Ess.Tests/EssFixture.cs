@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using cz.belletix.db;
 using Services.Tests;
@@ -16,6 +17,9 @@ namespace Ess.Tests
         // Read before any test sets HttpContext.Current (Mono then reads web configuration instead).
         private static readonly ConnectionStringSettings DbSetting = ConfigurationManager.ConnectionStrings["DB"];
         private static readonly ConnectionStringSettings WfSetting = ConfigurationManager.ConnectionStrings["WF"];
+        // Mono's System.Web, once started, takes over ConfigurationManager and finds no settings there: Request puts this back.
+        private static readonly FieldInfo ConfigSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly object ClientConfig = ConfigSystem.GetValue(null);
 
         public EssFixture()
         {
@@ -39,6 +43,8 @@ namespace Ess.Tests
             AppDomain.CurrentDomain.SetData(".hostingVirtualPath", "/");
             AppDomain.CurrentDomain.SetData(".hostingInstallDir", AppDomain.CurrentDomain.BaseDirectory);
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
+            HttpRuntime.Cache.Remove("Ess.Tests");
+            ConfigSystem.SetValue(null, ClientConfig);
         }
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using cz.belletix.db;
 using NORSATIX.Isor.Common.Lists;
+using Services.Tests;
 using Xunit;
 
 namespace Ess.Tests
@@ -80,6 +81,40 @@ namespace Ess.Tests
 
             Assert.Equal(25.5m, CurrencyRate.GetCurrencyRate(db, "XTS", new DateTime(2022, 1, 1)));
             Assert.False(CurrencyRate.Admin_GetDetail(db, 900001).ExistSpaceAfter);
+        }
+
+        [Fact]
+        public void CurrencyRateSaveInsideAPeriodKeepsItsRest()
+        {
+            DBLib db = EssFixture.Db();
+            new CurrencyRate { IdCurrency = 900, Rate = 20m, ValidFrom = new DateTime(1990, 1, 1), ValidTo = new DateTime(1999, 12, 31) }.SaveDetail(db, "test");
+            new CurrencyRate { IdCurrency = 900, Rate = 21m, ValidFrom = new DateTime(1995, 1, 1), ValidTo = new DateTime(1995, 12, 31) }.SaveDetail(db, "test");
+
+            Assert.Equal(20m, CurrencyRate.GetCurrencyRate(db, "XTS", new DateTime(1997, 1, 1)));
+        }
+
+        [Fact]
+        public void CurrencyRateSkipsThePeriodASaveCollapsed()
+        {
+            DBLib db = EssFixture.Db();
+            new CurrencyRate { IdCurrency = 900, Rate = 30m, ValidFrom = new DateTime(1980, 2, 1), ValidTo = new DateTime(1980, 2, 10) }.SaveDetail(db, "test");
+            new CurrencyRate { IdCurrency = 900, Rate = 31m, ValidFrom = new DateTime(1980, 1, 1), ValidTo = new DateTime(1980, 3, 1) }.SaveDetail(db, "test");
+
+            Assert.Equal(31m, CurrencyRate.GetCurrencyRate(db, 900L, new DateTime(1980, 2, 1)));
+        }
+
+        [Fact]
+        public void CurrencyRateByIdWithoutPeriodThrows()
+        {
+            Assert.Throws<System.Data.DataException>(() => CurrencyRate.GetCurrencyRate(EssFixture.Db(), 900L, new DateTime(1970, 1, 1)));
+        }
+
+        [Fact]
+        public void NaceCodeSaveRecordsTheUser()
+        {
+            long id = NaceCodeNew.Save(new NaceCodeNew { Code = "99.9", NameCz = "Test", ValidFrom = new DateTime(2000, 1, 1), ValidTo = new DateTime(2999, 1, 1) }, "ess_test_ana");
+
+            Assert.Equal("ess_test_ana", Sql.Scalar("select CREATEDBY from RM_NACECODE where IDNACECODE = @id", "id", id));
         }
     }
 }

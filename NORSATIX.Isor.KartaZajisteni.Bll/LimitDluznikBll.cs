@@ -267,7 +267,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             foreach (long idZajisteni in zajisteniLimityDluznici.Select(f => f.IdZajisteni))
             {
                 // The caller's id is first resolved to the current version, so the input may hold
-                // an older id. The lookup at line 270 then compares against the current id.
+                // an older id. The input entry is then looked up by the id as passed in.
                 Zajisteni zajisteni = ZajisteniBll.GetZajisteniByIdZajisteni(db_dravidor, db_KZ, ZajisteniBll.GetActualId(db_KZ.DBLib, idZajisteni), codeLanguage);
 
                 // The first collateral not locked by this user for this task stops the call with
@@ -278,9 +278,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     return new CollLimitsRetVal() { ReturnValue = "ERROR" };
                 }
 
-                // SingleOrDefault throws if one collateral appears twice in the input. When there
-                // is no entry, ToList is called on null and throws.
-                List<LimitDluznik> limityDluznici = zajisteniLimityDluznici.Where(zld => zld.IdZajisteni == zajisteni.Id).Select(zld => zld.LimityDluznici).SingleOrDefault().ToList();
+                // SingleOrDefault throws if one collateral appears twice in the input.
+                List<LimitDluznik> limityDluznici = zajisteniLimityDluznici.Where(zld => zld.IdZajisteni == idZajisteni).Select(zld => zld.LimityDluznici).SingleOrDefault().ToList();
 
                 foreach (LimitDluznik limitDluznik in limityDluznici)
                 {
@@ -440,8 +439,8 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
                     return new CollLimitsRetVal() { ReturnValue = "ERROR Pokud nejsou všechna zajištění uzamčena vrátíme chybu" };
                 }
 
-                // When a collateral has no entry, foreach over null throws.
-                List<long> seznamLimituDluzniku = zajisteniLimityDluznici.Where(x => x.IdZajisteni == zajisteni.Id).Select(x => x.LimityDluznici).SingleOrDefault();
+                // The entry is looked up by the id as passed in, which may be an older version's.
+                List<long> seznamLimituDluzniku = zajisteniLimityDluznici.Where(x => x.IdZajisteni == idZajisteni).Select(x => x.LimityDluznici).SingleOrDefault();
 
                 foreach (long limityDluzniciId in seznamLimituDluzniku)
                 {

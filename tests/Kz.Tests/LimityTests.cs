@@ -77,6 +77,26 @@ namespace Kz.Tests
         }
 
         [Fact]
+        public void NastavitASmazatLimity_IdStarsiVerze()
+        {
+            var z = Karta.Nova<Nemovitost>(SkupinyZajisteni.Nemovitost, SkupinyZajisteni_Typy.M_BYT, "Byt ze starší verze");
+            KartaZajisteniServices.Locks(Karta.Db, new List<long> { z.Id }, Karta.User, Karta.Uloha);
+            long id = KartaZajisteniServices.SetCollLimits(ObjectFactory.DbLibWrapper, Karta.Db, 1, "ESS/2026/1", Karta.User, Karta.Uloha,
+                new List<CollLimitsZajisteniLimityDluznici> { new CollLimitsZajisteniLimityDluznici { IdZajisteni = z.Id, LimityDluznici = new List<LimitDluznik>() } }, "CZ").seznamAktualnichIdZajisteni.Single();
+            KartaZajisteniServices.Locks(Karta.Db, new List<long> { id }, Karta.User, Karta.Uloha);
+
+            // z.Id is now the older version's id
+            id = KartaZajisteniServices.SetCollLimits(ObjectFactory.DbLibWrapper, Karta.Db, 1, "ESS/2026/1", Karta.User, Karta.Uloha,
+                new List<CollLimitsZajisteniLimityDluznici> { new CollLimitsZajisteniLimityDluznici { IdZajisteni = z.Id, LimityDluznici = new List<LimitDluznik> { Limit(id, Karta.NovyPartner("Dlužník verze a.s.", Karta.NoveIco()), new Random().Next(100000, 999999), 300000) } } }, "CZ").seznamAktualnichIdZajisteni.Single();
+            Assert.Equal(300000m, ObjectFactory.GetZajisteni(Karta.Db, id, "CZ").HrlCZK);
+            KartaZajisteniServices.Locks(Karta.Db, new List<long> { id }, Karta.User, Karta.Uloha);
+            var ret = KartaZajisteniServices.DelCollLimits(ObjectFactory.DbLibWrapper, Karta.Db, Karta.User, Karta.Uloha,
+                new List<CollLimitsZajisteniLimityDluzniciSimple> { new CollLimitsZajisteniLimityDluzniciSimple { IdZajisteni = z.Id, LimityDluznici = new List<long> { LimitDluznikBll.GetLimityDluzniciByIdZajisteni(Karta.Db, id, false, "CZ").Single().Id } } }, "CZ");
+
+            Assert.Equal(0m, ObjectFactory.GetZajisteni(Karta.Db, ret.seznamAktualnichIdZajisteni.Single(), "CZ").HrlCZK);
+        }
+
+        [Fact]
         public void OvereneKartyPodleLimitu()
         {
             var z = Karta.Nova<Nemovitost>(SkupinyZajisteni.Nemovitost, SkupinyZajisteni_Typy.M_BYT, "Byt k limitu");

@@ -144,7 +144,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Bll
             // null is returned before any type lookup.
             if (actual) // Tedy je vrazena aktualni verze zajisteni
             {
-                ZajisteniPure pureZajisteni = new ZajisteniPure(db_dravidor, DbLibWrapper, codeLanguage, id, true);
+                ZajisteniPure pureZajisteni = new ZajisteniPure(db_dravidor, dbLW, codeLanguage, id, true);
                 if (!pureZajisteni.IsLoaded)
                 {
                     return null;

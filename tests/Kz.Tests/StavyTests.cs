@@ -50,6 +50,28 @@ namespace Kz.Tests
         }
 
         [Fact]
+        public void AktualniVerze_VeSpojeniVolajiciho()
+        {
+            var z = Karta.Nova<OstatniZajisteni>(SkupinyZajisteni.Ostatni, SkupinyZajisteni_Typy.OSTATNI, "Verze ve spojení");
+            long nova = ZajisteniBll.NovaVerze(Karta.Db, ZajisteniBll.Overit(Karta.Db, z.Id, Karta.User, Karta.Uloha, DateTime.Now), Karta.User, Karta.Uloha, DateTime.Now).Value;
+            var w = ObjectFactory.DbLibWrapper;
+            w.BeginTransaction();
+            // in the caller's open transaction the first version is current again
+            var pc = w.GetParameterCollection();
+            pc.AddLong("ID", z.Id);
+            pc.AddString("KOD", z.KodZajisteni);
+            w.DBLib.ExecuteNonQuery("UPDATE ZAJISTENI SET HISTORIE_PLATNOST_DO = CASE WHEN ID_ZAJISTENI = @ID THEN NULL ELSE SYSDATE END WHERE KOD_ZAJISTENI = @KOD", pc);
+            try
+            {
+                Assert.Equal(z.Id, ObjectFactory.GetZajisteni(Karta.Db, w, nova, true, "CZ").Id);
+            }
+            finally
+            {
+                w.RollbackTransaction();
+            }
+        }
+
+        [Fact]
         public void Zamek_ZamcenaJinymNevraciId()
         {
             var z = Karta.Nova<OstatniZajisteni>(SkupinyZajisteni.Ostatni, SkupinyZajisteni_Typy.OSTATNI, "Zámek");

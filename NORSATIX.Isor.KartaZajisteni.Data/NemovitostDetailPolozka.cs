@@ -340,11 +340,16 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
 					foreach (var polozka in list)
 					{
 						// Items without a UID have never been saved and are inserted; items with
-						// one are updated only when a compared field differs from the stored row.
+						// one are updated only when a compared field differs from the stored row,
+						// and inserted again under their UID when no valid row holds it any more.
 						if (polozka.NemovitostDetailPolozkaUID != null)
 						{
 							var savedItem = savedItems.Where(p => p.NemovitostDetailPolozkaUID == polozka.NemovitostDetailPolozkaUID.Value).SingleOrDefault();
-							if (polozka.IsChanged(savedItem))
+							if (savedItem == null)
+							{
+								AddItem(db, idNemovitostDetail, polozka);
+							}
+							else if (polozka.IsChanged(savedItem))
 							{
 								UpdateItem(db, polozka);
 							}

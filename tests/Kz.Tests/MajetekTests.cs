@@ -48,6 +48,16 @@ namespace Kz.Tests
         }
 
         [Fact]
+        public void PolozkyListu_VyrazenaMezitimSeUlozi()
+        {
+            var lv = Karta.NovaNemovitost(2531, "123/4").ListyVlastnictvi.Single();
+            // another save retired the parcel in the meantime; this one still lists it
+            NemovitostDetailPolozka.Save(Karta.Db, lv.Id, new List<NemovitostDetailPolozka>(), false);
+            NemovitostDetailPolozka.Save(Karta.Db, lv.Id, lv.Polozky, false);
+            Assert.Equal("123/4", NemovitostDetailPolozka.GetList(Karta.Db, ObjectFactory.DbLibWrapper, lv.Id, TypNemovitosti.Vsechny).Single().CisloParcely);
+        }
+
+        [Fact]
         public void Duplicity_ReportAMail()
         {
             string parcela = new Random().Next(10000, 99999) + "/2";

@@ -101,8 +101,7 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         public override void GetData(ref Smenka entity)
         {
-            // Clearing also nulls PocetAvalistu, which this part never sets again, so after
-            // GetData it is always null.
+            // Only the issuer is cleared; PocetAvalistu belongs to the co-guarantor part.
             ClearEntity(ref entity);
 
             // Convert.ToInt64 throws on text that is not a whole number.
@@ -112,7 +111,6 @@ namespace NORSATIX.Isor.KartaZajisteni.Web.Controls
 
         private static void ClearEntity(ref Smenka entity)
         {
-            entity.PocetAvalistu = null;
             entity.VystavceId = null;
         }
         

@@ -208,6 +208,22 @@ namespace Portal.Tests.KZ
         }
 
         [Fact]
+        public void IssuerBillSavedFromItsFormKeepsItsGuarantors()
+        {
+            string id = CardId(NewBillCard("KZ smenka avalista " + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            // a guarantor the issuer form does not show (as the guarantor form stores one)
+            PortalFixture.Psql("update SMENKA set POCET_AVALISTU = 1 where ID_ZAJISTENI = :id;"
+                + " insert into SMENKA_DETAIL (ID_SMENKA_DETAIL, ID_ZAJISTENI, ID_AVALISTA_PARTNER, ISACTIVE) values (id_gen('SMENKA_DETAIL'), :id, 1001, 1);", "-v id=" + id);
+
+            KzBrowser b = new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&KodUloha=KZ&idZajisteni=" + id).Click("btnZmenit");
+            b.Click("btnUlozit", new Dictionary<string, string> { { "txtNazev", "KZ smenka ulozena" }, { "txtVystavceNazevPrijmeni", "Klient a.s." } });
+
+            Assert.Equal("KZ smenka ulozena", new KzBrowser(portal).Get(Frame + "KZ_Zalozky.ascx&idZajisteni=" + CardId(b)).Value("txtNazev"));
+            // psql fails (division by zero) unless the saved card still counts its guarantor
+            PortalFixture.Psql("select 1 / count(*) from SMENKA where ID_ZAJISTENI = :id and POCET_AVALISTU = 1;", "-v id=" + CardId(b));
+        }
+
+        [Fact]
         public void VaultItemIsSavedAndHandedToTheDms()
         {
             string id = CardId(NewBillCard("KZ obalka " + Guid.NewGuid().ToString("N").Substring(0, 8)));

@@ -220,7 +220,13 @@ namespace NORSATIX.Isor.KartaZajisteni.Data
                 foreach (SmenkaDetail av in avaliste)
                 {
                     av.IsActive = false;
-                    av.Save(userId);
+                    // A failed deactivation stops the loop and selects rollback below, as a failed new one does.
+                    if (av.Save(userId) == 0)
+                    {
+                        mLastError = new Exception("Chyba při zneplatnění avalisty, viz InnerException", av.LastError);
+                        IsValid = false;
+                        break;
+                    }
                 }
 
                 // ulozim novy
